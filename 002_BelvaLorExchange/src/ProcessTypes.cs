@@ -1,0 +1,11 @@
+namespace BelvaLor.Exchange
+{
+	/// <summary>
+	/// Says whether a step runs a single time or on every run.
+	/// </summary>
+	public enum ProcessTypes
+	{
+		Once,
+		Always
+	}
+}

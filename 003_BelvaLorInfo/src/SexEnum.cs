@@ -1,0 +1,26 @@
+using System;
+
+namespace BelvaLor.Info
+{
+    /// <summary>
+    ///     Mögliche Auswahlen für ein Geschlecht.
+    /// </summary>
+    [Serializable]
+    public enum SexEnum
+    {
+        /// <summary>
+        ///     Männlich.
+        /// </summary>
+        Male,
+
+        /// <summary>
+        ///     Weiblich.
+        /// </summary>
+        Female,
+
+        /// <summary>
+        ///     Beide Geschlechter (für Nomogramme).
+        /// </summary>
+        Both
+    }
+}

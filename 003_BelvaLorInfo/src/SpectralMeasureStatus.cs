@@ -1,0 +1,18 @@
+namespace BelvaLor.Info
+{
+    /// <summary>
+    ///     Enumeration für verschiedene Statoiausdrücke bei Spektralmessungen.
+    /// </summary>
+    public enum SpectralMeasureStatus : uint
+    {
+        /// <summary>
+        ///     Messung ists Ok.
+        /// </summary>
+        Ok = 0,
+
+        /// <summary>
+        ///     Messung ist fehlgeschlagen.
+        /// </summary>
+        Fail = 1,
+    }
+}

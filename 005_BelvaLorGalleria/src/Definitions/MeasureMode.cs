@@ -1,0 +1,12 @@
+namespace BelvaLor.Galleria.Definitions
+{
+    /// <summary>
+    /// Undefined means the one-shot bioimpedance answer; the other two modes mean spectral data.
+    /// </summary>
+    public enum MeasureMode
+    {
+        Undefined = 0,
+        SpectralMeasure = 1,
+        MultiMeasure = 2
+    }
+}
