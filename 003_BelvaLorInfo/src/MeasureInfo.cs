@@ -1,5 +1,3 @@
-using BelvaLor.Info.Attributes;
-using BelvaLor.Info.Custom;
 using BelvaLor.Licensing;
 using BelvaLor.Utils;
 using System;

@@ -21,6 +21,14 @@ namespace BelvaLor.Info
         /// <summary>
         ///     Beide Geschlechter (für Nomogramme).
         /// </summary>
-        Both
+        Both,
+
+        /// <summary>
+        ///     Nicht angegeben.
+        /// </summary>
+        Unknown,
+        NotDefined = Unknown,
+        male = Male, MALE = Male, M = Male,
+        female = Female, FEMALE = Female, W = Female
     }
 }

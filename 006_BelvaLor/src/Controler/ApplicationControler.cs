@@ -1,0 +1,24 @@
+using System.IO;
+using System.Windows.Forms;
+using BelvaLor.Core;
+
+namespace BelvaLor.Controler
+{
+	/// <summary>
+	/// What the running program keeps for all its parts.
+	/// </summary>
+	public static class ApplicationControler
+	{
+		public static ApplicationSettings ApplicationSettings { get; } = new ApplicationSettings();
+	}
+
+	public class ApplicationSettings
+	{
+		/// <summary>
+		/// The licence key file, beside the settings.
+		/// </summary>
+		public string LicenceFile { get; } = Path.Combine(Env.WorkingDirectory, "BelvaLorosition.lic");
+
+		public string ApplicationVersion { get; } = Application.ProductVersion;
+	}
+}
