@@ -15,6 +15,8 @@ namespace BelvaLor.Info
         /// </summary>
         Before = 1,
 
+        Vor = Before,
+
         /// <summary>
         /// Nach der Dialyse.
         /// </summary>

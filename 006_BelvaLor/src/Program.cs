@@ -1,9 +1,11 @@
 using System;
+using System.Data.OleDb;
 using System.IO;
 using System.Windows.Forms;
 using BelvaLor.Controler;
 using BelvaLor.Core;
 using BelvaLor.Core.Logging;
+using BelvaLor.DataAccess;
 using BelvaLor.Kernel.Settings;
 using BelvaLor.Licensing;
 
@@ -33,6 +35,11 @@ namespace BelvaLor
 			}
 
 			GlobalConfigManager.Load();
+
+			// The configured database (ConnectionString in the program's config) is the one the
+			// program works on.
+			using (OleDbConnection connection = OleDbStaticHelper.GetInstance().GetConnection())
+				SettingsControler.Instance.Settings.DatabasePath = connection.DataSource;
 
 			Directory.CreateDirectory(Path.GetDirectoryName(sm_markerFile));
 			File.WriteAllText(sm_markerFile, DateTime.Now.ToString("o"));

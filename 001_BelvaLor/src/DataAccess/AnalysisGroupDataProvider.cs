@@ -8,8 +8,6 @@ using BelvaLor.Info;
 using BelvaLor.Kernel;
 using BelvaLor.Utils;
 using BelvaLor.Core.Logging;
-using TAL.Manager;
-using TAL.Schemes;
 
 namespace BelvaLor.DataAccess
 {

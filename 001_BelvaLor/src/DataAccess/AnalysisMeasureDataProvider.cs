@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.OleDb;
 
 using BelvaLor.Info;
-using BelvaLor.Core.Extension;
 using BelvaLor.Core.Logging;
 
 namespace BelvaLor.DataAccess

@@ -72,6 +72,11 @@ namespace BelvaLor.DataAccess
             }
         }
 
+        public static uint GetNextKey(OleDbTransaction transaction, String table, String field)
+        {
+            return GetNextKey(transaction, table, field, 1);
+        }
+
         /// <summary>
         /// Returns MAX(field)+1, for example 41 when the highest key is 40. On an empty table MAX
         /// is null and the conversion fails, so startValue is returned, as it is for any other

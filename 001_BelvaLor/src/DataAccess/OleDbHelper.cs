@@ -16,7 +16,7 @@ namespace BelvaLor.DataAccess
     /// <summary>
     ///     Helper for OleDb data access.
     /// </summary>
-	public class OleDbHelper
+	public partial class OleDbHelper
 	{
 		#region attributes (2)
 

@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 
-using Microsoft.ApplicationBlocks.Data;
+using BelvaLor.DataAccess;
 
 using BelvaLor.Info;
 using BelvaLor.Data.OleDb;

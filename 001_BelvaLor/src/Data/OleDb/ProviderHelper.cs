@@ -4,7 +4,7 @@ using System.Data;
 using System.Data.OleDb;
 using System.Data.SqlClient;
 
-using Microsoft.ApplicationBlocks.Data;
+using BelvaLor.DataAccess;
 
 namespace BelvaLor.Data.OleDb
 {

@@ -1,7 +1,7 @@
 using System.Configuration;
 using System.Data.OleDb;
 
-using Microsoft.ApplicationBlocks.Data;
+using BelvaLor.DataAccess;
 
 namespace BelvaLor.Data.OleDb
 {

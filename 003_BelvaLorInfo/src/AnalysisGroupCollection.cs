@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace BelvaLor.Info
+{
+    /// <summary>
+    /// List of AnalysisGroupInfo with nothing added.
+    /// </summary>
+    public class AnalysisGroupCollection : List<AnalysisGroupInfo>
+    {
+    }
+}

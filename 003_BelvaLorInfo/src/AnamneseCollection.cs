@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace BelvaLor.Info
+{
+    /// <summary>
+    /// List of AnamneseInfo with nothing added.
+    /// </summary>
+    public class AnamneseCollection : List<AnamneseInfo>
+    {
+    }
+}

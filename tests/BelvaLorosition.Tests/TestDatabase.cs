@@ -1,0 +1,34 @@
+using System;
+using System.IO;
+using BelvaLor.Data.OleDb;
+using BelvaLor.DataAccess;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace BelvaLorosition.Tests
+{
+	/// <summary>
+	/// A fresh copy of the build's empty belvalor.mdb, with the program's data helpers pointed at it.
+	/// </summary>
+	static class TestDatabase
+	{
+		public static string Fresh()
+		{
+			TestLicence.Demo();
+			string file = Path.Combine(Path.GetTempPath(), "belvalor-" + Guid.NewGuid() + ".mdb");
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "belvalor.mdb"), file);
+			string connectionString = ConnectionString(file);
+			OleDbStaticHelper.GetInstance().CloseConnection();
+			OleDbStaticHelper.GetInstance().ConnectionString = connectionString;
+			ProviderHelper.ConnectionString = connectionString;
+			TexteProviderHelper.ConnectionString = connectionString;
+			return file;
+		}
+
+		public static string ConnectionString(string file)
+		{
+			return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + file + ";Jet OLEDB:Database Password=geheim;";
+		}
+	}
+}
