@@ -615,6 +615,6 @@ CREATE TABLE [france] (
 );
 
 -- The category tree's root and its recycler, and the default user.
-INSERT INTO Category (category_pk, categoryname, parentcategory_fk, description, deleted, is_analysegroup) VALUES ('4c8498d4-fb70-4f78-83c5-7dc3f64cf8c5', 'Patienten', NULL, '', 0, 0);
+INSERT INTO Category (category_pk, categoryname, parentcategory_fk, description, deleted, is_analysegroup) VALUES ('4c8498d4-fb70-4f78-83c5-7dc3f64cf8c5', 'Patienten', '00000000-0000-0000-0000-000000000000', '', 0, 0);
 INSERT INTO Category (category_pk, categoryname, parentcategory_fk, description, deleted, is_analysegroup) VALUES ('34c0d984-c85e-4173-89f1-616845865d80', 'Papierkorb', '4c8498d4-fb70-4f78-83c5-7dc3f64cf8c5', '', 0, 0);
 INSERT INTO issuer (issuer_key, username, userpassword, isdefault, isactive, isadmin) VALUES (2, 'Standard', '', 1, 1, 1);

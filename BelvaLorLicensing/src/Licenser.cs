@@ -30,5 +30,6 @@ namespace BelvaLor.Licensing
 		public bool IsQrCode { get { return false; } }
 		public bool IsSegmental { get { return false; } }
 		public bool IsVelsaNo { get { return false; } }
+		public bool IsVelsaNo2 { get { return false; } }
 	}
 }

@@ -1,6 +1,7 @@
 using System.IO;
 using System.Windows.Forms;
 using BelvaLor.Core;
+using BelvaLor.Info;
 
 namespace BelvaLor.Controler
 {
@@ -20,5 +21,10 @@ namespace BelvaLor.Controler
 		public string LicenceFile { get; } = Path.Combine(Env.WorkingDirectory, "BelvaLorosition.lic");
 
 		public string ApplicationVersion { get; } = Application.ProductVersion;
+
+		/// <summary>
+		/// The user working with the program.
+		/// </summary>
+		public IssuerInfo Issuer { get; set; }
 	}
 }

@@ -1,0 +1,18 @@
+using BelvaLor.DataAccess;
+using BelvaLor.Info;
+
+namespace BelvaLor.BusinessLogic
+{
+	public static class AnalysisGroupManager
+	{
+		public static void Create(AnalysisGroupInfo group)
+		{
+			new AnalysisGroupDataProvider().Create(group);
+		}
+
+		public static bool ExistGroupName(string name)
+		{
+			return new AnalysisGroupDataProvider().Get(name) != null;
+		}
+	}
+}
