@@ -618,3 +618,33 @@ CREATE TABLE [france] (
 INSERT INTO Category (category_pk, categoryname, parentcategory_fk, description, deleted, is_analysegroup) VALUES ('4c8498d4-fb70-4f78-83c5-7dc3f64cf8c5', 'Patienten', '00000000-0000-0000-0000-000000000000', '', 0, 0);
 INSERT INTO Category (category_pk, categoryname, parentcategory_fk, description, deleted, is_analysegroup) VALUES ('34c0d984-c85e-4173-89f1-616845865d80', 'Papierkorb', '4c8498d4-fb70-4f78-83c5-7dc3f64cf8c5', '', 0, 0);
 INSERT INTO issuer (issuer_key, username, userpassword, isdefault, isactive, isadmin) VALUES (2, 'Standard', '', 1, 1, 1);
+
+-- The reference ranges of the result bars (BusinessLogic.BarHelper), per value and sex: the healthy
+-- range (limitlow to limithigh), the scale (min to max) and its step.
+CREATE TABLE barsetting (
+  barsetting_key TEXT COLLATE NOCASE PRIMARY KEY,
+  description TEXT COLLATE NOCASE,
+  limitlow DOUBLE DEFAULT 0,
+  limithigh DOUBLE DEFAULT 0,
+  target DOUBLE DEFAULT 0,
+  min DOUBLE DEFAULT 0,
+  max DOUBLE DEFAULT 0,
+  stepsize DOUBLE DEFAULT 0
+);
+-- FFM/FM from the healthy fat shares of adults aged 20-39 (Gallagher et al. 2000): men 8-20 %,
+-- women 21-33 %; BCM as body cell mass index (kg/m²); cell share BCM/FFM in %; ECW/TBW in %;
+-- phase angle in degrees.
+INSERT INTO barsetting VALUES ('FFM_FM_M', 'FFM/FM', 4.0, 11.5, 0, 0, 20, 1);
+INSERT INTO barsetting VALUES ('FFM_FM_F', 'FFM/FM', 2.03, 3.76, 0, 0, 10, 1);
+INSERT INTO barsetting VALUES ('BCM_M', 'BCM', 9.0, 11.5, 0, 0, 0, 1);
+INSERT INTO barsetting VALUES ('BCM_F', 'BCM', 7.5, 10.0, 0, 0, 0, 1);
+INSERT INTO barsetting VALUES ('CELLSHARE_M', 'Zellanteil', 53, 59, 0, 40, 70, 1);
+INSERT INTO barsetting VALUES ('CELLSHARE_F', 'Zellanteil', 50, 56, 0, 40, 70, 1);
+INSERT INTO barsetting VALUES ('ECW_M', 'ECW', 40, 45, 0, 30, 60, 1);
+INSERT INTO barsetting VALUES ('ECW_F', 'ECW', 41, 46, 0, 30, 60, 1);
+INSERT INTO barsetting VALUES ('PA_M', 'Phasenwinkel', 5.5, 8.0, 0, 2, 12, 1);
+INSERT INTO barsetting VALUES ('PA_F', 'Phasenwinkel', 5.0, 7.5, 0, 2, 12, 1);
+INSERT INTO barsetting VALUES ('FM_M', 'Fettmasse', 0, 0, 0, 0, 0, 1);
+INSERT INTO barsetting VALUES ('FM_F', 'Fettmasse', 0, 0, 0, 0, 0, 1);
+INSERT INTO barsetting VALUES ('BELLYLENGTH_M', 'Bauchumfang', 0, 0, 0, 50, 150, 5);
+INSERT INTO barsetting VALUES ('BELLYLENGTH_F', 'Bauchumfang', 0, 0, 0, 50, 150, 5);

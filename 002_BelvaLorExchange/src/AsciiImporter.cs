@@ -5,7 +5,6 @@ using BelvaLor.Core;
 using BelvaLor.Info;
 using BelvaLor.Utils;
 using BelvaLor.DataAccess;
-using BelvaLor.DataAccess.Sql;
 using BelvaLor.Exchange;
 using BelvaLor.Licensing;
 using BelvaLor.BusinessLogic;

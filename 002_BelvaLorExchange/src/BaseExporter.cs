@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 
 using BelvaLor.BusinessLogic;
-using BelvaLor.DataAccess.AccessClasses;
 using BelvaLor.Info;
 using BelvaLor.Utils;
 

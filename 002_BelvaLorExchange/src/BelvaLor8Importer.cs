@@ -442,7 +442,7 @@ namespace BelvaLor.Exchange
 
                                         // Only new patients are added to the cache and to the
                                         // merge list; updated patients are not.
-                                        Controller.CacheController.Patients.Add(patientInfo);
+                                        BusinessLogic.Controller.CacheController.Patients.Add(patientInfo);
 
                                         patientList.Add(patientInfo);
                                     }

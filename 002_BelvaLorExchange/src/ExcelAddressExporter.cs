@@ -4,7 +4,6 @@ using System.Data.OleDb;
 using System.Globalization;
 using System.Linq;
 
-using BelvaLor.DataAccess.AccessClasses;
 using BelvaLor.Info;
 using BelvaLor.Utils;
 

@@ -5,7 +5,6 @@ using BelvaLor.DataAccess;
 using BelvaLor.BusinessLogic;
 using BelvaLor.Info;
 using BelvaLor.Utils;
-using BelvaLor.DataAccess.Sql;
 using BelvaLor.Core;
 using BCL = BelvaLor.BusinessLogic;
 

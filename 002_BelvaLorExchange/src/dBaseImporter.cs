@@ -332,7 +332,7 @@ namespace BelvaLor.Exchange
             //patient don't exist, create new
             pid=patManager.Create(inf);
             CacheController.Patients.Add(inf);
-            inf.RECORD_STATUS = (int)TFieldStatus.New;
+            inf.RECORD_STATUS = (int)RecordStatus.New;
           }
           else
           {
@@ -345,7 +345,7 @@ namespace BelvaLor.Exchange
               inf.GRUPPE_ID = inf_old.GRUPPE_ID;
             }
             inf.PATIENT_ID = pid;
-            inf.RECORD_STATUS = (int)TFieldStatus.Modified;
+            inf.RECORD_STATUS = (int)RecordStatus.Changed;
             patManager.Update(inf);
           }
 

@@ -23,6 +23,8 @@ namespace BelvaLor.Info
         /// <summary>
         ///     Endomorph.
         /// </summary>
-        Endomorph
+        Endomorph,
+
+        NeitherEctoNorEndo = Mischtypus
     }
 }

@@ -25,6 +25,12 @@ namespace BelvaLor.Info
         /// <summary>
         /// Während der Dialyse.
         /// </summary>
-        While
+        While,
+
+        // The names the imports, exports and views give the states.
+        none = Without, Controll = Without,
+        pre = Before, Prae_Dialysis = Before, contained = Before,
+        post = After, Post_Dialysis = After, nocareChanged = After,
+        Dry_Weight_Dialysis = While, nocareEqual = While
     }
 }

@@ -7,6 +7,8 @@ namespace BelvaLor.Info
     {
         None = 0,
         SteakType = 1,
-        SpaghettiType = 2
+        SpaghettiType = 2,
+
+        Ohne = None, Standard = None, Default = None, Steak = SteakType, Spaghetti = SpaghettiType
     }
 }

@@ -8,6 +8,7 @@ public enum TableTypes
     Category,
     OptionTable,
     Patient,
+    PATIENT = Patient,
     Messung,
     AdipositasRisikoCheck
 }

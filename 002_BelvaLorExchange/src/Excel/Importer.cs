@@ -81,7 +81,7 @@ namespace BelvaLor.Exchange.Excel
 		/// Rza and xca are passed to the formula as the Z8K50 and Xc5 inputs.
 		/// </summary>
 		protected double getTargetWeight(
-			int age,
+			double age,
 			double weight, 
 			int height,
 			int rza, 

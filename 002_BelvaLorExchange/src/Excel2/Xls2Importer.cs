@@ -156,7 +156,7 @@ namespace BelvaLor.Exchange.Excel2
 						patient = PatientManager.GetPatientByNameAge(ExcelInfo.Klasse, ExcelInfo.Nummer, age);
 						if (patient != null)
 						{
-							patient.RECORD_STATUS = (int)eStatus.UPDATE;
+							patient.RECORD_STATUS = (int)RecordStatus.Update;
 							patient.LAST_INV = DateTime.Now;
 						}
 						else
@@ -173,7 +173,7 @@ namespace BelvaLor.Exchange.Excel2
 							patient.AUF_DATUM = DateTime.Now;
 							patient.LAST_INV = DateTime.Now;
 							patient.PRINT_LANG = this.DefaultPrintLanguage;
-							patient.RECORD_STATUS = (int)eStatus.INSERT;
+							patient.RECORD_STATUS = (int)RecordStatus.New;
 						}
 						patient.DELETED = 0;
 						patient.GRUPPE_ID = categoryId;
@@ -213,7 +213,7 @@ namespace BelvaLor.Exchange.Excel2
 							}
 						}
 						// save changes
-						if ((int)eStatus.INSERT == patient.RECORD_STATUS)
+						if ((int)RecordStatus.New == patient.RECORD_STATUS)
 						{
 							pm.Create( patient );
 						}

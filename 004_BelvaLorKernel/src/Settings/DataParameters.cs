@@ -24,6 +24,7 @@ namespace BelvaLor.Kernel.Settings
     /// </summary>
     ANSI,
     UTF8,
+    Utf8 = UTF8,
   }
   #endregion // Hl7
 }

@@ -124,7 +124,7 @@ namespace BelvaLor.Exchange.Excel.DialyseImport
 
 			if (patient != null)
 			{
-				patient.RECORD_STATUS = (int)eStatus.UPDATE;
+				patient.RECORD_STATUS = (int)RecordStatus.Update;
 
 				// LAST_INV only moves forward, so importing an older session does not pull it
 				// back.
@@ -143,7 +143,7 @@ namespace BelvaLor.Exchange.Excel.DialyseImport
 				patient.AUF_DATUM = excelInfo.MeasureDate;
 				patient.LAST_INV = excelInfo.MeasureDate;
 				patient.PRINT_LANG = this.DefaultPrintLanguage;
-				patient.RECORD_STATUS = (int)eStatus.INSERT;
+				patient.RECORD_STATUS = (int)RecordStatus.New;
 			}
 			patient.DELETED = 0;
 			patient.GRUPPE_ID = categoryId;
@@ -180,7 +180,7 @@ namespace BelvaLor.Exchange.Excel.DialyseImport
 
 			PatientManager pm = new PatientManager();
 			// RECORD_STATUS set above decides between insert and update.
-			if ((int)eStatus.INSERT == patient.RECORD_STATUS)
+			if ((int)RecordStatus.New == patient.RECORD_STATUS)
 			{
 				pm.Create(patient);
 			}

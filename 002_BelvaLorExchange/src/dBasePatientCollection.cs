@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace BelvaLor.Exchange
+{
+	/// <summary>
+	/// List of dBasePatient with nothing added.
+	/// </summary>
+	public class dBasePatientCollection : List<dBasePatient>
+	{
+	}
+}
