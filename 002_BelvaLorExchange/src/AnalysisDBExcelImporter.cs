@@ -196,13 +196,13 @@ namespace BelvaLor.Exchange
 
           // Phase angle is derived from Rz and Xc here; height, weight and age come from the
           // sheet, and the measurement date is the import time.
-          MeasureInfo mi = new MeasureInfo(Guid.Empty, 1, DateTime.Now, DialysisTypeEnum.none, 0, 0, ecai.Height, ecai.Weight, ecai.Xc, ecai.Rz, 0, 0, BelvaLor.BusinessLogic.Calculation.BiaCalc.GetPa(ecai.Rz, ecai.Xc));
+          MeasureInfo mi = new MeasureInfo(Guid.Empty, 1, DateTime.Now, DialysisTypeEnum.Without, 0, 0, ecai.Height, ecai.Weight, ecai.Xc, ecai.Rz, 0, 0, BelvaLor.BusinessLogic.Calculation.BiaCalc.GetPa(ecai.Rz, ecai.Xc));
           mi.Age = ecai.Age;
 
           bool isValid = false;
           try
           {
-            PlausibilityChecker.CheckRzXcPlausibility(mi.RzRARB, mi.XcRARB, Channel.RA_LA, true);
+            PlausibilityChecker.CheckRzXcPlausibility(mi.RzRARB, mi.XcRARB, Channel.RALA, true);
             isValid = true;
           }
           catch (PlausibilityException)
@@ -228,7 +228,7 @@ namespace BelvaLor.Exchange
                       (IgnoreMeasureStatusEnum.NotDefined == this._ignoreMeasureStatus))))
           {
             // Any sex value other than "M" (case-insensitive) is stored as W.
-            AnalysisMeasureInfo ami = mi.ToAnalysisMeasureInfo(ecai.Sex.ToUpper() == "M" ? SexEnum.M : SexEnum.W);
+            AnalysisMeasureInfo ami = mi.ToAnalysisMeasureInfo(ecai.Sex.ToUpper() == "M" ? SexEnum.Male : SexEnum.Female);
             
             ami.Country = this._country;
             ami.MeterType = this._meterType;

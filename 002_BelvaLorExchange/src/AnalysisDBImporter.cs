@@ -99,10 +99,10 @@ namespace BelvaLor.Exchange
 
         if (null != this._crdeImportFilterInfo)
         {
-          if ((SexEnum.M == this._crdeImportFilterInfo.Sex) || (SexEnum.W == this._crdeImportFilterInfo.Sex))
+          if ((SexEnum.Male == this._crdeImportFilterInfo.Sex) || (SexEnum.Female == this._crdeImportFilterInfo.Sex))
           {
             // The filter stores women as "F" in the source, while SexEnum uses W.
-            sql += string.Format(" AND geschlecht='{0}'", this._crdeImportFilterInfo.Sex == SexEnum.M ? "M" : "F");
+            sql += string.Format(" AND geschlecht='{0}'", this._crdeImportFilterInfo.Sex == SexEnum.Male ? "M" : "F");
           }
         }
 
@@ -184,7 +184,7 @@ namespace BelvaLor.Exchange
                 bool isValid = false;
                 try
                 {
-                  PlausibilityChecker.CheckRzXcPlausibility(mi.RzRARB, mi.XcRARB, Channel.RA_LA, true);
+                  PlausibilityChecker.CheckRzXcPlausibility(mi.RzRARB, mi.XcRARB, Channel.RALA, true);
                   isValid = true;
                 }
                 catch (PlausibilityException)
@@ -347,13 +347,13 @@ namespace BelvaLor.Exchange
     {
       string sql = string.Empty;
 
-      if ((null == this._crdeImportFilterInfo) || (SexEnum.NotDefined == this._crdeImportFilterInfo.Sex))
+      if ((null == this._crdeImportFilterInfo) || (SexEnum.Unknown == this._crdeImportFilterInfo.Sex))
       {
         sql = "SELECT * FROM patient WHERE deleted=0";
       }
       else
       {
-        sql = string.Format("SELECT * FROM patient WHERE deleted=0 AND geschlecht='{0}'", this._crdeImportFilterInfo.Sex == SexEnum.M ? "M" : "F");
+        sql = string.Format("SELECT * FROM patient WHERE deleted=0 AND geschlecht='{0}'", this._crdeImportFilterInfo.Sex == SexEnum.Male ? "M" : "F");
       }
 
       DataTable result = new DataTable();

@@ -141,13 +141,13 @@ namespace BelvaLor.Exchange {
 			// Statuses not listed below leave Zeitpunkt at 0.
 			int zeitpunkt = 0;
 			switch (measureInfo.Dialysis_status) {
-				case BelvaLor.Info.DialysisTypeEnum.contained:
+				case BelvaLor.Info.DialysisTypeEnum.Before:
 					zeitpunkt = (int)WeightDialysisEnum.Prae;
 					break;
-				case BelvaLor.Info.DialysisTypeEnum.nocareChanged:
+				case BelvaLor.Info.DialysisTypeEnum.After:
 					zeitpunkt = (int)WeightDialysisEnum.Post;
 					break;
-				case BelvaLor.Info.DialysisTypeEnum.nocareEqual:
+				case BelvaLor.Info.DialysisTypeEnum.While:
 					zeitpunkt = (int)WeightDialysisEnum.PostEqual;
 					break;
 			}

@@ -117,7 +117,7 @@ namespace BelvaLor.Exchange
       this.geb_datum = base.getDateTime(row["geb_datum"]);
       this.zielgewicht = base.getDouble(row["zielgewicht"]);
       // Any value other than "M" becomes W.
-      this.geschlecht = base.getString(row["geschlecht"]) == "M" ? SexEnum.M : SexEnum.W;
+      this.geschlecht = base.getString(row["geschlecht"]) == "M" ? SexEnum.Male : SexEnum.Female;
       this.anz_sta_mes = base.getInt(row["anz_sta_mes"]);
       this.herz_sch = base.getShort(row["herz_sch"]);
       this.defibrilator = base.getShort(row["defibrilator"]);

@@ -219,12 +219,12 @@ namespace BelvaLor.Exchange
 		private void updatePatient(Guid patientID, double height, double zielbmi, 
 			double zielGewicht, DateTime last_inv)
 		{
-			// TableTypes.PATIENT is passed to string.Format but the text has no {0}, so the table
+			// TableTypes.Patient is passed to string.Format but the text has no {0}, so the table
 			// name stays as written.
 			OleDbCommand cmd =new OleDbCommand(string.Format(
 				"UPDATE patient SET st_groesse=@height, last_inv=@last_inv, " +
 				"zielbmi=@zielbmi, zielgewicht=@zielgewicht, record_status=@record_status " +
-				"WHERE patient_pk = @patient_key", TableTypes.PATIENT.ToString()));
+				"WHERE patient_pk = @patient_key", TableTypes.Patient.ToString()));
 			try
 			{
 				// OleDb binds parameters by position, so the Add order has to match the

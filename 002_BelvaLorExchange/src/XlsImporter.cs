@@ -395,9 +395,9 @@ namespace BelvaLor.Exchange
             string sex = Converter.ToString(row["geschlecht"]).ToUpper();
             int nSex = 0;
             if (int.TryParse(sex, out nSex))
-                _sex = (1 == nSex) ? SexEnum.male : SexEnum.female;
+                _sex = (1 == nSex) ? SexEnum.Male : SexEnum.Female;
             else
-                _sex = (sex == "M") ? SexEnum.male : SexEnum.female;
+                _sex = (sex == "M") ? SexEnum.Male : SexEnum.Female;
 
             _title = getRow (row, "titel");
             _street = getRow (row, "strasse");

@@ -589,7 +589,7 @@ namespace BelvaLor.Exchange
                                             break;
 
                                         default:
-                                            measure.FoodType = FoodTypes.Default;
+                                            measure.FoodType = FoodTypes.None;
                                             break;
                                     }
 

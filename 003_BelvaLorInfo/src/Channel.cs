@@ -38,12 +38,6 @@ namespace BelvaLor.Info
         /// <summary>
         ///     Unbekannt. Wird auf RARB gesetzt.
         /// </summary>
-        Nothing = 6,
-
-        // The names the plausibility checks give the channels: Sum is the whole body (RA to RB), Left
-        // RA to LA, Right RB to LB, LeftLeft LA to LB, RightLeft RA to LB, LeftRight RB to LA; None and
-        // B4 stand for a value without a channel.
-        Sum = RARB, Left = RALA, RA_LA = RALA, Right = RBLB, LeftLeft = LALB, RightLeft = RALB, LeftRight = RBLA,
-        None = Nothing, B4 = Nothing
+        Nothing = 6
     }
 }

@@ -23,8 +23,6 @@ namespace BelvaLor.Info
         /// <summary>
         ///     Endomorph.
         /// </summary>
-        Endomorph,
-
-        NeitherEctoNorEndo = Mischtypus
+        Endomorph
     }
 }

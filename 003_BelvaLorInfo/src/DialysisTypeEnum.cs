@@ -15,8 +15,6 @@ namespace BelvaLor.Info
         /// </summary>
         Before = 1,
 
-        Vor = Before,
-
         /// <summary>
         /// Nach der Dialyse.
         /// </summary>
@@ -25,12 +23,6 @@ namespace BelvaLor.Info
         /// <summary>
         /// Während der Dialyse.
         /// </summary>
-        While,
-
-        // The names the imports, exports and views give the states.
-        none = Without, Controll = Without,
-        pre = Before, Prae_Dialysis = Before, contained = Before,
-        post = After, Post_Dialysis = After, nocareChanged = After,
-        Dry_Weight_Dialysis = While, nocareEqual = While
+        While
     }
 }

@@ -7,8 +7,6 @@ namespace BelvaLor.Info
     {
         None = 0,
         SteakType = 1,
-        SpaghettiType = 2,
-
-        Ohne = None, Standard = None, Default = None, Steak = SteakType, Spaghetti = SpaghettiType
+        SpaghettiType = 2
     }
 }

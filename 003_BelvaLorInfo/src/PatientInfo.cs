@@ -130,7 +130,7 @@ namespace BelvaLor.Info
                 ManualTargetWeight = 0;
             }
             // Any value other than "M", including empty or DBNull, gives female.
-            GESCHLECHT = (row["GESCHLECHT"].ToString() == "M") ? SexEnum.male : SexEnum.female;
+            GESCHLECHT = (row["GESCHLECHT"].ToString() == "M") ? SexEnum.Male : SexEnum.Female;
             // Keeps the sex as loaded so a later change can be detected against Old_Sex.
             _old_Sex = GESCHLECHT;
             ANZ_STA_MES = Converter.ToInt32(row["ANZ_STA_MES"]);

@@ -14,8 +14,5 @@ namespace BelvaLor.Info
         /// Low Carb 40 or below
         /// </summary>
         LowCarb40 = 2,
-
-        BE = LowCarb20,
-        KH = LowCarb40,
     }
 }

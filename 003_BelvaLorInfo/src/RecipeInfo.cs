@@ -75,7 +75,7 @@ namespace BelvaLor.Info
             _name = Converter.ToString(row["recipename"]);
             _fileName = Converter.ToString(row["filename"]);
             // A carbs value of exactly 20 means BE; every other value, including 0, means KH.
-            _recipeCarbs = (RecipeCarbsEnum) ((uint)((20 == Converter.ToInt(row["carbs"])) ? RecipeCarbsEnum.BE : RecipeCarbsEnum.KH));
+            _recipeCarbs = (RecipeCarbsEnum) ((uint)((20 == Converter.ToInt(row["carbs"])) ? RecipeCarbsEnum.LowCarb20 : RecipeCarbsEnum.LowCarb40));
             // The number is cast straight to the enum with no range check, so an unknown number
             // gives an undefined enum value.
             _recipeType = (RecipeTypeEnum)((uint) Converter.ToInt(row["recipeType"]));

@@ -26,9 +26,6 @@ namespace BelvaLor.Info
         /// <summary>
         ///     Nicht angegeben.
         /// </summary>
-        Unknown,
-        NotDefined = Unknown,
-        male = Male, MALE = Male, M = Male,
-        female = Female, FEMALE = Female, W = Female
+        Unknown
     }
 }

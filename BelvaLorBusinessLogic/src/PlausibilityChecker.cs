@@ -80,7 +80,7 @@ namespace BelvaLor.BusinessLogic
 		public static void CheckTargetWeight(double targetWeight)
 		{
 			if (0 != targetWeight && (targetWeight < 10 || targetWeight > 350))
-				throw new PlausibilityException(PlausibilityFieldsEnum.targetweight, Channel.None, PlausibilityErrorTypeEnum.targetweight, false);
+				throw new PlausibilityException(PlausibilityFieldsEnum.targetweight, Channel.Nothing, PlausibilityErrorTypeEnum.targetweight, false);
 		}
 
 		/// <summary>Body temperature 34 to 43 °C.</summary>
@@ -122,7 +122,7 @@ namespace BelvaLor.BusinessLogic
 
 		private static void checkRange(PlausibilityFieldsEnum field, double value, double min, double max)
 		{
-			checkRange(field, Channel.None, value, min, max);
+			checkRange(field, Channel.Nothing, value, min, max);
 		}
 
 		private static void checkRange(PlausibilityFieldsEnum field, Channel channel, double value, double min, double max)

@@ -1,7 +1,7 @@
 namespace BelvaLor.Licensing
 {
 	/// <summary>
-	/// The edition a licence is for. The code names the two professional editions both ways.
+	/// The edition a licence is for.
 	/// </summary>
 	public enum LicenseTypeEnum
 	{
@@ -12,9 +12,7 @@ namespace BelvaLor.Licensing
 		Calnevia,
 		CalneviaDialyse,
 		DiaSens,
-		VelsaNoSolo,
-		LICENSE_PROFESSIONAL = Professional,
-		LICENSE_PROFESSIONAL_SCIENTIFIC = ProfessionalScientific
+		VelsaNoSolo
 	}
 
 	/// <summary>

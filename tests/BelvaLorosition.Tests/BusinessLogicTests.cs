@@ -196,13 +196,13 @@ namespace BelvaLorosition.Tests
 		[Fact]
 		public void ResistanceAndReactanceRules()
 		{
-			PlausibilityChecker.CheckRzXcPlausibility(0, 0, Channel.Left, false);
-			PlausibilityChecker.CheckRzXcPlausibility(500, 60, Channel.Sum, true);
-			Assert.Equal(PlausibilityErrorTypeEnum.empty, Assert.Throws<PlausibilityException>(() => PlausibilityChecker.CheckRzXcPlausibility(0, 0, Channel.Sum, true)).BoundError);
-			Assert.Equal(PlausibilityFieldsEnum.Xc, Assert.Throws<PlausibilityException>(() => PlausibilityChecker.CheckRzXcPlausibility(500, 300, Channel.Sum, true)).InvalidField);
-			PlausibilityException proportion = Assert.Throws<PlausibilityException>(() => PlausibilityChecker.CheckRzXcPlausibility(1400, 10, Channel.Right, false));
+			PlausibilityChecker.CheckRzXcPlausibility(0, 0, Channel.RALA, false);
+			PlausibilityChecker.CheckRzXcPlausibility(500, 60, Channel.RARB, true);
+			Assert.Equal(PlausibilityErrorTypeEnum.empty, Assert.Throws<PlausibilityException>(() => PlausibilityChecker.CheckRzXcPlausibility(0, 0, Channel.RARB, true)).BoundError);
+			Assert.Equal(PlausibilityFieldsEnum.Xc, Assert.Throws<PlausibilityException>(() => PlausibilityChecker.CheckRzXcPlausibility(500, 300, Channel.RARB, true)).InvalidField);
+			PlausibilityException proportion = Assert.Throws<PlausibilityException>(() => PlausibilityChecker.CheckRzXcPlausibility(1400, 10, Channel.RBLB, false));
 			Assert.Equal(PlausibilityErrorTypeEnum.proportion, proportion.BoundError);
-			Assert.Equal(Channel.Right, proportion.InvalidChannel);
+			Assert.Equal(Channel.RBLB, proportion.InvalidChannel);
 		}
 
 		[Fact]

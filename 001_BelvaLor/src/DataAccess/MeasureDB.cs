@@ -396,8 +396,8 @@ namespace BelvaLor.DataAccess {
 			// Vor looks strictly before measure.Datum, newest first. Any other value looks
 			// strictly after, oldest first. Either way the row returned is the nearest neighbour
 			// on that side.
-			string dialysisCheck = DialysisTypeEnum.Vor == dialyisStatus ? " AND datum < @datum" : " AND datum > @datum";
-			string sortState = DialysisTypeEnum.Vor == dialyisStatus ? "DESC" : "ASC";
+			string dialysisCheck = DialysisTypeEnum.Before == dialyisStatus ? " AND datum < @datum" : " AND datum > @datum";
+			string sortState = DialysisTypeEnum.Before == dialyisStatus ? "DESC" : "ASC";
 			string sql = "SELECT * FROM Messung WHERE deleted = 0 AND patient_fk = @patientID AND dialysis_status = @dialysis_status" + dialysisCheck
 				+ " ORDER BY datum " + sortState;
 			using (OleDbCommand cmd = new OleDbCommand(sql)) {

@@ -1615,7 +1615,7 @@ namespace BelvaLor.DataAccess
             param_geb_datum.Value = item.GEB_DATUM;
             string sex = "M";
             // Only the FEMALE enum name gives "F"; every other value is stored as "M".
-            if (SexEnum.FEMALE.ToString() == Helper.GetDBNullOrObject(item.GESCHLECHT).ToString())
+            if (SexEnum.Female.ToString() == Helper.GetDBNullOrObject(item.GESCHLECHT).ToString())
             {
                 sex = "F";
             }

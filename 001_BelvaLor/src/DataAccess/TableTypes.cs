@@ -8,7 +8,6 @@ public enum TableTypes
     Category,
     OptionTable,
     Patient,
-    PATIENT = Patient,
     Messung,
     AdipositasRisikoCheck
 }

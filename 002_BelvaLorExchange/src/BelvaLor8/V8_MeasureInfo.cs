@@ -29,7 +29,7 @@ namespace BelvaLor.Exchange.BelvaLor8
 
 
 		#region Essenstyp
-		private FoodTypes _foodtype	= FoodTypes.Ohne;
+		private FoodTypes _foodtype	= FoodTypes.None;
 		#endregion
 
 		#region NEW PA
@@ -1490,7 +1490,7 @@ namespace BelvaLor.Exchange.BelvaLor8
 			}
 			catch(ArgumentException)
 			{
-				_foodtype = FoodTypes.Spaghetti;
+				_foodtype = FoodTypes.SpaghettiType;
 			}
 			#endregion
 
@@ -1920,19 +1920,19 @@ namespace BelvaLor.Exchange.BelvaLor8
 		{
 			// DBNull and empty text map to Ohne. The match ignores case, and any unknown text also
 			// gives Ohne.
-			FoodTypes et = FoodTypes.Ohne;
+			FoodTypes et = FoodTypes.None;
 			if(obj == DBNull.Value || obj.ToString().Length == 0 )
 				return et;
 			switch (obj.ToString().ToLower())
 			{
 				case "steaktype":
-					et = FoodTypes.Steak;
+					et = FoodTypes.SteakType;
 					break;
 				case "spaghettitype":
-					et = FoodTypes.Spaghetti;
+					et = FoodTypes.SpaghettiType;
 					break;
 				default:
-					et = FoodTypes.Ohne;	
+					et = FoodTypes.None;	
 					break;
 			}
 			return et;

@@ -204,7 +204,7 @@ namespace BelvaLor.Exchange.BelvaLor8
 			}
 			catch (ArgumentException ae)
 			{
-				_foodtype = FoodTypes.Standard;
+				_foodtype = FoodTypes.None;
 			}
 
 			// Starts empty, and no measures are loaded from the row here.
@@ -256,7 +256,7 @@ namespace BelvaLor.Exchange.BelvaLor8
 			}
 			catch (ArgumentException ae)
 			{
-				ConstitutionType = ConstitutionTypeEnum.NeitherEctoNorEndo;
+				ConstitutionType = ConstitutionTypeEnum.Mischtypus;
 			}
 		}
 
@@ -373,7 +373,7 @@ namespace BelvaLor.Exchange.BelvaLor8
 		private string _vorname;
 		private double _tF = 0;
 		private bool _noProgressControl = false;
-		private FoodTypes _foodtype = FoodTypes.Standard;
+		private FoodTypes _foodtype = FoodTypes.None;
 
 		public string NAME
 		{
@@ -458,7 +458,7 @@ namespace BelvaLor.Exchange.BelvaLor8
 
 		protected FoodTypes getFoodType(object obj)
 		{
-			FoodTypes ftype = FoodTypes.Standard;
+			FoodTypes ftype = FoodTypes.None;
 
 			// DBNull and empty text both give Standard. The match is case-insensitive, and unknown
 			// names also give Standard.
@@ -476,7 +476,7 @@ namespace BelvaLor.Exchange.BelvaLor8
 					ftype = FoodTypes.SpaghettiType;
 					break;
 				default:
-					ftype = FoodTypes.Standard;
+					ftype = FoodTypes.None;
 					break;
 			}
 

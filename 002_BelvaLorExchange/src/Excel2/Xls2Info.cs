@@ -133,7 +133,7 @@ namespace BelvaLor.Exchange.Excel2
 			_klasse = Converter.ToString(row["klasse"]);
 			_nummer = Converter.ToString(row["nummer"]);
 			// Anything other than M, in any case, counts as female.
-			_sex = Converter.ToString(row["geschlecht"]).ToUpper() == "M" ? SexEnum.male : SexEnum.female;
+			_sex = Converter.ToString(row["geschlecht"]).ToUpper() == "M" ? SexEnum.Male : SexEnum.Female;
 			_age = Converter.ToInt32(row["alter"]);
 			// A missing or zero age rejects the row, because the birth date is derived from it.
 			if (_age <= 0)

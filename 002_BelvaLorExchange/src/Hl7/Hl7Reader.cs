@@ -19,7 +19,7 @@ namespace BelvaLor.Exchange.Hl7
   ///  HL7-Datei lesen und HL7-Benutzen des Readers
   ///  <code>
   ///  string filename = @"C:\temp\Testdatei.hl7";
-  ///  Hl7Reader reader = new Hl7Reader(filename, receivingApplication, Hl7FileEncoding.Utf8);
+  ///  Hl7Reader reader = new Hl7Reader(filename, receivingApplication, Hl7FileEncoding.UTF8);
   ///  int sizeCm = reader.GroesseCm;
   /// </code>
   /// </example>
@@ -136,7 +136,7 @@ namespace BelvaLor.Exchange.Hl7
 
       // Any encoding value other than Utf8 falls back to code page 1252, the same encoding the
       // field starts with.
-      if (Hl7FileEncoding.Utf8 == hl7FileEncoding)
+      if (Hl7FileEncoding.UTF8 == hl7FileEncoding)
       {
         _encoding = System.Text.Encoding.UTF8;
       }

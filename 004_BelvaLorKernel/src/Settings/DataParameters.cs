@@ -24,7 +24,6 @@ namespace BelvaLor.Kernel.Settings
     /// </summary>
     ANSI,
     UTF8,
-    Utf8 = UTF8,
   }
   #endregion // Hl7
 }

@@ -89,10 +89,10 @@ namespace BelvaLor.Classes
           // and "-" for any other state.
           if(LicenseController.Licenser.IsCalneviaDialyse)
           {
-            if (BelvaLor.Info.DialysisTypeEnum.pre == measureInfo.Dialysis_status)
+            if (BelvaLor.Info.DialysisTypeEnum.Before == measureInfo.Dialysis_status)
               value = "V";
             else
-            if (BelvaLor.Info.DialysisTypeEnum.post == measureInfo.Dialysis_status)
+            if (BelvaLor.Info.DialysisTypeEnum.After == measureInfo.Dialysis_status)
               value = "N";
             else
               value = "-";

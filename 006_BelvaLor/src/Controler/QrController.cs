@@ -55,7 +55,7 @@ namespace BelvaLor.Controler
                 data += Environment.NewLine;
                 string sex; // Gender
                 // Every value other than male, including any unset value, is written as "1".
-                if (patient.GESCHLECHT == SexEnum.male)
+                if (patient.GESCHLECHT == SexEnum.Male)
                 {
                     sex = "0";
                 }

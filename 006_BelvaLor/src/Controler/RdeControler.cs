@@ -86,15 +86,15 @@ namespace BelvaLor.Controler
             }
             else
             {
-                // (1) DialysisTypeEnum.pre || (2) DialysisTypeEnum.post
-                if (DialysisTypeEnum.pre == lastMeasure.Dialysis_status)
+                // (1) DialysisTypeEnum.Before || (2) DialysisTypeEnum.After
+                if (DialysisTypeEnum.Before == lastMeasure.Dialysis_status)
                 {
                     // A pre measure is the first of the session; its partner, if any, becomes the
                     // second.
                     firstMeasure = lastMeasure;
                     secondMeasure = dc.GetSecondMeasure(lastMeasure);
                 }
-                else if (DialysisTypeEnum.post == lastMeasure.Dialysis_status)
+                else if (DialysisTypeEnum.After == lastMeasure.Dialysis_status)
                 {
                     // A post measure is the second; its partner becomes the first. When the call
                     // returns null, firstMeasure is null and the log line below throws.

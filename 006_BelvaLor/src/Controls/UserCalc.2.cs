@@ -32,7 +32,7 @@ namespace BelvaLor.Controls
         {
             this.uiAgeLabel.Threadsafe(a =>
             {
-                a.Text = $"{getText("PatientGrid", "SEX")}: {(_patientInfo.GESCHLECHT == SexEnum.MALE ? getText("PatientGrid", "M") : getText("PatientGrid", "F"))}"
+                a.Text = $"{getText("PatientGrid", "SEX")}: {(_patientInfo.GESCHLECHT == SexEnum.Male ? getText("PatientGrid", "M") : getText("PatientGrid", "F"))}"
                 + $"            {getText("Age")}: {_patientInfo.Age}"
                 + $"            {getText("Size")}: {_patientInfo.ST_GROESSE / 100d:N2} m";
             });
@@ -520,7 +520,7 @@ namespace BelvaLor.Controls
                                 measureStatusResource = "rarf";
                             }
 
-                            if (SexEnum.MALE == _patientInfo.GESCHLECHT)
+                            if (SexEnum.Male == _patientInfo.GESCHLECHT)
                             {
                                 measureStatusResource += "_m";
                             }

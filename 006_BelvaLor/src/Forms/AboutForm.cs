@@ -222,10 +222,10 @@ namespace BelvaLor.Forms
 			String licenseTypeText;
 			switch (LicenseController.Licenser.LicenseData.LicenseType)
 			{
-				case LicenseTypeEnum.LICENSE_PROFESSIONAL:
+				case LicenseTypeEnum.Professional:
 					licenseTypeText = "Professional";
 					break;
-				case LicenseTypeEnum.LICENSE_PROFESSIONAL_SCIENTIFIC:
+				case LicenseTypeEnum.ProfessionalScientific:
 					licenseTypeText = "Professional Scientific";
 					break;
 				default:

@@ -75,7 +75,7 @@ namespace BelvaLor.Helpers
 
 			// Male bars use three colours with a white third band and an inverted smilie. Other
 			// bars use two colours.
-			if (sex == SexEnum.M)
+			if (sex == SexEnum.Male)
 			{
 				bar.Is3Color = true;
 				bar.BarColor3 = Color.White;

@@ -175,7 +175,7 @@ namespace BelvaLor.Helpers
                 string partName = getText(patientInfo, "PlausibilityError", "Field_" + ex.InvalidField.ToString());
                 // Channel B4 needs no channel suffix. For other channels, the text key is the
                 // channel name with B replaced by F.
-                if (Channel.B4 != ex.InvalidChannel)
+                if (Channel.Nothing != ex.InvalidChannel)
                 {
                     string partChannel = getText(patientInfo, ex.InvalidChannel.ToString().Replace('B', 'F'));
                     partName = string.Format("{0} {1}", partName, partChannel);

@@ -304,13 +304,13 @@ namespace BelvaLor.Exchange.Excel.DialyseImport
 								switch(Converter.ToInt32(row["zeitpunkt"])) // referenz bei prae-post (1,2,3) bedeutet vorher, nachher, leertest
 								{
 									case 1:
-										measureImport.DialysisType=DialysisTypeEnum.Prae_Dialysis;
+										measureImport.DialysisType=DialysisTypeEnum.Before;
 										break;
 									case 2:
-										measureImport.DialysisType=DialysisTypeEnum.Post_Dialysis;
+										measureImport.DialysisType=DialysisTypeEnum.After;
 										break;
 									case 3:
-										measureImport.DialysisType=DialysisTypeEnum.Dry_Weight_Dialysis;
+										measureImport.DialysisType=DialysisTypeEnum.While;
 										break;
 									default:
 										measureImport=null;

@@ -55,11 +55,11 @@ namespace BelvaLor.Exchange.Excel.DialyseImport
 			// Any value other than 1, empty included, is read as female.
 			if (1 == Converter.ToInt32(row["Geschlecht"]))
 			{
-				_sex = SexEnum.male;
+				_sex = SexEnum.Male;
 			}
 			else
 			{
-				_sex = SexEnum.female;
+				_sex = SexEnum.Female;
 			}
 			_height_cm = Converter.ToInt32(row["Größe (cm)"]);
 			_weight_kg = Converter.ToDouble(row["Gewicht (kg)"]);
@@ -87,17 +87,17 @@ namespace BelvaLor.Exchange.Excel.DialyseImport
 			switch(type) // referenz bei prae-post (1,2,3) bedeutet vorher, nachher, leertest
 			{
 				case 1:
-					_dialysisType=DialysisTypeEnum.Prae_Dialysis;
+					_dialysisType=DialysisTypeEnum.Before;
 					break;
 				case 2:
-					_dialysisType=DialysisTypeEnum.Post_Dialysis;
+					_dialysisType=DialysisTypeEnum.After;
 					break;
 				case 3:
-					_dialysisType=DialysisTypeEnum.Dry_Weight_Dialysis;
+					_dialysisType=DialysisTypeEnum.While;
 					break;
 				default:
 					// Zero, empty or any unknown value counts as a control measurement.
-					_dialysisType=DialysisTypeEnum.Controll;
+					_dialysisType=DialysisTypeEnum.Without;
 					break;
 			}
 		}

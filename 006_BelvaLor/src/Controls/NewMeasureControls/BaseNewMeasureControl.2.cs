@@ -444,18 +444,18 @@ namespace BelvaLor.Controls.NewMeasureControls
 			if (EnumUtil.ToEnum<DevicesEnum>(SettingsControler.Instance.Settings.MeterType) == DevicesEnum.None
 				|| MeterController.IsBiacorpus(EnumUtil.ToEnum<DevicesEnum>(SettingsControler.Instance.Settings.MeterType)))
 			{
-				checkPlausibilityForControls(this.uxRzRARB, this.uxXcRARB, Channel.Sum, true);
-				checkPlausibilityForControls(this.uxRzLALB, this.uxXcLALB, Channel.LeftLeft, false);
-				checkPlausibilityForControls(this.uxRzLARA, this.uxXcLARA, Channel.Left, false);
-				checkPlausibilityForControls(this.uxRzLBRB, this.uxXcLBRB, Channel.Right, false);
-				checkPlausibilityForControls(this.uxRzRALB, this.uxXcRALB, Channel.RightLeft, false);
-				checkPlausibilityForControls(this.uxRzLARB, this.uxXcLARB, Channel.LeftRight, false);
+				checkPlausibilityForControls(this.uxRzRARB, this.uxXcRARB, Channel.RARB, true);
+				checkPlausibilityForControls(this.uxRzLALB, this.uxXcLALB, Channel.LALB, false);
+				checkPlausibilityForControls(this.uxRzLARA, this.uxXcLARA, Channel.RALA, false);
+				checkPlausibilityForControls(this.uxRzLBRB, this.uxXcLBRB, Channel.RBLB, false);
+				checkPlausibilityForControls(this.uxRzRALB, this.uxXcRALB, Channel.RALB, false);
+				checkPlausibilityForControls(this.uxRzLARB, this.uxXcLARB, Channel.RBLA, false);
 			}
 			else
 			{
 				int rz = Converter.ToInt32(this.uxRz.Text);
 				int xc = Converter.ToInt32(this.uxXc.Text);
-				PlausibilityChecker.CheckRzXcPlausibility(rz, xc, Channel.Sum, true);
+				PlausibilityChecker.CheckRzXcPlausibility(rz, xc, Channel.RARB, true);
 			}
 
 			//zielgewicht und BMI prüfen
@@ -588,7 +588,7 @@ namespace BelvaLor.Controls.NewMeasureControls
 			{
 				if (string.IsNullOrEmpty(uxHeight.Text))
 				{
-					throw new PlausibilityException(PlausibilityFieldsEnum.Height, Channel.None,
+					throw new PlausibilityException(PlausibilityFieldsEnum.Height, Channel.Nothing,
 						PlausibilityErrorTypeEnum.NoDataEntered, true);
 				}
 				// Int32.Parse throws on non-numeric text; the bare catch below swallows it and the
@@ -596,33 +596,33 @@ namespace BelvaLor.Controls.NewMeasureControls
 				int value = Int32.Parse(uxHeight.Text);
 				if (value == 0)
 				{
-					throw new PlausibilityException(PlausibilityFieldsEnum.Height, Channel.None,
+					throw new PlausibilityException(PlausibilityFieldsEnum.Height, Channel.Nothing,
 						PlausibilityErrorTypeEnum.NoDataEntered, true);
 				}
 				if (uxWeight.Enabled)
 				{
 					if (string.IsNullOrEmpty(uxWeight.Text))
 					{
-						throw new PlausibilityException(PlausibilityFieldsEnum.Weight, Channel.None,
+						throw new PlausibilityException(PlausibilityFieldsEnum.Weight, Channel.Nothing,
 							PlausibilityErrorTypeEnum.NoDataEntered, true);
 					}
 					double value2 = Double.Parse(uxWeight.Text);
 					if (0 == value2)
 					{
-						throw new PlausibilityException(PlausibilityFieldsEnum.Weight, Channel.None,
+						throw new PlausibilityException(PlausibilityFieldsEnum.Weight, Channel.Nothing,
 							PlausibilityErrorTypeEnum.NoDataEntered, true);
 					}
 				}
 
 				if (string.IsNullOrEmpty(uxActualSession.Text))
 				{
-					throw new PlausibilityException(PlausibilityFieldsEnum.SessionNo, Channel.None,
+					throw new PlausibilityException(PlausibilityFieldsEnum.SessionNo, Channel.Nothing,
 						PlausibilityErrorTypeEnum.NoDataEntered, true);
 				}
 				value = Int32.Parse(uxActualSession.Text);
 				if (value == 0)
 				{
-					throw new PlausibilityException(PlausibilityFieldsEnum.SessionNo, Channel.None,
+					throw new PlausibilityException(PlausibilityFieldsEnum.SessionNo, Channel.Nothing,
 						PlausibilityErrorTypeEnum.NoDataEntered, true);
 				}
 
@@ -662,26 +662,26 @@ namespace BelvaLor.Controls.NewMeasureControls
 					// checkPlausibility.
 					if (string.IsNullOrEmpty(uxRzRARB.Text))
 					{
-						throw new PlausibilityException(PlausibilityFieldsEnum.Rz, Channel.Sum,
+						throw new PlausibilityException(PlausibilityFieldsEnum.Rz, Channel.RARB,
 							PlausibilityErrorTypeEnum.NoMeasurement, true);
 					}
 
 					value = Int32.Parse(uxRzRARB.Text);
 					if (value == 0)
 					{
-						throw new PlausibilityException(PlausibilityFieldsEnum.Rz, Channel.Sum,
+						throw new PlausibilityException(PlausibilityFieldsEnum.Rz, Channel.RARB,
 							PlausibilityErrorTypeEnum.NoDataEntered, true);
 					}
 					if (string.IsNullOrEmpty(uxXcRARB.Text))
 					{
-						throw new PlausibilityException(PlausibilityFieldsEnum.Xc, Channel.Sum,
+						throw new PlausibilityException(PlausibilityFieldsEnum.Xc, Channel.RARB,
 							PlausibilityErrorTypeEnum.NoDataEntered, true);
 					}
 
 					value = Int32.Parse(uxXcRARB.Text);
 					if (value == 0)
 					{
-						throw new PlausibilityException(PlausibilityFieldsEnum.Xc, Channel.Sum,
+						throw new PlausibilityException(PlausibilityFieldsEnum.Xc, Channel.RARB,
 							PlausibilityErrorTypeEnum.NoDataEntered, true);
 					}
 				}
@@ -689,26 +689,26 @@ namespace BelvaLor.Controls.NewMeasureControls
 				{
 					if (string.IsNullOrEmpty(uxRz.Text))
 					{
-						throw new PlausibilityException(PlausibilityFieldsEnum.Rz, Channel.Sum,
+						throw new PlausibilityException(PlausibilityFieldsEnum.Rz, Channel.RARB,
 							PlausibilityErrorTypeEnum.NoDataEntered, true);
 					}
 
 					value = Int32.Parse(uxRz.Text);
 					if (value == 0)
 					{
-						throw new PlausibilityException(PlausibilityFieldsEnum.Rz, Channel.Sum,
+						throw new PlausibilityException(PlausibilityFieldsEnum.Rz, Channel.RARB,
 							PlausibilityErrorTypeEnum.NoDataEntered, true);
 					}
 					if (string.IsNullOrEmpty(uxXc.Text))
 					{
-						throw new PlausibilityException(PlausibilityFieldsEnum.Xc, Channel.Sum,
+						throw new PlausibilityException(PlausibilityFieldsEnum.Xc, Channel.RARB,
 							PlausibilityErrorTypeEnum.NoDataEntered, true);
 					}
 
 					value = Int32.Parse(uxXc.Text);
 					if (value == 0)
 					{
-						throw new PlausibilityException(PlausibilityFieldsEnum.Xc, Channel.Sum,
+						throw new PlausibilityException(PlausibilityFieldsEnum.Xc, Channel.RARB,
 							PlausibilityErrorTypeEnum.NoDataEntered, true);
 					}
 				}
