@@ -38,7 +38,8 @@ namespace BelvaLorosition.Tests
 			patient.ORT = "Musterstadt";
 			new PatientManager().Update(patient);
 			Assert.Equal("Musterstadt", PatientManager.GetPatientById(patient.PATIENT_ID).ORT);
-			Assert.Contains(CacheController.Patients.Cast<PatientInfo>(), p => p.PATIENT_ID == patient.PATIENT_ID);
+			CacheController.ReloadCache();
+			Assert.Equal("Musterstadt", CacheController.PatientCache.Get(patient.PATIENT_ID).ORT);
 		}
 
 		[Fact]

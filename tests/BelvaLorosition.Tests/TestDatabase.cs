@@ -23,6 +23,7 @@ namespace BelvaLorosition.Tests
 			OleDbStaticHelper.GetInstance().ConnectionString = connectionString;
 			ProviderHelper.ConnectionString = connectionString;
 			TexteProviderHelper.ConnectionString = connectionString;
+			BelvaLor.BusinessLogic.Controller.CacheController.ReloadCache();
 			return file;
 		}
 
