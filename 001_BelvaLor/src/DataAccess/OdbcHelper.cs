@@ -38,8 +38,8 @@ namespace BelvaLor.DataAccess
         /// </summary>
         public static string ConnectionString
         {
-            // A non-empty "ConnectionString" app setting overwrites this value on each connection
-            // request, so this setter only takes effect when that setting is missing or empty.
+            // A value set here is used for the connections; while it is empty, the "ConnectionString"
+            // app setting is.
             set { _connectionString = value; }
             get { return _connectionString; }
         }
@@ -90,6 +90,11 @@ namespace BelvaLor.DataAccess
         /// <returns>Returns a valid Odbc connetion.</returns>
         private static OdbcConnection getConnection()
         {
+            // A connection string given to this helper (an import source, the analysis database)
+            // wins over the program's own one from the app settings.
+            if (!string.IsNullOrEmpty(ConnectionString))
+                return getConnection(ConnectionString);
+
             // Initializing connection string holder
             if (
 			(ConfigurationSettings.AppSettings["ConnectionString"] == null) ||

@@ -245,6 +245,11 @@ namespace BelvaLor.DataAccess
 		/// </summary>
 		private OleDbConnection getConnection()
 		{
+            // A connection string given to this helper (an import source, the analysis database)
+            // wins over the program's own one from the app settings.
+            if (!string.IsNullOrEmpty(ConnectionString))
+                return getConnection(ConnectionString);
+
             // Initializing connection string holder
             if (
 			(ConfigurationSettings.AppSettings["ConnectionString"] == null) ||
