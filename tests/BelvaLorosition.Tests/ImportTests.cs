@@ -111,3 +111,27 @@ namespace BelvaLorosition.Tests
 		}
 	}
 }
+
+namespace BelvaLorosition.Tests
+{
+	public class DatabaseImportTests
+	{
+		[Fact]
+		public void BelvaLor8DatabaseIsImportedWithItsCategories()
+		{
+			TestDatabase.Fresh();
+			string source = TestDatabase.FromScript(ExchangeTests.TempFile("belvalor.mdb", null, Encoding.ASCII), "v8.sql");
+
+			using (BelvaLor8Importer importer = new BelvaLor8Importer(false, source, false, "de-DE"))
+				importer.Execute();
+
+			CategoryInfo praxis = CategoryManager.List().Cast<CategoryInfo>().Single(c => c.Name == "Praxis");
+			PatientInfo patient = PatientManager.List(praxis.Category_PK).Cast<PatientInfo>().Single();
+			Assert.Equal("Meier", patient.NAME);
+			MeasureInfo measure = MeasureManager.GetLastMeasurement(patient.PATIENT_ID);
+			Assert.Equal(new DateTime(2024, 5, 2, 9, 30, 0), measure.Datum);
+			Assert.Equal(59.971, measure.Ffm, 3);
+			Assert.Null(PatientManager.GetPatientByNameBirthdate("Alt", "Anna", new DateTime(1950, 1, 1), true));
+		}
+	}
+}

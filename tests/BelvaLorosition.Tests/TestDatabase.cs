@@ -27,6 +27,20 @@ namespace BelvaLorosition.Tests
 			return file;
 		}
 
+		/// <summary>
+		/// A database file made from a script in Data/, as another program's database the imports read.
+		/// </summary>
+		public static string FromScript(string file, string script)
+		{
+			using (Mono.Data.Sqlite.SqliteConnection connection = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + file))
+			using (Mono.Data.Sqlite.SqliteCommand command = new Mono.Data.Sqlite.SqliteCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", script)), connection))
+			{
+				connection.Open();
+				command.ExecuteNonQuery();
+			}
+			return file;
+		}
+
 		public static string ConnectionString(string file)
 		{
 			return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + file + ";Jet OLEDB:Database Password=geheim;";
