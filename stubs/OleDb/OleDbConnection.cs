@@ -66,20 +66,28 @@ namespace System.Data.OleDb
 
 		/// <summary>
 		/// Opens the database file; like Jet, a file that does not exist is an error, not a new database.
+		/// A folder (Paradox) is a database whose tables are its *.DB files, each an SQLite database
+		/// holding the table of its name.
 		/// </summary>
 		public override void Open()
 		{
 			if (State == ConnectionState.Open)
 				throw new InvalidOperationException("The connection is already open.");
 			string path = DataSource;
-			if (!File.Exists(path))
+			bool folder = Directory.Exists(path);
+			if (!folder && !File.Exists(path))
 				throw new OleDbException(string.Format("Could not find file '{0}'.", path), null);
-			_inner = new SqliteConnection(string.Format("Data Source={0};Version=3;FailIfMissing=True;BinaryGUID=False;Pooling=False", path));
+			_inner = new SqliteConnection(string.Format("Data Source={0};Version=3;FailIfMissing=True;BinaryGUID=False;Pooling=False", folder ? ":memory:" : path));
 			try
 			{
 				_inner.Open();
 				using (SqliteCommand pragma = new SqliteCommand("PRAGMA busy_timeout=10000", _inner))
 					pragma.ExecuteNonQuery();
+				if (folder)
+					foreach (string table in Directory.GetFiles(path))
+						if (string.Equals(Path.GetExtension(table), ".db", StringComparison.OrdinalIgnoreCase))
+							using (SqliteCommand attach = new SqliteCommand(string.Format("ATTACH DATABASE '{0}' AS [{1}]", table.Replace("'", "''"), Path.GetFileNameWithoutExtension(table)), _inner))
+								attach.ExecuteNonQuery();
 			}
 			catch (SqliteException ex)
 			{

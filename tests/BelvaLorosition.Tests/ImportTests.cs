@@ -120,7 +120,7 @@ namespace BelvaLorosition.Tests
 		public void BelvaLor8DatabaseIsImportedWithItsCategories()
 		{
 			TestDatabase.Fresh();
-			string source = TestDatabase.FromScript(ExchangeTests.TempFile("belvalor.mdb", null, Encoding.ASCII), "v8.sql");
+			string source = TestDatabase.FromScript(ExchangeTests.TempFile("belvalor.mdb", null, Encoding.ASCII), TestDatabase.Data("v8.sql"));
 
 			using (BelvaLor8Importer importer = new BelvaLor8Importer(false, source, false, "de-DE"))
 				importer.Execute();
@@ -132,6 +132,43 @@ namespace BelvaLorosition.Tests
 			Assert.Equal(new DateTime(2024, 5, 2, 9, 30, 0), measure.Datum);
 			Assert.Equal(59.971, measure.Ffm, 3);
 			Assert.Null(PatientManager.GetPatientByNameBirthdate("Alt", "Anna", new DateTime(1950, 1, 1), true));
+		}
+	
+		[Fact]
+		public void ToniDatabaseIsImported()
+		{
+			TestDatabase.Fresh();
+			string source = TestDatabase.FromScript(ExchangeTests.TempFile("toni.mdb", null, Encoding.ASCII), TestDatabase.Data("toni.sql"));
+
+			new ToniImporter(false, source, "it-IT").Execute();
+
+			PatientInfo patient = PatientManager.GetPatientByNameBirthdate("Rossi", "Giulia", new DateTime(1970, 3, 15), false);
+			Assert.Equal(SexEnum.Female, patient.GESCHLECHT);
+			MeasureInfo measure = MeasureManager.GetLastMeasurement(patient.PATIENT_ID);
+			Assert.Equal(new DateTime(2024, 5, 2, 9, 30, 0), measure.Datum);
+			Assert.Equal(580, measure.RzRARB);
+		}
+
+		[Fact]
+		public void ParadoxFolderIsImported()
+		{
+			TestDatabase.Fresh();
+			string folder = Path.GetDirectoryName(ExchangeTests.TempFile("x", null, Encoding.ASCII));
+			string[] tables = TestDatabase.Data("paradox.sql").Split(new[] { "--\n" }, StringSplitOptions.None);
+			string[] names = { "Gruppe.DB", "Patient.DB", "Messung.DB" };
+			for (int i = 0; i < 3; i++)
+				TestDatabase.FromScript(Path.Combine(folder, names[i]), tables[i]);
+
+			using (PdxImporter importer = new PdxImporter(false, folder, "de-DE"))
+			{
+				Assert.True(importer.Initialize());
+				importer.Execute();
+			}
+
+			CategoryInfo sport = CategoryManager.List().Cast<CategoryInfo>().Single(c => c.Name == "Sport");
+			PatientInfo patient = PatientManager.List(sport.Category_PK).Cast<PatientInfo>().Single();
+			Assert.Equal(180, MeasureManager.GetLastMeasurement(patient.PATIENT_ID).Groesse);
+			Assert.Equal(180, patient.ST_GROESSE);
 		}
 	}
 }

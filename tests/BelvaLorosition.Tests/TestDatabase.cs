@@ -28,12 +28,20 @@ namespace BelvaLorosition.Tests
 		}
 
 		/// <summary>
-		/// A database file made from a script in Data/, as another program's database the imports read.
+		/// The text of a file in Data/.
 		/// </summary>
-		public static string FromScript(string file, string script)
+		public static string Data(string name)
+		{
+			return File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", name));
+		}
+
+		/// <summary>
+		/// A database file made from SQL, as another program's database the imports read.
+		/// </summary>
+		public static string FromScript(string file, string sql)
 		{
 			using (Mono.Data.Sqlite.SqliteConnection connection = new Mono.Data.Sqlite.SqliteConnection("Data Source=" + file))
-			using (Mono.Data.Sqlite.SqliteCommand command = new Mono.Data.Sqlite.SqliteCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data", script)), connection))
+			using (Mono.Data.Sqlite.SqliteCommand command = new Mono.Data.Sqlite.SqliteCommand(sql, connection))
 			{
 				connection.Open();
 				command.ExecuteNonQuery();
