@@ -167,7 +167,7 @@ namespace BelvaLor.Exchange
           string filter = string.Empty;
           // Measurements were all loaded once; this view picks out one patient's rows for each
           // iteration.
-          filter = string.Format("patient_fkey = {0}", pi.PATIENT_ID);
+          filter = string.Format("patient_fk = '{0}'", pi.PATIENT_ID);
                     
           measureDataView.RowFilter = filter;
           using (DataTable dt = measureDataView.ToTable())

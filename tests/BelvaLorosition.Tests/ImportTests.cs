@@ -170,5 +170,22 @@ namespace BelvaLorosition.Tests
 			Assert.Equal(180, MeasureManager.GetLastMeasurement(patient.PATIENT_ID).Groesse);
 			Assert.Equal(180, patient.ST_GROESSE);
 		}
+	
+		[Fact]
+		public void MeasurementsOfADatabaseGoIntoTheAnalysisDatabase()
+		{
+			string source = TestDatabase.Fresh();
+			BusinessLogicTests.NewPatient("Meier", SexEnum.Male, BusinessLogicTests.NewMeasure(new DateTime(2024, 5, 2), 80, 500, 60));
+			string analysis = ExchangeTests.TempFile("analysis.dat", null, Encoding.ASCII);
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "analysis.dat"), analysis);
+			Assert.True(AnalysisMeasure.Instance.Init(analysis, true));
+
+			new AnalysisDBImporter(false, null, "D", "BIA", source, "de-DE").Execute();
+
+			AnalysisMeasure.Instance.Reinit();
+			System.Data.DataRow row = AnalysisMeasure.Instance.ListMeasuresAsTable().Rows.Cast<System.Data.DataRow>().Single();
+			Assert.Equal(59.971, Convert.ToDouble(row["ffm"]), 3);
+			Assert.Equal("M", row["sex"]);
+		}
 	}
 }
