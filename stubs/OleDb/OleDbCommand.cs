@@ -78,6 +78,8 @@ namespace System.Data.OleDb
 
 		public override int ExecuteNonQuery()
 		{
+			if (Connection != null && Connection.IsExcel)
+				return ExcelSql.Execute(Connection.DataSource, Connection.HasHeader, CommandText, _parameters);
 			using (SqliteCommand command = createSqliteCommand())
 				return run(command.ExecuteNonQuery);
 		}
@@ -98,6 +100,8 @@ namespace System.Data.OleDb
 
 		public new OleDbDataReader ExecuteReader(CommandBehavior behavior)
 		{
+			if (Connection != null && Connection.IsExcel)
+				return new OleDbDataReader(ExcelSql.Select(Connection.DataSource, Connection.HasHeader, CommandText).CreateDataReader(), null);
 			SqliteCommand command = createSqliteCommand();
 			return new OleDbDataReader(run(() => command.ExecuteReader(behavior)), command);
 		}

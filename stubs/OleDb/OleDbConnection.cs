@@ -4,6 +4,7 @@
 // program's SQL relies on.
 using System.Data.Common;
 using System.IO;
+using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
 
 namespace System.Data.OleDb
@@ -12,6 +13,7 @@ namespace System.Data.OleDb
 	{
 		private string _connectionString = string.Empty;
 		private SqliteConnection _inner;
+		private bool _excelOpen;
 
 		public OleDbConnection()
 		{
@@ -49,6 +51,29 @@ namespace System.Data.OleDb
 			}
 		}
 
+		/// <summary>
+		/// Whether the data source is an Excel workbook (Extended Properties=Excel ...).
+		/// </summary>
+		internal bool IsExcel
+		{
+			get { return extendedProperties().IndexOf("Excel", StringComparison.OrdinalIgnoreCase) >= 0; }
+		}
+
+		/// <summary>
+		/// Whether the first row of a sheet names its columns (HDR=Yes, the default).
+		/// </summary>
+		internal bool HasHeader
+		{
+			get { return !Regex.IsMatch(extendedProperties(), @"HDR\s*=\s*No", RegexOptions.IgnoreCase); }
+		}
+
+		private string extendedProperties()
+		{
+			DbConnectionStringBuilder builder = new DbConnectionStringBuilder { ConnectionString = _connectionString };
+			object properties;
+			return builder.TryGetValue("Extended Properties", out properties) ? (string)properties : string.Empty;
+		}
+
 		public override string ServerVersion
 		{
 			get { return "04.00.0000"; }
@@ -56,7 +81,7 @@ namespace System.Data.OleDb
 
 		public override ConnectionState State
 		{
-			get { return _inner == null ? ConnectionState.Closed : _inner.State; }
+			get { return _excelOpen ? ConnectionState.Open : _inner == null ? ConnectionState.Closed : _inner.State; }
 		}
 
 		internal SqliteConnection Inner
@@ -74,6 +99,13 @@ namespace System.Data.OleDb
 			if (State == ConnectionState.Open)
 				throw new InvalidOperationException("The connection is already open.");
 			string path = DataSource;
+			if (IsExcel)
+			{
+				// The workbook is read and written by each command; one that does not exist yet is made
+				// by the first CREATE TABLE.
+				_excelOpen = true;
+				return;
+			}
 			bool folder = Directory.Exists(path);
 			if (!folder && !File.Exists(path))
 				throw new OleDbException(string.Format("Could not find file '{0}'.", path), null);
@@ -99,6 +131,7 @@ namespace System.Data.OleDb
 
 		public override void Close()
 		{
+			_excelOpen = false;
 			if (_inner != null)
 			{
 				_inner.Dispose();
@@ -126,10 +159,13 @@ namespace System.Data.OleDb
 		}
 
 		/// <summary>
-		/// The tables of the database (OleDbSchemaGuid.Tables), in the column TABLE_NAME.
+		/// The tables of the database, or the sheets of the workbook (OleDbSchemaGuid.Tables), in the
+		/// column TABLE_NAME.
 		/// </summary>
 		public DataTable GetOleDbSchemaTable(Guid schema, object[] restrictions)
 		{
+			if (IsExcel)
+				return ExcelSql.Sheets(DataSource);
 			DataTable tables = new DataTable("Tables");
 			using (SqliteCommand command = new SqliteCommand("SELECT name AS TABLE_NAME FROM sqlite_master WHERE type = 'table' ORDER BY rowid", _inner))
 			using (SqliteDataReader reader = command.ExecuteReader())

@@ -1,4 +1,4 @@
-// Stand-in for the Jet/ACE OLE DB provider: reads the rows of a SQLite query.
+// Stand-in for the Jet/ACE OLE DB provider: reads the rows of a SQLite query or of an Excel sheet.
 using System.Collections;
 using System.Data.Common;
 using Mono.Data.Sqlite;
@@ -7,10 +7,10 @@ namespace System.Data.OleDb
 {
 	public sealed class OleDbDataReader : DbDataReader
 	{
-		private readonly SqliteDataReader _inner;
+		private readonly DbDataReader _inner;
 		private readonly SqliteCommand _command;
 
-		internal OleDbDataReader(SqliteDataReader inner, SqliteCommand command)
+		internal OleDbDataReader(DbDataReader inner, SqliteCommand command)
 		{
 			_inner = inner;
 			_command = command;
@@ -64,7 +64,8 @@ namespace System.Data.OleDb
 		public override void Close()
 		{
 			_inner.Close();
-			_command.Dispose();
+			if (_command != null)
+				_command.Dispose();
 		}
 	}
 }

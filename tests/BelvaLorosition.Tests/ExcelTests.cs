@@ -1,0 +1,211 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Text;
+using BelvaLor.BusinessLogic;
+using BelvaLor.Core;
+using BelvaLor.Exchange;
+using BelvaLor.Exchange.Excel;
+using BelvaLor.Exchange.Excel.DialyseImport;
+using BelvaLor.Exchange.Excel.FremdExcelImport;
+using BelvaLor.Exchange.Excel2;
+using BelvaLor.Info;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using Xunit;
+
+namespace BelvaLorosition.Tests
+{
+	/// <summary>
+	/// The Excel imports and exports, on workbooks the tests write (NPOI).
+	/// </summary>
+	public class ExcelTests
+	{
+		/// <summary>
+		/// A workbook with sheets of rows; a DateTime is written as a date cell, a number as a number.
+		/// </summary>
+		public static string Workbook(string name, params (string Sheet, object[][] Rows)[] sheets)
+		{
+			string file = ExchangeTests.TempFile(name, null, Encoding.ASCII);
+			HSSFWorkbook workbook = new HSSFWorkbook();
+			ICellStyle date = workbook.CreateCellStyle();
+			date.DataFormat = workbook.CreateDataFormat().GetFormat("dd.mm.yyyy hh:mm");
+			foreach (var sheet in sheets)
+			{
+				ISheet target = workbook.CreateSheet(sheet.Sheet);
+				for (int r = 0; r < sheet.Rows.Length; r++)
+				{
+					IRow row = target.CreateRow(r);
+					for (int c = 0; c < sheet.Rows[r].Length; c++)
+					{
+						object value = sheet.Rows[r][c];
+						ICell cell = row.CreateCell(c);
+						if (value is DateTime)
+						{
+							cell.SetCellValue((DateTime)value);
+							cell.CellStyle = date;
+						}
+						else if (value is string)
+							cell.SetCellValue((string)value);
+						else if (value != null)
+							cell.SetCellValue(Convert.ToDouble(value));
+					}
+				}
+			}
+			using (FileStream stream = File.Create(file))
+				workbook.Write(stream, false);
+			return file;
+		}
+
+		private static MeasureInfo lastMeasureOf(string name)
+		{
+			PatientInfo patient = PatientManager.List().Cast<PatientInfo>().Single(p => p.NAME == name);
+			return MeasureManager.GetLastMeasurement(patient.PATIENT_ID);
+		}
+
+		[Fact]
+		public void XlsMeasurementListIsImported()
+		{
+			ExchangeTests.German();
+			TestDatabase.Fresh();
+			string file = Workbook("liste.xls", ("Tabelle1", new[]
+			{
+				new object[] { "name", "vorname", "Messungsdatum", "geb-datum", "alter", "geschlecht", "land", "aufnahmedatum", "groesse", "gewicht", "rz", "xc" },
+				new object[] { "Meier", "Jörg", new DateTime(2024, 5, 2, 9, 30, 0), new DateTime(1970, 3, 15), 54, "M", "D", new DateTime(2024, 1, 1), 180, 80, 500, 60 }
+			}));
+
+			using (XlsImporter importer = new XlsImporter(false, file, "de-DE"))
+				importer.Execute();
+
+			MeasureInfo measure = lastMeasureOf("Meier");
+			Assert.Equal(new DateTime(2024, 5, 2, 9, 30, 0), measure.Datum);
+			Assert.Equal(59.971, measure.Ffm, 3);
+		}
+
+		[Fact]
+		public void ExportedGroupImportsAgain()
+		{
+			ExchangeTests.German();
+			TestDatabase.Fresh();
+			BusinessLogicTests.NewPatient("Meier", SexEnum.Male, BusinessLogicTests.NewMeasure(new DateTime(2024, 5, 2, 9, 30, 0), 80, 500, 60));
+			string file = ExchangeTests.TempFile("gruppe.xls", null, Encoding.ASCII);
+			ExcelExporter exporter = new ExcelExporter(file, false);
+			exporter.LoadExportPatients();
+			exporter.StartExport();
+
+			TestDatabase.Fresh();
+			ExcelImporter importer = new ExcelImporter(false, file, null, "de-DE", true);
+			importer.Execute();
+			importer.Dispose();
+
+			MeasureInfo measure = lastMeasureOf("Meier");
+			Assert.Equal(new DateTime(2024, 5, 2, 9, 30, 0), measure.Datum);
+			Assert.Equal(500, measure.RzRARB);
+			Assert.Equal(59.971, measure.Ffm, 3);
+		}
+
+		[Fact]
+		public void AnonymousExportHidesTheNames()
+		{
+			TestDatabase.Fresh();
+			BusinessLogicTests.NewPatient("Meier", SexEnum.Male, BusinessLogicTests.NewMeasure(new DateTime(2024, 5, 2), 80, 500, 60));
+			string file = ExchangeTests.TempFile("anonym.xls", null, Encoding.ASCII);
+			ExcelExporter exporter = new ExcelExporter(file, false) { DoAnonymize = true };
+			exporter.LoadExportPatients();
+			exporter.StartExport();
+
+			MicrosoftExcelClient client = new MicrosoftExcelClient(file);
+			client.OpenConnection();
+			DataRow row = client.ReadForSpecificQuery("SELECT * FROM [Patienten$]").Rows[0];
+			Assert.Equal("Patient", row["name"]);
+			Assert.Equal(59.971, Convert.ToDouble(row["FFM"]), 3);
+		}
+
+		[Fact]
+		public void ClassListIsImported()
+		{
+			ExchangeTests.German();
+			TestDatabase.Fresh();
+			string file = Workbook("klasse.xls", ("Klasse", new[]
+			{
+				new object[] { "klasse", "nummer", "geschlecht", "alter", "groesse_m", "gewicht_kg", "bauchumfang_cm", "rzRARF", "xcRARF", "rzRALA", "xcRALA", "rzRFLF", "xcRFLF", "rzLALF", "xcLALF" },
+				new object[] { "5a", "7", "M", 11, 1.45, 38.5, 60, 700, 70, 0, 0, 0, 0, 0, 0 }
+			}));
+
+			using (Xls2Importer importer = new Xls2Importer(false, file, "de-DE"))
+				importer.Execute();
+
+			MeasureInfo measure = lastMeasureOf("5a");
+			Assert.Equal(145, measure.Groesse);
+			Assert.Equal(700, measure.RzRARB);
+		}
+
+		[Fact]
+		public void DialysisListIsImported()
+		{
+			ExchangeTests.German();
+			TestDatabase.Fresh();
+			string file = Workbook("dialyse.xls", ("Dialyse", new[]
+			{
+				new object[] { "zeitpunkt", "Name", "Vorname", "Geb.-Dat", "Geschlecht", "Größe (cm)", "Gewicht (kg)", "Filtratmenge Steps(ml)", "Datum/Uhrzeit", "rz", "xc", "rz-ff", "xc-ff" },
+				new object[] { "", "Header", "", "", "", "", "", "", "", "", "", "", "" },
+				new object[] { 1, "Meier", "Jörg", new DateTime(1970, 3, 15), "M", 180, 82, 2000, new DateTime(2024, 5, 2, 7, 0, 0), 480, 55, 0, 0 }
+			}));
+
+			DialysisImporter importer = new DialysisImporter(false, file, "de-DE");
+			importer.Execute();
+			importer.Dispose();
+
+			MeasureInfo measure = lastMeasureOf("Meier");
+			Assert.Equal(82, measure.Gewicht);
+			Assert.Equal(480, measure.RzRARB);
+		}
+
+		[Fact]
+		public void ForeignWorkbookIsImported()
+		{
+			ExchangeTests.German();
+			TestDatabase.Fresh();
+			string file = Workbook("fremd.xls",
+				("Patientenstamm", new[]
+				{
+					new object[] { "NP Nr.", "Name", "Vorname", "GebDat", "Straße", "Plz", "Ort", "Telefon", "Fax", "Mobil", "Email", "Geschlecht", "Gewichtslos" },
+					new object[] { 3, "Meier", "Jörg", new DateTime(1970, 3, 15), "Hauptstr. 1", "12345", "Musterstadt", "", "", "", "", "Männlich", "" }
+				}),
+				("Messergebnis", new[]
+				{
+					new object[] { "NP Nr.", "Datum", "Uhrzeit", "Gewicht", "Große", "Widerstand50", "Reaktanz50" },
+					new object[] { 3, new DateTime(2024, 5, 2), "09:30", 80, 1.8, 500, 60 }
+				}));
+
+			FremdExcelImporter importer = new FremdExcelImporter(false, file, "de-DE");
+			importer.Execute();
+			importer.Dispose();
+
+			MeasureInfo measure = lastMeasureOf("Meier");
+			Assert.Equal(500, measure.RzRARB);
+			Assert.Equal(59.971, measure.Ffm, 3);
+		}
+
+		[Fact]
+		public void AddressListIsExported()
+		{
+			TestDatabase.Fresh();
+			PatientInfo patient = BusinessLogicTests.NewPatient("Meier", SexEnum.Female);
+			patient.ORT = "Musterstadt";
+			string file = ExchangeTests.TempFile("adressen.xls", null, Encoding.ASCII);
+			ExcelAddressExporter exporter = new ExcelAddressExporter(file);
+			PatientsCollection patients = new PatientsCollection();
+			patients.Add(patient);
+			exporter.InitExport(patients);
+			exporter.StartExport();
+
+			MicrosoftExcelClient client = new MicrosoftExcelClient(file);
+			client.OpenConnection();
+			DataRow row = client.ReadForSpecificQuery("SELECT * FROM [list$]").Rows[0];
+			Assert.Equal("Frau", row["Anrede"]);
+			Assert.Equal("Musterstadt", row["Ort"]);
+		}
+	}
+}
