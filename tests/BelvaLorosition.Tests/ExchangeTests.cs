@@ -181,3 +181,54 @@ namespace BelvaLorosition.Tests
 		}
 	}
 }
+
+namespace BelvaLorosition.Tests
+{
+	public class Hl7WriterTests
+	{
+		private static PatientInfo patient()
+		{
+			TestDatabase.Fresh();
+			PatientInfo patient = BusinessLogicTests.NewPatient("Meier", SexEnum.Male, BusinessLogicTests.NewMeasure(new DateTime(2024, 5, 2, 9, 30, 0), 80, 500, 60));
+			patient.Hl7PatientID = "4711";
+			return patient;
+		}
+
+		[Fact]
+		public void ResultMessageHoldsTheResults()
+		{
+			PatientInfo meier = patient();
+			string file = ExchangeTests.TempFile("result.hl7", null, Encoding.ASCII);
+			Hl7Writer writer = new Hl7Writer(file, "20240502093000", false);
+			writer.LoadHl7HeaderData("8.1", "GALTARA", "BIA", "CLINIC", "EDV1");
+			writer.LoadExportPatientWithMeasure(meier, MeasureManager.GetLastMeasurement(meier.PATIENT_ID), "/tmp/report.pdf", "F-99", BelvaLor.Kernel.Settings.Hl7FileEncoding.UTF8);
+			writer.StartExport();
+
+			string[] segments = File.ReadAllText(file).Split(new[] { '\r' }, StringSplitOptions.RemoveEmptyEntries);
+			Assert.StartsWith("MSH|^~\\&|GALTARA|BIA|CLINIC|EDV1|", segments[0]);
+			Assert.Equal("ORU^R01", segments[0].Split('|')[8]);
+			Assert.Equal("4711", segments[1].Split('|')[2]);
+			Assert.Equal("F-99", segments[2].Split('|')[19]);
+			Assert.Contains("OBX|8|NM|FM^Fettmasse||20.0|kg|||||F", segments);
+			Assert.DoesNotContain(segments, s => s.Contains("BCM"));
+			Assert.EndsWith("RP|REPORT^Bericht||/tmp/report.pdf||||||F", segments.Last());
+		}
+
+		[Fact]
+		public void DocumentMessageHoldsTheReport()
+		{
+			PatientInfo meier = patient();
+			string pdf = ExchangeTests.TempFile("report.pdf", "%PDF-1.4", Encoding.ASCII);
+			string file = ExchangeTests.TempFile("document.hl7", null, Encoding.ASCII);
+			Hl7WriterForMdm writer = new Hl7WriterForMdm(file, "20240502093000", true);
+			writer.LoadHl7HeaderData("8.1", "GALTARA", "BIA", "CLINIC", "EDV1");
+			writer.LoadExportPatientWithMeasure(meier, MeasureManager.GetLastMeasurement(meier.PATIENT_ID), pdf, "F-99", BelvaLor.Kernel.Settings.Hl7FileEncoding.ANSI, BelvaLor.Kernel.Settings.Hl7Exporttype.MDM);
+			writer.StartExport();
+
+			string[] segments = File.ReadAllText(file, Encoding.GetEncoding(1252)).Split(new[] { '\r' }, StringSplitOptions.RemoveEmptyEntries);
+			Assert.Equal("MDM^T02", segments[0].Split('|')[8]);
+			Assert.StartsWith("TXA|1|BIA|AP|20240502093000", segments[4]);
+			Assert.EndsWith("^application^pdf^Base64^" + Convert.ToBase64String(Encoding.ASCII.GetBytes("%PDF-1.4")) + "||||||F", segments[5]);
+		}
+	}
+}
