@@ -207,5 +207,45 @@ namespace BelvaLorosition.Tests
 			Assert.Equal("Frau", row["Anrede"]);
 			Assert.Equal("Musterstadt", row["Ort"]);
 		}
+	
+		[Fact]
+		public void AnalysisWorkbookGoesIntoTheAnalysisDatabase()
+		{
+			TestDatabase.Fresh();
+			string analysis = ExchangeTests.TempFile("analysis.dat", null, Encoding.ASCII);
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "analysis.dat"), analysis);
+			Assert.True(AnalysisMeasure.Instance.Init(analysis, true));
+			string file = Workbook("analyse.xls", ("Analyse", new[]
+			{
+				new object[] { "name", "vorname", "geschlecht", "alter", "größe", "gewicht", "rz", "xc" },
+				new object[] { "Meier", "Jörg", "M", 40, 180, 80, 500, 60 }
+			}));
+
+			AnalysisDBExcelImporter importer = new AnalysisDBExcelImporter(false, "D", "BIA", file, "de-DE");
+			importer.Execute();
+			importer.Dispose();
+
+			AnalysisMeasure.Instance.Reinit();
+			DataRow row = AnalysisMeasure.Instance.ListMeasuresAsTable().Rows.Cast<DataRow>().Single();
+			Assert.Equal(59.971, Convert.ToDouble(row["ffm"]), 3);
+		}
+
+		[Fact]
+		public void DialysisListIsExported()
+		{
+			TestDatabase.Fresh();
+			PatientInfo patient = BusinessLogicTests.NewPatient("Meier", SexEnum.Male, BusinessLogicTests.NewMeasure(new DateTime(2024, 5, 2, 7, 0, 0), 82, 480, 55));
+			string file = ExchangeTests.TempFile("dialyse.xls", null, Encoding.ASCII);
+			ExcelDialysisExporter exporter = new ExcelDialysisExporter(file);
+			exporter.LoadExportPatients();
+			exporter.StartExport();
+
+			MicrosoftExcelClient client = new MicrosoftExcelClient(file);
+			client.OpenConnection();
+			DataRow row = client.ReadForSpecificQuery("SELECT * FROM [list$]").Rows[0];
+			Assert.Equal("Meier", row["Name"]);
+			Assert.Equal(new DateTime(2024, 5, 2, 7, 0, 0), row["Datum"]);
+			Assert.Equal(480d, row["Rz"]);
+		}
 	}
 }

@@ -184,6 +184,27 @@ namespace BelvaLorosition.Tests
 
 namespace BelvaLorosition.Tests
 {
+	public class CsvTests
+	{
+		[Fact]
+		public void QuotesAreTrimmedAndTheHeaderSkipped()
+		{
+			string file = ExchangeTests.TempFile("liste.csv", "Name;Vorname;Ort\r\n\"Meier\";Jörg;\"Bonn\"\r\n\r\nSchulz;\"An;na\";Berlin;Rest\r\n", Encoding.UTF8);
+			System.Collections.Generic.List<string> lines = new System.Collections.Generic.List<string>();
+			CsvImporter importer = new CsvImporter((line, category, fields) => lines.Add(line + ":" + string.Join("|", fields)), "Name", "Vorname", "Ort");
+			importer.Encoding = Encoding.UTF8;
+
+			importer.Read(file, false, Guid.Empty);
+
+			Assert.Equal(new[] { "2:Meier|Jörg|Bonn", "4:Schulz|An|na" }, lines);
+			Assert.Equal(3, importer.GetLinesCount(file, false));
+			Assert.Equal(4, importer.GetLinesCount(file, true));
+		}
+	}
+}
+
+namespace BelvaLorosition.Tests
+{
 	public class Hl7WriterTests
 	{
 		private static PatientInfo patient()
