@@ -14,5 +14,10 @@ namespace BelvaLor.Info
         ///     Messung ist fehlgeschlagen.
         /// </summary>
         Fail = 1,
+
+        /// <summary>
+        ///     Die Zeile trägt keinen Status.
+        /// </summary>
+        Error = 2,
     }
 }

@@ -135,7 +135,8 @@ namespace BelvaLor.Galleria
 
         /// <summary>
         /// Splits a line into its fields by position after formatLine has joined each "Key:" to its
-        /// value, so "RZ: 849.8" becomes the single field "RZ:849.8". The branch is chosen from
+        /// value, so "RZ: 849.8" becomes the single field "RZ:849.8"; the "~" marks and runs of
+        /// spaces between fields are no fields. The branch is chosen from
         /// markers in the raw line, and a line with fewer fields than its branch expects throws
         /// IndexOutOfRangeException.
         /// </summary>
@@ -143,7 +144,7 @@ namespace BelvaLor.Galleria
         {
             String lineFormated = formatLine(line);
             var el = new[] { lineFormated }
-            .Select(s => s.Split(' '));
+            .Select(s => s.Split(new[] { ' ', '~' }, StringSplitOptions.RemoveEmptyEntries));
 
             LineTuple lineTuple;
             if (line.ToUpper().Contains("ARG:"))
@@ -501,8 +502,18 @@ namespace BelvaLor.Galleria
             _rawMeasureData = new StringBuilder();
             _hasDataToAnalyze = false;
 
-            _serialPort.DataReceived += onSerialDataReceived;
             int retVal = -1;
+
+            // The ComPort setting CommHelper.EMULATOR_PORT measures with the meter's emulator.
+            if (CommHelper.EMULATOR_PORT == _comPort)
+            {
+                _emulator = MeasureMode.Undefined == measureMode ? (IEmulator)new Corpus4000RxEmulator() : new Corpus4000SpectralEmulator();
+                _emulator.OnDataReceived += onEmulatorDataReceived;
+                _emulator.StartMeasure();
+                return 1;
+            }
+
+            _serialPort.DataReceived += onSerialDataReceived;
 
             try
             {
@@ -820,13 +831,12 @@ namespace BelvaLor.Galleria
         }
 
         /// <summary>
-        /// Returns the text from the key up to just before the next letter after the colon, so "RZ:
-        /// 849.8 ~ XC:" gives "RZ: 849.8 ~ ". Returns 0 when the key is absent.
+        /// Reads the text from the key up to just before the next letter after the colon, so "RZ:
+        /// 849.8 ~ XC:" gives "RZ: 849.8", the "~" left out. Returns 0 when the key is absent.
         /// </summary>
         private static double getValueToKeyFromLine(String line, String key)
         {
             double value = 0;
-            LineTuple lineTuple = GetLineTuple(line);
 
             int index = line.ToUpper().IndexOf(key.ToUpper());
             if (-1 == index)
@@ -852,7 +862,7 @@ namespace BelvaLor.Galleria
 
             if (0 <= index && 0 < lengValText)
             {
-                value = GetValueToKey(line.Substring(index, lengValText));
+                value = GetValueToKey(line.Substring(index, lengValText).TrimEnd(' ', '~'));
             }
 
             return value;
@@ -878,7 +888,7 @@ namespace BelvaLor.Galleria
         private void onDataReceived(Object sender)
         {
             _hasDataToAnalyze = true;
-            string receivedData = this._serialPort.ReadExisting();
+            string receivedData = sender as string ?? this._serialPort.ReadExisting();
             Logger.Instance.DebugWrite("Received: " + receivedData);
             _rawMeasureData.Append(receivedData);
 
@@ -990,7 +1000,7 @@ namespace BelvaLor.Galleria
                         val.Chk = 0;
                         _sMeasure.SValues.Add(val);
                     }
-                    else if (!string.IsNullOrEmpty(Corpus4000SpectralAnalyzer.MeterTypeName))
+                    else if (!Corpus4000SpectralAnalyzer.IsSummary && !string.IsNullOrEmpty(Corpus4000SpectralAnalyzer.MeterTypeName))
                     {
                         _sMeasure.MeterTypeName = Corpus4000SpectralAnalyzer.MeterTypeName;
                     }

@@ -43,7 +43,7 @@ namespace BelvaLor.Utils
 			return value;
 		}
 
-		public static double ToDouble(object value)
+		public static double ToDouble(this object value)
 		{
 			double result = ToDoubleOrNaN(value);
 			return double.IsNaN(result) ? 0d : result;
