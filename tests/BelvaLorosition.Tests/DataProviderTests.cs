@@ -28,6 +28,22 @@ namespace BelvaLorosition.Tests
 		}
 
 		[Fact]
+		public void TextsComeInTheChosenLanguage()
+		{
+			TestDatabase.Fresh();
+			new TexteDataProvider().Create(new TexteInfo { Id = "Speichern", De_de = "Speichern", En_us = "Save" });
+			var talm = new TALManager.CTALManager(AppDomain.CurrentDomain.BaseDirectory, null, false);
+			int translated = 0;
+			talm.Del += () => translated++;
+
+			Assert.Equal("Speichern", talm["Speichern"]);
+			talm.Sprache = "en_US";
+			Assert.Equal(1, translated);
+			Assert.Equal("Save", talm.GetText("Speichern"));
+			Assert.Equal(string.Empty, talm["Unbekannt"]);
+		}
+
+		[Fact]
 		public void PatientIsWrittenFoundAndUpdated()
 		{
 			TestDatabase.Fresh();
