@@ -1,6 +1,5 @@
 using TALManager;
 
-using BelvaLor.Info.Enums;
 
 using System;
 using System.ComponentModel;

@@ -5,7 +5,6 @@ using ControlLibrary.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Text;
 
-using BelvaLor.Info.Enums;
 
 using TALManager;
 

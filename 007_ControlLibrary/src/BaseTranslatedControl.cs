@@ -1,6 +1,5 @@
 using BelvaLor.Info;
 using BelvaLor.Kernel;
-using BelvaLor.TalSupport.Tal;
 
 namespace ControlLibrary
 {

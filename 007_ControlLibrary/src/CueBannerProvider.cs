@@ -1,4 +1,3 @@
-using BelvaLor.TalSupport.Tal;
 using System;
 using System.Collections;
 using System.ComponentModel;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Collections.Generic;
 using BelvaLor.Kernel;
-using TALManager_Server;
 
 
 namespace ControlLibrary

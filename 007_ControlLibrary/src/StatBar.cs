@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Collections.Generic;
 
 using BelvaLor.Kernel;
-using TALManager_Server;
 
 namespace ControlLibrary
 {

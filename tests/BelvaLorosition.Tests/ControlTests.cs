@@ -1,0 +1,78 @@
+using System.Drawing;
+using ControlLibrary;
+using Xunit;
+
+namespace BelvaLorosition.Tests
+{
+	/// <summary>
+	/// The bars and charts of part 007, drawn to bitmaps.
+	/// </summary>
+	public class ControlTests
+	{
+		private static RangeBar NewRangeBar(double position)
+		{
+			var bar = new RangeBar { Width = 300, Height = 20, Position = position };
+			bar.AddRange(new RangeBar.Range(20, Color.Red, RangeBar.SmilieType.Sad, "low"));
+			bar.AddRange(new RangeBar.Range(40, Color.Green, RangeBar.SmilieType.Happy, "normal"));
+			return bar;
+		}
+
+		[Fact]
+		public void RangeBarPlacesItsBoundsAndPoint()
+		{
+			RangeBar bar = NewRangeBar(30);
+			bar.ShowSmilie = false;
+			using (Bitmap bitmap = bar.GetBitmap())
+			{
+				// 0..50 on 300 pixels: the bound 20 at x 120, the point 30 around x 180.
+				Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(120, 2).ToArgb());
+				Assert.Equal(bar.PointBackgroundColor.ToArgb(), bitmap.GetPixel(179, 9).ToArgb());
+				Assert.NotEqual(Color.White.ToArgb(), bitmap.GetPixel(60, 2).ToArgb());
+			}
+		}
+
+		[Fact]
+		public void RangeOfAPositionIsTheFirstWhoseBoundExceedsIt()
+		{
+			Assert.Equal("normal", NewRangeBar(30).GetRange().Category);
+			Assert.Equal("normal", NewRangeBar(20).GetRange().Category);
+			Assert.Equal("low", NewRangeBar(19.9).GetRange().Category);
+			Assert.Null(NewRangeBar(45).GetRange());
+		}
+
+		[Fact]
+		public void BarsDrawTheirFaces()
+		{
+			RangeBar range = NewRangeBar(30);
+			var stat = new StatBar { Width = 300, Height = 40, Max = 600, Position = 330, ShowSmilie = true };
+			stat.AddQuantiles(200, 250, 300, 350, 400, true);
+			var stat2 = new StatBar2 { Width = 300, Height = 40, Max = 600, Position = 330 };
+			stat2.AddRadiuses(300, 250, 200);
+			var water = new BarWater { Width = 300, Height = 40, Position = 50, ShowSmilie = true };
+			var center = new BarCenter { Width = 300, Height = 40, ShownPercent = 20 };
+			center.AddLimit(10);
+
+			foreach (BaseControl control in new BaseControl[] { range, stat, stat2, water, center })
+				using (Bitmap bitmap = control.GetBitmap())
+					Assert.Equal(control.Width, bitmap.Width);
+		}
+
+		[Fact]
+		public void PieSplitsFatFreeMassIntoEcmAndBcm()
+		{
+			var pie = new TCMPie(new System.ComponentModel.Container())
+			{
+				Width = 101, Height = 111, Depth = 10, FmPercent = 25, EcmPercent = 50, BcmPercent = 50
+			};
+			using (Bitmap bitmap = pie.GetBitmap())
+			{
+				// From 12 o'clock clockwise: 270° fat-free mass, then the fat in the upper left.
+				Assert.Equal(pie.ColorFm.ToArgb(), bitmap.GetPixel(20, 20).ToArgb());
+				Assert.Equal(pie.ColorFfm.ToArgb(), bitmap.GetPixel(80, 80).ToArgb());
+				// Inside, ECM takes the first 135°, BCM the next.
+				Assert.Equal(pie.ColorEcm.ToArgb(), bitmap.GetPixel(70, 40).ToArgb());
+				Assert.Equal(pie.ColorBcm.ToArgb(), bitmap.GetPixel(35, 65).ToArgb());
+			}
+		}
+	}
+}
