@@ -2,9 +2,7 @@ using System.Windows.Forms;
 
 using BelvaLor.BusinessLogic;
 using BelvaLor.Exchange;
-using BelvaLor.Exchange.DSL;
 using BelvaLor.Info;
-using BelvaLor.MVC.Forms;
 using TALManager;
 
 namespace BelvaLor.MVC.Usecases

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using BelvaLor.BusinessLogic;
 using BelvaLor.Kernel;
 using BelvaLor.Info;
-using BelvaLor.MVC.Forms;
 
 namespace BelvaLor.MVC.Usecases
 {

@@ -1,5 +1,7 @@
 using System.Drawing;
+using BelvaLor.Info;
 using ControlLibrary;
+using ControlLibrary.Chart;
 using Xunit;
 
 namespace BelvaLorosition.Tests
@@ -73,6 +75,46 @@ namespace BelvaLorosition.Tests
 				Assert.Equal(pie.ColorEcm.ToArgb(), bitmap.GetPixel(70, 40).ToArgb());
 				Assert.Equal(pie.ColorBcm.ToArgb(), bitmap.GetPixel(35, 65).ToArgb());
 			}
+		}
+	
+		[Fact]
+		public void ChartPlacesBarsPerDateAndTheTrendLine()
+		{
+			var chart = new ChartControl { Width = 400, Height = 200, MarginLeft = 100, DrawTrend = true };
+			chart.DateList = new[] { "1", "2", "3" };
+			var bars = new ChartItemCollection { 20, 40, 60 };
+			bars.ChartType = ChartTypeEnum.CHART_BARS;
+			bars.ChartDescription = "BCM";
+			bars.ForeColor = Color.Red;
+			chart.AddList(bars);
+			chart.TrendBcm = new double[] { 20, 40, 60 };
+
+			using (Bitmap bitmap = chart.GetBitmap())
+			{
+				// Each date has its slot right of the legend margin; the bars share one scale.
+				Assert.Equal(100 + 280 / 6, chart.GetX(0));
+				Assert.Equal(Color.Red.ToArgb(), bitmap.GetPixel(chart.GetX(2), chart.GetY(30)).ToArgb());
+				Assert.Equal(Color.White.ToArgb(), bitmap.GetPixel(chart.GetX(0) + 3, chart.GetY(40)).ToArgb());
+				Assert.Equal(20, chart.GetY(60));
+			}
+		}
+
+		[Fact]
+		public void SegmentalPictureMarksFatOutsideTheLimits()
+		{
+			var picture = new PictureControl(new System.ComponentModel.Container())
+			{
+				Width = 450, Height = 300, BodyFmLimitLowPercent = 10, BodyFmLimitHighPercent = 20, ShowCrossMeasure = true,
+				SegmentalValue = new SegmentalValues { FmPercentRA = 25, FmPercentBody = 15 }
+			};
+
+			Assert.True(picture.IsOutOfLimits(25));
+			Assert.True(picture.IsOutOfLimits(5));
+			Assert.False(picture.IsOutOfLimits(15));
+			picture.BodyFmLimitLowPercent = 0;
+			Assert.False(picture.IsOutOfLimits(5));
+			using (Bitmap bitmap = picture.GetBitmap())
+				Assert.Equal(450, bitmap.Width);
 		}
 	}
 }

@@ -195,9 +195,9 @@ namespace BelvaLor.MVC.Usecases.Segmental
                 // Below -50 means Deficiency, above +50 means Hyperhydration, and -50 to +50
                 // inclusive stays Normal. Example: -60 gives Deficiency, 50 gives Normal.
                 if (hydrationRelation < -50)
-                    waterType = WaterTypes.Deficiency;
+                    waterType = WaterTypes.Trocken;
                 else if (hydrationRelation > +50)
-                    waterType = WaterTypes.Hyperhydration;
+                    waterType = WaterTypes.Wasser;
             }
 
             try

@@ -76,5 +76,42 @@ namespace BelvaLor.BusinessLogic.Segmental
 			};
 			return true;
 		}
+
+		/// <summary>
+		/// How developed the arms are: their share of the fat-free mass against their share of the
+		/// body mass (Dempster), One below 90 %, Two up to 110 %, Three above.
+		/// </summary>
+		public static SegmentalStep GetStepArm(PatientInfo patient, MeasureInfo measure, ref SegmentalValues values)
+		{
+			return getStep(values.FfmKgRA + values.FfmKgLA, 2 * ARM_MASS, measure);
+		}
+
+		public static SegmentalStep GetStepLeg(PatientInfo patient, MeasureInfo measure, ref SegmentalValues values)
+		{
+			return getStep(values.FfmKgRB + values.FfmKgLB, 2 * LEG_MASS, measure);
+		}
+
+		public static SegmentalStep GetStepBody(PatientInfo patient, MeasureInfo measure, ref SegmentalValues values)
+		{
+			return getStep(values.FfmKgBody, TRUNK_MASS, measure);
+		}
+
+		private static SegmentalStep getStep(double ffm, double massShare, MeasureInfo measure)
+		{
+			double ratio = ffm / measure.Ffm / massShare;
+			if (0.9 > ratio)
+				return SegmentalStep.One;
+			return 1.1 < ratio ? SegmentalStep.Three : SegmentalStep.Two;
+		}
+	}
+
+	/// <summary>
+	/// The development of a segment's fat-free mass, from low to high.
+	/// </summary>
+	public enum SegmentalStep
+	{
+		One,
+		Two,
+		Three
 	}
 }
