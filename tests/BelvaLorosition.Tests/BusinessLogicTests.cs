@@ -212,5 +212,20 @@ namespace BelvaLorosition.Tests
 			PlausibilityChecker.CheckTargetWeight(0);
 			Assert.Equal(PlausibilityErrorTypeEnum.targetweight, Assert.Throws<PlausibilityException>(() => PlausibilityChecker.CheckTargetWeight(5)).BoundError);
 		}
+	
+		[Fact]
+		public void RxFactorsAreStandardDeviationScoresOfTheNomogram()
+		{
+			TestDatabase.Fresh();
+			MeasureInfo measure = BusinessLogicTests.NewMeasure(new DateTime(2024, 5, 2), 80, 360, 45);
+			var nomogram = new NomogramInfo(new Vector(300, 30), new Vector(40, 5), new Vector(), new Vector(), new Vector(), 0);
+			double r = 0, x = 0;
+
+			RXFactor.Instance.CalcRXFactor(nomogram, measure, ref r, ref x);
+			Assert.Equal(-2.5, r, 6);
+			Assert.Equal(-1.0, x, 6);
+			PatientInfo patient = new PatientInfo { GESCHLECHT = SexEnum.Male };
+			Assert.Throws<ArgumentNullException>(() => RXFactor.Instance.CalcRXFactor(patient, measure, ref r, ref x));
+		}
 	}
 }
