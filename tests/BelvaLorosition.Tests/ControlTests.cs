@@ -2,6 +2,8 @@ using System.Drawing;
 using BelvaLor.Info;
 using ControlLibrary;
 using ControlLibrary.Chart;
+using ControlLibrary.FormControls;
+using System.Windows.Forms;
 using Xunit;
 
 namespace BelvaLorosition.Tests
@@ -54,7 +56,8 @@ namespace BelvaLorosition.Tests
 			var center = new BarCenter { Width = 300, Height = 40, ShownPercent = 20 };
 			center.AddLimit(10);
 
-			foreach (BaseControl control in new BaseControl[] { range, stat, stat2, water, center })
+			var button = new VistaButton { Width = 112, Height = 32, ButtonText = "Senden" };
+			foreach (BaseControl control in new BaseControl[] { range, stat, stat2, water, center, button })
 				using (Bitmap bitmap = control.GetBitmap())
 					Assert.Equal(control.Width, bitmap.Width);
 		}
@@ -115,6 +118,53 @@ namespace BelvaLorosition.Tests
 			Assert.False(picture.IsOutOfLimits(5));
 			using (Bitmap bitmap = picture.GetBitmap())
 				Assert.Equal(450, bitmap.Width);
+		}
+	
+		[Fact]
+		public void PointChartPlacesPointsOnItsAxes()
+		{
+			var chart = new ChartControl3 { Width = 270, Height = 240, MarginLeft = 50, MinX = 0, MaxX = 100, MinY = 0, MaxY = 10, AbstandX = 5, AbstandY = 1, ShowLines = true };
+			chart.AddPoint(new PointF(50, 5));
+			chart.AddPoint(new PointF(100, 10));
+
+			// 200 pixels from x 50 to the right margin, 200 from the bottom margin up.
+			Assert.Equal(new PointF(150, 120), chart.ToPixel(new PointF(50, 5)));
+			using (Bitmap bitmap = chart.GetBitmap())
+				Assert.Equal(Color.Blue.ToArgb(), bitmap.GetPixel(150, 120).ToArgb());
+			chart.ClearPointList();
+			using (Bitmap bitmap = chart.GetBitmap())
+				Assert.NotEqual(Color.Blue.ToArgb(), bitmap.GetPixel(150, 120).ToArgb());
+		}
+
+		[Fact]
+		public void WizardWalksItsPagesAndAsksBeforeCancelling()
+		{
+			var form = new Form();
+			var wizard = new Wizard { Dock = DockStyle.Fill };
+			WizardPage[] pages = { new WizardPage(), new WizardPage { IsFinishPage = true }, new WizardPage() };
+			foreach (WizardPage page in pages)
+				wizard.Controls.Add(page);
+			wizard.Pages.AddRange(pages);
+			form.Controls.Add(wizard);
+			bool cancelAsked = false;
+			wizard.CloseFromCancel += (sender, e) => { cancelAsked = true; e.Cancel = true; };
+			form.Show();
+
+			Button next = (Button)wizard.Controls.Find("uxNext", true)[0];
+			Assert.False(wizard.Controls.Find("uxBack", true)[0].Enabled);
+			next.PerformClick();
+			Assert.Same(pages[1], wizard.SelectedPage);
+			Assert.Equal("Fertig", next.Text);
+			wizard.NextTo(0);
+			Assert.True(pages[0].Visible);
+			Assert.False(pages[1].Visible);
+
+			((Button)wizard.Controls.Find("uxCancel", true)[0]).PerformClick();
+			Assert.True(cancelAsked);
+			Assert.True(form.Visible);
+			wizard.NextTo(1);
+			next.PerformClick();
+			Assert.True(form.IsDisposed);
 		}
 	}
 }
