@@ -166,5 +166,26 @@ namespace BelvaLorosition.Tests
 			next.PerformClick();
 			Assert.True(form.IsDisposed);
 		}
+	
+		[Fact]
+		public void NomogramPlacesPointsAndEllipsesOnTheRxcGraph()
+		{
+			var nomogram = new Nomogram { Width = 701, Height = 701, RangeWidth = 70, Ox = 350, Oy = 35, A1 = 100, B1 = 10 };
+			nomogram.SetPoint(300, 40);
+
+			// R/H 0..700 and Xc/H 0..70 on 700 pixels each.
+			Assert.Equal(new PointF(300, 300), nomogram.ToPixel(300, 40));
+			using (Bitmap bitmap = nomogram.GetBitmap())
+			{
+				Assert.Equal(Color.Black.ToArgb(), bitmap.GetPixel(300, 300).ToArgb());
+				Assert.Equal(Color.Green.ToArgb(), bitmap.GetPixel(450, 350).ToArgb());
+			}
+			nomogram.Clear();
+			using (Bitmap bitmap = nomogram.GetBitmap())
+			{
+				Assert.NotEqual(Color.Black.ToArgb(), bitmap.GetPixel(300, 300).ToArgb());
+				Assert.NotEqual(Color.Green.ToArgb(), bitmap.GetPixel(450, 350).ToArgb());
+			}
+		}
 	}
 }
