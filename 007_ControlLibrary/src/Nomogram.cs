@@ -24,6 +24,28 @@ namespace ControlLibrary
 	}
 
 	/// <summary>
+	/// The own tolerance zone of a Nomogram as a nomogram of its own: centre Ox/Oy, the semi-axes
+	/// of its 50 % (A1/B1), 75 % (A2/B2) and 95 % (A3/B3) ellipses and their Angle.
+	/// </summary>
+	public class SubNomogram
+	{
+		public double Ox { get; set; }
+		public double Oy { get; set; }
+		public double A1 { get; set; }
+		public double A2 { get; set; }
+		public double A3 { get; set; }
+		public double B1 { get; set; }
+		public double B2 { get; set; }
+		public double B3 { get; set; }
+		public double Angle { get; set; }
+
+		public NomogramInfo ToNomogramInfo()
+		{
+			return new NomogramInfo(new Vector(Ox, Oy), new Vector(), new Vector(A3, B3), new Vector(A2, B2), new Vector(A1, B1), Angle);
+		}
+	}
+
+	/// <summary>
 	/// The RXc graph (Piccoli A et al. Kidney Int 1994;46:534-539): resistance over height R/H on
 	/// the x axis from 0 to 10 x RangeWidth, reactance over height Xc/H upwards from 0 to RangeWidth
 	/// (Ω/m). It draws the own tolerance ellipses (semi-axes A1/B1 for 50 %, A2/B2 for 75 %, A3/B3
