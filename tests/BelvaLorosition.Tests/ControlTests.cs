@@ -36,6 +36,18 @@ namespace BelvaLorosition.Tests
 		}
 
 		[Fact]
+		public void StatBarPlacesItsPointOnTheScale()
+		{
+			var bar = new StatBar { Width = 300, Height = 20, Max = 200, LimitLow = 50, LimitHigh = 150, Position = 100, ShowSmilie = false };
+			using (Bitmap bitmap = bar.GetBitmap())
+				// 0..200 on 300 pixels: 100 around x 150.
+				Assert.Equal(bar.PointBackgroundColor.ToArgb(), bitmap.GetPixel(149, 9).ToArgb());
+			bar.Position = 40;
+			using (Bitmap bitmap = bar.GetBitmap())
+				Assert.Equal(bar.PointBackgroundColor.ToArgb(), bitmap.GetPixel(59, 9).ToArgb());
+		}
+
+		[Fact]
 		public void RangeOfAPositionIsTheFirstWhoseBoundExceedsIt()
 		{
 			Assert.Equal("normal", NewRangeBar(30).GetRange().Category);
