@@ -7,7 +7,7 @@ namespace BelvaLor.Exchange
   /// <summary>
   /// One category row from the old database; a missing or unparseable parent becomes 0.
   /// </summary>
-  internal class IBCategory : Model
+  internal class IBCategory : Info.Model
   {
     #region Member & Const
     /// <summary>

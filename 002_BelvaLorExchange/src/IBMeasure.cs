@@ -7,7 +7,7 @@ namespace BelvaLor.Exchange
   /// <summary>
   /// One measurement row read from either the BIA table or the STA table of the old database.
   /// </summary>
-  internal class IBMeasure : Model
+  internal class IBMeasure : Info.Model
   {
     #region Member
     public int ID;

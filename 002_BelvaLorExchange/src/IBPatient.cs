@@ -7,7 +7,7 @@ namespace BelvaLor.Exchange
   /// <summary>
   /// One patient row from the old database, with age derived from the birth date.
   /// </summary>
-  internal class IBPatient : Model
+  internal class IBPatient : Info.Model
   {
     #region Member
     public int PATIENT_ID;

@@ -10,7 +10,7 @@ namespace BelvaLor.Exchange
 	/// <summary>
 	/// Summary description for PdxMeasure.
 	/// </summary>
-	public class PdxMeasure : Model
+	public class PdxMeasure : Info.Model
 	{
 		#region fields
 		#region private:

@@ -189,6 +189,7 @@ namespace BelvaLorosition.Tests
 		[Fact]
 		public void QuotesAreTrimmedAndTheHeaderSkipped()
 		{
+			TestDatabase.Fresh();
 			string file = ExchangeTests.TempFile("liste.csv", "Name;Vorname;Ort\r\n\"Meier\";Jörg;\"Bonn\"\r\n\r\nSchulz;\"An;na\";Berlin;Rest\r\n", Encoding.UTF8);
 			System.Collections.Generic.List<string> lines = new System.Collections.Generic.List<string>();
 			CsvImporter importer = new CsvImporter((line, category, fields) => lines.Add(line + ":" + string.Join("|", fields)), "Name", "Vorname", "Ort");

@@ -11,7 +11,7 @@ namespace BelvaLor.Exchange.PreCon
     /// <summary>
     /// One measurement row from the legacy database, mapped to fields.
     /// </summary>
-    class PcMeasure : Model
+    class PcMeasure : Info.Model
     {
         public int FK_TN;
         public DateTime Datum;
@@ -45,7 +45,7 @@ namespace BelvaLor.Exchange.PreCon
     /// <summary>
     /// One patient row from the legacy database. Text fields are cut to the shown lengths.
     /// </summary>
-    class PcPatient : Model
+    class PcPatient : Info.Model
     {
         public int LfdNr;
         public string Name;

@@ -5,7 +5,6 @@ namespace BelvaLor.Controler
   using BelvaLor.Core;
   using BelvaLor.DataAccess;
   using BelvaLor.Info;
-  using BelvaLor.Kernel.Printout;
   using BelvaLor.Kernel.Settings;
 
   /// <summary>

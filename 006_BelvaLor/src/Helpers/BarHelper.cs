@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using BelvaLor.BusinessLogic;
 using BelvaLor.Controler;
-using BelvaLor.Controler.ReportController;
 using BelvaLor.Info;
 using BelvaLor.Licensing;
 using ControlLibrary;
