@@ -275,7 +275,7 @@ namespace BelvaLor.Forms
 				this.uiPrint.Enabled = false; 
 				return false;
 			}
-			patients.Sort(PatientsCollection.PatientFields.GEB_DATUM, true); 
+			patients.Sort(PatientsCollection.PatientFields.Birthday, true); 
 			foreach(PatientInfo pi in patients) 
 			{
 				ListViewItem lv = new ListViewItem(pi.NAME); 
