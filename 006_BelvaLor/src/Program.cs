@@ -1,23 +1,37 @@
 using System;
-using System.Data.OleDb;
+using System.Configuration;
+using System.Data.Common;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
+using BelvaLor.BusinessLogic;
+using BelvaLor.BusinessLogic.Controller;
 using BelvaLor.Controler;
 using BelvaLor.Core;
 using BelvaLor.Core.Logging;
+using BelvaLor.Data.OleDb;
 using BelvaLor.DataAccess;
+using BelvaLor.Forms;
+using BelvaLor.Forms.Issuer;
+using BelvaLor.Helpers;
 using BelvaLor.Kernel.Settings;
 using BelvaLor.Licensing;
+using TALManager;
 
 namespace BelvaLor
 {
-	static class Program
+	public static class Program
 	{
 		/// <summary>
 		/// The file WaitingSplashScreen waits for: once it exists, the program is up.
 		/// </summary>
 		private static readonly string sm_markerFile = Path.Combine(
 			Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "BelvaLorosition V8.1", "tmp.a");
+
+		/// <summary>
+		/// The empty database the build makes beside the program, copied where a new one is asked for.
+		/// </summary>
+		private const string EMPTY_DATABASE = "belvalor.empty.mdb";
 
 		[STAThread]
 		static void Main()
@@ -35,17 +49,84 @@ namespace BelvaLor
 			}
 
 			GlobalConfigManager.Load();
+			SplashScreen.Showasyncsplash(3000, 0.05, 20);
+			CTALManager talm = new CTALManager(Env.WorkingDirectory, null, false);
+			talm.Sprache = SettingsControler.Instance.Settings.DefaultLanguage;
 
-			// The configured database (ConnectionString in the program's config) is the one the
-			// program works on.
-			using (OleDbConnection connection = OleDbStaticHelper.GetInstance().GetConnection())
-				SettingsControler.Instance.Settings.DatabasePath = connection.DataSource;
+			if (!OpenDatabase(talm) || !LogIn(talm))
+			{
+				SplashScreen.CloseAsyncSplash();
+				return;
+			}
+			TextHelper.Init(talm);
 
 			Directory.CreateDirectory(Path.GetDirectoryName(sm_markerFile));
 			File.WriteAllText(sm_markerFile, DateTime.Now.ToString("o"));
+			SplashScreen.CloseAsyncSplash();
 
 			Application.Run(new MForm());
 			GlobalConfigManager.Save();
+		}
+
+		/// <summary>
+		/// Opens the database of the settings, else the configured one (ConnectionString); when
+		/// that file is missing SelectDbForm asks for one or for a new, empty one. False when the
+		/// user cancels.
+		/// </summary>
+		public static bool OpenDatabase(CTALManager talm)
+		{
+			string path = SettingsControler.Instance.Settings.DatabasePath;
+			if (string.IsNullOrEmpty(path) || !File.Exists(path))
+				path = Path.Combine(Env.BASE_DIRECTORY, (string)new DbConnectionStringBuilder { ConnectionString = ConfigurationManager.AppSettings["ConnectionString"] }["Data Source"]);
+
+			if (!File.Exists(path))
+			{
+				using (SelectDbForm form = new SelectDbForm(talm))
+				{
+					form.InitialDirectory = path;
+					switch (form.ShowDialog())
+					{
+						case DialogResult.Yes:
+							path = form.InitialDirectory;
+							break;
+						case DialogResult.No:
+							File.Copy(Path.Combine(Env.BASE_DIRECTORY, EMPTY_DATABASE), path);
+							break;
+						default:
+							return false;
+					}
+				}
+			}
+
+			string connectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + path;
+			OleDbStaticHelper.GetInstance().CloseConnection();
+			OleDbStaticHelper.GetInstance().ConnectionString = connectionString;
+			ProviderHelper.ConnectionString = connectionString;
+			TexteProviderHelper.ConnectionString = connectionString;
+			SettingsControler.Instance.Settings.DatabasePath = path;
+			CacheController.ReloadCache();
+			return true;
+		}
+
+		/// <summary>
+		/// Where users are managed (the default user is not active) the user logs in; otherwise
+		/// the default user works. False when the login is cancelled.
+		/// </summary>
+		public static bool LogIn(CTALManager talm)
+		{
+			if (new IssuerManager().List().Cast<Info.IssuerInfo>().Any(i => 1 == i.Isdefault && 1 == i.Isactive))
+			{
+				IssuerController.ChangeToDefaultIssuer();
+				return true;
+			}
+
+			using (LoginIssuerForm form = new LoginIssuerForm(talm))
+			{
+				if (DialogResult.OK != form.ShowDialog())
+					return false;
+				ApplicationControler.ApplicationSettings.Issuer = form.Issuer;
+				return true;
+			}
 		}
 	}
 }

@@ -1,6 +1,9 @@
 using System;
 using System.IO;
 using System.Threading;
+using BelvaLor.Controler;
+using BelvaLor.DataAccess;
+using BelvaLor.Kernel.Settings;
 using BelvaLor.MVC;
 using WaitingSplashScreen.BLL;
 using Xunit;
@@ -46,6 +49,19 @@ namespace BelvaLorosition.Tests
 			Assert.False(waiting.Join(1500));
 			File.WriteAllText(logic.SearchPath, "new");
 			Assert.True(waiting.Join(5000));
+		}
+	
+		[Fact]
+		public void StartOpensTheDatabaseOfTheSettingsAndTheDefaultUserWorks()
+		{
+			string file = TestDatabase.Fresh();
+			OleDbStaticHelper.GetInstance().ConnectionString = null;
+			SettingsControler.Instance.Settings.DatabasePath = file;
+
+			Assert.True(BelvaLor.Program.OpenDatabase(null));
+			Assert.Contains(file, OleDbStaticHelper.GetInstance().ConnectionString);
+			Assert.True(BelvaLor.Program.LogIn(null));
+			Assert.Equal("Standard", ApplicationControler.ApplicationSettings.Issuer.Username);
 		}
 	}
 }
