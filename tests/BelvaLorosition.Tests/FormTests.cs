@@ -2,6 +2,8 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using BelvaLor.BusinessLogic;
+using BelvaLor.Controls;
+using BelvaLor.Helpers;
 using BelvaLor.Forms;
 using BelvaLor.Info;
 using BelvaLor.Kernel.Settings;
@@ -14,9 +16,9 @@ namespace BelvaLorosition.Tests
 	/// </summary>
 	public class FormTests
 	{
-		private static void patientBornOn(string name, DateTime birthDate)
+		private static void patientBornOn(string name, DateTime birthDate, Guid category = default(Guid))
 		{
-			PatientInfo patient = new PatientInfo { NAME = name, VORNAME = "Eva", GEB_DATUM = birthDate, GESCHLECHT = SexEnum.Female, GRUPPE_ID = Category.ROOT_PK, PRINT_LANG = "de-DE" };
+			PatientInfo patient = new PatientInfo { NAME = name, VORNAME = "Eva", GEB_DATUM = birthDate, GESCHLECHT = SexEnum.Female, GRUPPE_ID = category == Guid.Empty ? Category.ROOT_PK : category, PRINT_LANG = "de-DE" };
 			new PatientManager().Create(patient);
 		}
 
@@ -35,6 +37,33 @@ namespace BelvaLorosition.Tests
 				ListView list = (ListView)reminder.Controls.Find("viewPatient", true).Single();
 				Assert.Equal(new[] { "Morgen", "Bald" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
 			}
+		}
+	
+		[Fact]
+		public void TreeListsThePatientsOfTheCategoriesAndTheRecycler()
+		{
+			TestDatabase.Fresh();
+			Guid praxis = Guid.NewGuid();
+			CategoryManager.Create(new CategoryInfo("Praxis", "", praxis, Category.ROOT_PK, false));
+			patientBornOn("Aktiv", new DateTime(1970, 1, 1), praxis);
+			PatientInfo deleted = new PatientInfo { NAME = "Geloescht", VORNAME = "Eva", GEB_DATUM = new DateTime(1970, 1, 1), GESCHLECHT = SexEnum.Female, GRUPPE_ID = Category.ROOT_PK, PRINT_LANG = "de-DE" };
+			deleted.PATIENT_ID = new PatientManager().Create(deleted);
+			deleted.DELETED = 1;
+			new PatientManager().Update(deleted);
+
+			var form = new Form();
+			var tree = new TreeControlSync { ShowPatients = true };
+			form.Controls.Add(tree);
+			form.Show();
+			tree.Init("Papierkorb");
+
+			CategoryNode recycler = tree.Nodes.OfType<CategoryNode>().Single(n => n.Text == "Papierkorb");
+			tree.ExpandSync(recycler);
+			Assert.Equal(new[] { "Geloescht" }, recycler.Nodes.OfType<PatientNode>().Select(n => n.PatientInfo.NAME));
+			// The first category opens with the tree.
+			CategoryNode first = tree.Nodes.OfType<CategoryNode>().Single(n => n.Text == "Praxis");
+			Assert.Equal(new[] { "Aktiv" }, first.Nodes.OfType<PatientNode>().Select(n => n.PatientInfo.NAME));
+			form.Close();
 		}
 	}
 }

@@ -50,12 +50,19 @@ namespace BelvaLor.BaseForms
 
 		protected string getText(string formname, string text)
 		{
-			string key = formname + "." + text;
+			return GetText(_talm, formname + "." + text);
+		}
+
+		/// <summary>
+		/// The text of the key, "[key]" without one.
+		/// </summary>
+		public static string GetText(CTALManager talm, string key)
+		{
 			string result = null;
 			try
 			{
-				if (_talm != null)
-					result = _talm[key];
+				if (talm != null)
+					result = talm[key];
 			}
 			catch
 			{

@@ -11,7 +11,6 @@ using System.Drawing;
 
 using BelvaLor.Core;
 
-using BelvaLor.Core.Properties;
 
 namespace BelvaLor.Controls
 {
