@@ -19,5 +19,10 @@ namespace BelvaLor.Info
         ///     Die Zeile trägt keinen Status.
         /// </summary>
         Error = 2,
+
+        /// <summary>
+        ///     Die Messung zeigt eine Singularität.
+        /// </summary>
+        SpectralMeasureStatusSingularitaet = 3,
     }
 }

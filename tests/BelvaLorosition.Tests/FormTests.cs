@@ -65,5 +65,29 @@ namespace BelvaLorosition.Tests
 			Assert.Equal(new[] { "Aktiv" }, first.Nodes.OfType<PatientNode>().Select(n => n.PatientInfo.NAME));
 			form.Close();
 		}
+	
+		[Fact]
+		public void SpectralViewShowsThePatientsSpectralMeasurement()
+		{
+			TestDatabase.Fresh();
+			PatientInfo patient = BusinessLogicTests.NewPatient("Spektral", SexEnum.Male);
+			SMeasureInfo measure = new SMeasureInfo { SmeasureDate = new DateTime(2024, 5, 2, 10, 0, 0), Weight = 80, Height = 180 };
+			foreach (int f in new[] { 5, 50, 100 })
+				measure.SValues.Add(new SValueInfo { F = f, Ch = 0, Rz = 500 - f, Xc = 40 + f / 10.0 });
+			measure.SValues.Add(new SValueInfo { F = 50, Ch = 1, Rz = 300, Xc = 30 });
+			SMeasureManager.Create(patient, measure);
+
+			var form = new Form();
+			var view = new UserSpectral(null) { Dock = DockStyle.Fill };
+			form.Controls.Add(view);
+			form.Show();
+			view.LoadPatient(patient);
+
+			ToolStrip toolStrip = (ToolStrip)view.Controls.Find("toolStrip1", true).Single();
+			Assert.Single(((ToolStripComboBox)toolStrip.Items["uxMeasureDates"]).Items);
+			ListView[] channels = view.Controls.Find("uxViewValues", true).Cast<ListView>().ToArray();
+			Assert.Contains(channels, list => list.Items.Cast<ListViewItem>().Select(i => i.Text).SequenceEqual(new[] { "005", "050", "100" }));
+			form.Close();
+		}
 	}
 }

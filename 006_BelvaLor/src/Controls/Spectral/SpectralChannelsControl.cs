@@ -148,7 +148,7 @@ namespace BelvaLor.Controls.Spectral
             this.spectralChannelControl1.Margin = new System.Windows.Forms.Padding(4);
             this.spectralChannelControl1.Name = "spectralChannelControl1";
             this.spectralChannelControl1.Size = new System.Drawing.Size(525, 315);
-            this.spectralChannelControl1.SpectralType = BelvaLor.Info.SpectralTypeEnum.FPa;
+            this.spectralChannelControl1.SpectralType = SpectralTypeEnum.FPa;
             this.spectralChannelControl1.TabIndex = 1;
             // 
             // spectralChannelControl2
@@ -158,7 +158,7 @@ namespace BelvaLor.Controls.Spectral
             this.spectralChannelControl2.Margin = new System.Windows.Forms.Padding(4);
             this.spectralChannelControl2.Name = "spectralChannelControl2";
             this.spectralChannelControl2.Size = new System.Drawing.Size(525, 315);
-            this.spectralChannelControl2.SpectralType = BelvaLor.Info.SpectralTypeEnum.FPa;
+            this.spectralChannelControl2.SpectralType = SpectralTypeEnum.FPa;
             this.spectralChannelControl2.TabIndex = 1;
             // 
             // spectralChannelControl3
@@ -168,7 +168,7 @@ namespace BelvaLor.Controls.Spectral
             this.spectralChannelControl3.Margin = new System.Windows.Forms.Padding(4);
             this.spectralChannelControl3.Name = "spectralChannelControl3";
             this.spectralChannelControl3.Size = new System.Drawing.Size(525, 315);
-            this.spectralChannelControl3.SpectralType = BelvaLor.Info.SpectralTypeEnum.FPa;
+            this.spectralChannelControl3.SpectralType = SpectralTypeEnum.FPa;
             this.spectralChannelControl3.TabIndex = 1;
             // 
             // spectralChannelControl4
@@ -178,7 +178,7 @@ namespace BelvaLor.Controls.Spectral
             this.spectralChannelControl4.Margin = new System.Windows.Forms.Padding(4);
             this.spectralChannelControl4.Name = "spectralChannelControl4";
             this.spectralChannelControl4.Size = new System.Drawing.Size(525, 315);
-            this.spectralChannelControl4.SpectralType = BelvaLor.Info.SpectralTypeEnum.FPa;
+            this.spectralChannelControl4.SpectralType = SpectralTypeEnum.FPa;
             this.spectralChannelControl4.TabIndex = 1;
             // 
             // spectralChannelControl5
@@ -188,7 +188,7 @@ namespace BelvaLor.Controls.Spectral
             this.spectralChannelControl5.Margin = new System.Windows.Forms.Padding(4);
             this.spectralChannelControl5.Name = "spectralChannelControl5";
             this.spectralChannelControl5.Size = new System.Drawing.Size(525, 315);
-            this.spectralChannelControl5.SpectralType = BelvaLor.Info.SpectralTypeEnum.FPa;
+            this.spectralChannelControl5.SpectralType = SpectralTypeEnum.FPa;
             this.spectralChannelControl5.TabIndex = 2;
             // 
             // spectralChannelControl6
@@ -198,7 +198,7 @@ namespace BelvaLor.Controls.Spectral
             this.spectralChannelControl6.Margin = new System.Windows.Forms.Padding(4);
             this.spectralChannelControl6.Name = "spectralChannelControl6";
             this.spectralChannelControl6.Size = new System.Drawing.Size(525, 315);
-            this.spectralChannelControl6.SpectralType = BelvaLor.Info.SpectralTypeEnum.FPa;
+            this.spectralChannelControl6.SpectralType = SpectralTypeEnum.FPa;
             this.spectralChannelControl6.TabIndex = 3;
             // 
             // SpectralChannelsControl
