@@ -57,7 +57,7 @@ namespace BelvaLorosition.Tests
 		}
 
 		[Fact]
-		public void BarsDrawTheirFaces()
+		public void EachBarAndChartKindDrawsToABitmap()
 		{
 			RangeBar range = NewRangeBar(30);
 			var stat = new StatBar { Width = 300, Height = 40, Max = 600, Position = 330, ShowSmilie = true };
@@ -69,7 +69,13 @@ namespace BelvaLorosition.Tests
 			center.AddLimit(10);
 
 			var button = new VistaButton { Width = 112, Height = 32, ButtonText = "Senden" };
-			foreach (BaseControl control in new BaseControl[] { range, stat, stat2, water, center, button })
+			var printRange = new RangeBarForPrinting { Width = 300, Height = 20, Position = 30 };
+			printRange.AddRange(new RangeBar.Range(40, Color.Green, RangeBar.SmilieType.Happy, "normal"));
+			var legend = new TCMLegend(null) { Width = 244, Height = 88 };
+			var halfPie = new Tcm2 { Width = 200, Height = 100 };
+			var header = new PrintHeader { Width = 300, Height = 30 };
+			var textBox = new PrintTextbox { Width = 300, Height = 60 };
+			foreach (BaseControl control in new BaseControl[] { range, stat, stat2, water, center, button, printRange, legend, halfPie, header, textBox })
 				using (Bitmap bitmap = control.GetBitmap())
 					Assert.Equal(control.Width, bitmap.Width);
 		}
