@@ -89,5 +89,45 @@ namespace BelvaLorosition.Tests
 			Assert.Contains(channels, list => list.Items.Cast<ListViewItem>().Select(i => i.Text).SequenceEqual(new[] { "005", "050", "100" }));
 			form.Close();
 		}
+	
+		[Fact]
+		public void PatientIsCreatedInACategoryEditedAndMovedToTheRecycler()
+		{
+			TestDatabase.Fresh();
+			Guid praxis = Guid.NewGuid();
+			CategoryManager.Create(new CategoryInfo("Praxis", "", praxis, Category.ROOT_PK, false));
+			var form = new Form();
+			var info = new UserInfo(null) { Dock = DockStyle.Fill };
+			form.Controls.Add(info);
+			form.Show();
+			int saved = 0, primaryChanged = 0;
+			info.PatientSaveClickEvent += (patient, oldAge, e) => saved++;
+			info.OnPatientPrimaryAttributesChangedEvent += (sender, e) => primaryChanged++;
+			Func<string, Control> field = name => info.Controls.Find(name, true).Single();
+
+			info.LoadPatient(new PatientInfo { GRUPPE_ID = praxis, PRINT_LANG = "de-DE" });
+			field("uxName").Text = "Neu";
+			field("uxFirstname").Text = "Nina";
+			((DateTimePicker)field("uxBirthdate")).Value = new DateTime(1985, 4, 3);
+			((ComboBox)field("uxSex")).SelectedItem = SexEnum.Female;
+			((Button)field("uxSave")).PerformClick();
+
+			PatientInfo stored = PatientManager.List(praxis).Cast<PatientInfo>().Single();
+			Assert.Equal("Nina", stored.VORNAME);
+			Assert.Equal(new DateTime(1985, 4, 3), stored.GEB_DATUM);
+			Assert.Equal(1, saved);
+			Assert.True(primaryChanged > 0);
+
+			primaryChanged = 0;
+			field("uxCity").Text = "Bonn";
+			((Button)field("uxSave")).PerformClick();
+			Assert.Equal("Bonn", PatientManager.GetPatientById(stored.PATIENT_ID).ORT);
+			Assert.Equal(0, primaryChanged);
+
+			((Button)field("uxDelete")).PerformClick();
+			Assert.Empty(PatientManager.List(praxis));
+			Assert.Equal(stored.PATIENT_ID, PatientManager.ListDeleted().Cast<PatientInfo>().Single().PATIENT_ID);
+			form.Close();
+		}
 	}
 }
