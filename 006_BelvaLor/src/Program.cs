@@ -64,7 +64,7 @@ namespace BelvaLor
 			File.WriteAllText(sm_markerFile, DateTime.Now.ToString("o"));
 			SplashScreen.CloseAsyncSplash();
 
-			Application.Run(new MForm());
+			Application.Run(new MForm(talm));
 			GlobalConfigManager.Save();
 		}
 

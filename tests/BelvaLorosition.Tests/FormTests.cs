@@ -129,5 +129,30 @@ namespace BelvaLorosition.Tests
 			Assert.Equal(stored.PATIENT_ID, PatientManager.ListDeleted().Cast<PatientInfo>().Single().PATIENT_ID);
 			form.Close();
 		}
+	
+		private static System.Collections.Generic.IEnumerable<Control> descendants(Control parent)
+		{
+			return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(descendants(c)));
+		}
+
+		[Fact]
+		public void MainWindowShowsTheTreeAndTheSelectedPatient()
+		{
+			TestDatabase.Fresh();
+			Guid praxis = Guid.NewGuid();
+			CategoryManager.Create(new CategoryInfo("Praxis", "", praxis, Category.ROOT_PK, false));
+			patientBornOn("Muster", new DateTime(1970, 1, 1), praxis);
+
+			using (var main = new BelvaLor.MForm(null))
+			{
+				main.Show();
+				TreeControlSync tree = descendants(main).OfType<TreeControlSync>().Single();
+				PatientNode node = tree.Nodes.OfType<CategoryNode>().Single(n => n.Text == "Praxis").Nodes.OfType<PatientNode>().Single();
+				tree.SelectedNode = node;
+
+				UserInfo info = descendants(main).OfType<UserInfo>().Single();
+				Assert.Equal("Muster", info.Controls.Find("uxName", true).Single().Text);
+			}
+		}
 	}
 }
