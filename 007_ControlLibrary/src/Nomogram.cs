@@ -20,6 +20,11 @@ namespace ControlLibrary
 
 		public bool ShowNomogramsPoints { get; set; }
 
+		/// <summary>
+		/// Whether the points are joined in their order.
+		/// </summary>
+		public bool ShowVectors { get; set; }
+
 		public int Number { get; set; }
 	}
 
@@ -156,8 +161,11 @@ namespace ControlLibrary
 				NomogramInfo n = loaded.Nomogram;
 				foreach (Vector radius in new[] { n.Radius95, n.Radius75, n.Radius50 })
 					drawEllipse(g, n.Center.X, n.Center.Y, radius.X, radius.Y, n.Alpha, Color.Gray);
-				if (loaded.ShowNomogramsPoints && loaded.NomogamPoints != null)
-					drawPoints(g, loaded.NomogamPoints.Cast<Vector>().Select(v => new PointF((float)v.X, (float)v.Y)), Brushes.Gray);
+				PointF[] points = (loaded.NomogamPoints ?? new VectorCollection()).Cast<Vector>().Select(v => new PointF((float)v.X, (float)v.Y)).ToArray();
+				if (loaded.ShowNomogramsPoints)
+					drawPoints(g, points, Brushes.Gray);
+				if (loaded.ShowVectors && 1 < points.Length)
+					g.DrawLines(Pens.Gray, points.Select(p => ToPixel(p.X, p.Y)).ToArray());
 			}
 			drawPoints(g, _pointsBefore, Brushes.Red);
 			drawPoints(g, _pointsAfter, Brushes.Blue);

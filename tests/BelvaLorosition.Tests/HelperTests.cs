@@ -1,4 +1,6 @@
 using System.Drawing;
+using System.IO;
+using BelvaLor.BinaryFileIO;
 using System.Windows.Forms;
 using BelvaLor.Controler;
 using BelvaLor.Info;
@@ -44,6 +46,23 @@ namespace BelvaLorosition.Tests
 		{
 			StatBar bar = null;
 			Assert.False(new BelvaLor.Helpers.BarHelper().GetBellyLengthBar(ref bar, SexEnum.Male, 40, 99, "", null));
+		}
+	
+		[Fact]
+		public void NomogramFileIsReadBackAndNotStoredPlain()
+		{
+			string file = ExchangeTests.TempFile("probe.crd", null, null);
+			var points = new VectorCollection();
+			points.Add(new Vector(310, 31));
+			var saved = new BelvaLor.Info.Classes.NomogramFileInfo { Name = "Sportler", Nomogram = new NomogramInfo(new Vector(300, 30), new Vector(40, 5), new Vector(90, 9), new Vector(70, 7), new Vector(50, 5), 12), Points = points };
+
+			Assert.True(new CryptedBinaryFileIO(file).Save(saved));
+			var read = (BelvaLor.Info.Classes.NomogramFileInfo)new CryptedBinaryFileIO(file).Load();
+
+			Assert.Equal("Sportler", read.Name);
+			Assert.Equal(12, read.Nomogram.Alpha);
+			Assert.Equal(31, ((Vector)read.Points[0]).Y);
+			Assert.DoesNotContain("Sportler", File.ReadAllText(file));
 		}
 	}
 }
