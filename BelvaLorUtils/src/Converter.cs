@@ -72,7 +72,7 @@ namespace BelvaLor.Utils
 			return (decimal)ToDouble(value);
 		}
 
-		public static int ToInt(object value)
+		public static int ToInt(this object value)
 		{
 			return (int)Math.Round(ToDouble(value), MidpointRounding.AwayFromZero);
 		}

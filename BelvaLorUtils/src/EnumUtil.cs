@@ -8,7 +8,7 @@ namespace BelvaLor.Utils
 		/// The member of <typeparamref name="T"/> named by <paramref name="value"/> (case ignored);
 		/// throws ArgumentException for a name that is no member.
 		/// </summary>
-		public static T ToEnum<T>(string value) where T : struct
+		public static T ToEnum<T>(this string value) where T : struct
 		{
 			return (T)Enum.Parse(typeof(T), value, true);
 		}
