@@ -1,4 +1,5 @@
 using System;
+using BelvaLor.BusinessLogic;
 
 namespace BelvaLor.Helpers
 {
@@ -16,7 +17,6 @@ namespace BelvaLor.Helpers
 
 	public static class CategoryHelper
 	{
-		private static readonly Guid ROOT = new Guid("{4C8498D4-FB70-4F78-83C5-7DC3F64CF8C5}");
 		private static readonly Guid RECYCLER = new Guid("{34C0D984-C85E-4173-89F1-616845865D80}");
 		private static readonly Guid GDT = new Guid("{4833695A-AC17-48F5-9E7A-93597EA50ED3}");
 		private static readonly Guid HL7 = new Guid("{82304015-153E-42DB-B80B-7A47A30200C8}");
@@ -37,7 +37,7 @@ namespace BelvaLor.Helpers
 				case CategoryType.Inputqueue:
 					return HL7;
 				default:
-					return ROOT;
+					return Category.ROOT_PK;
 			}
 		}
 	}

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
+using BelvaLor.Framework;
 
 namespace ControlLibrary.Chart
 {
@@ -89,12 +90,16 @@ namespace ControlLibrary.Chart
 
 		private void drawTrend(Graphics g)
 		{
-			double meanX = _points.Average(p => p.X), meanY = _points.Average(p => p.Y);
-			double sxx = _points.Sum(p => (p.X - meanX) * (p.X - meanX));
-			double slope = 0 == sxx ? 0 : _points.Sum(p => (p.X - meanX) * (p.Y - meanY)) / sxx;
-			float x1 = _points.Min(p => p.X), x2 = _points.Max(p => p.X);
-			g.DrawLine(Pens.Red, ToPixel(new PointF(x1, (float)(meanY + slope * (x1 - meanX)))),
-				ToPixel(new PointF(x2, (float)(meanY + slope * (x2 - meanX)))));
+			double[] trend = Mathematics.LinearTrend(_points.Select(p => (double)p.X).ToList(), _points.Select(p => (double)p.Y).ToList());
+			int first = 0, last = 0;
+			for (int i = 1; i < _points.Count; i++)
+			{
+				if (_points[i].X < _points[first].X)
+					first = i;
+				if (_points[i].X > _points[last].X)
+					last = i;
+			}
+			g.DrawLine(Pens.Red, ToPixel(new PointF(_points[first].X, (float)trend[first])), ToPixel(new PointF(_points[last].X, (float)trend[last])));
 		}
 	}
 }

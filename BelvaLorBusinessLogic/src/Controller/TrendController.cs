@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using BelvaLor.Framework;
 using BelvaLor.Info;
 using ControlLibrary.Chart;
 
@@ -37,25 +38,11 @@ namespace BelvaLor.BusinessLogic.Controller
 			listTbw.AddRange(measures.Select(m => m.Tbw));
 			listWeight.AddRange(measures.Select(m => m.Gewicht));
 			listBcm.AddRange(measures.Select(m => m.Bcm));
-			trendFm = trend(days, listFm);
-			trendTbw = trend(days, listTbw);
-			trendWeight = trend(days, listWeight);
-			trendBcm = trend(days, listBcm);
+			trendFm = Mathematics.LinearTrend(days, listFm);
+			trendTbw = Mathematics.LinearTrend(days, listTbw);
+			trendWeight = Mathematics.LinearTrend(days, listWeight);
+			trendBcm = Mathematics.LinearTrend(days, listBcm);
 			return true;
-		}
-
-		private static double[] trend(double[] x, IList<double> y)
-		{
-			int n = x.Length;
-			double meanX = x.Average(), meanY = y.Average();
-			double sxx = 0, sxy = 0;
-			for (int i = 0; i < n; i++)
-			{
-				sxx += (x[i] - meanX) * (x[i] - meanX);
-				sxy += (x[i] - meanX) * (y[i] - meanY);
-			}
-			double slope = 0 == sxx ? 0 : sxy / sxx;
-			return x.Select(xi => meanY + slope * (xi - meanX)).ToArray();
 		}
 	}
 }

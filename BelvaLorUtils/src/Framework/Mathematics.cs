@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 
 namespace BelvaLor.Framework
 {
@@ -26,6 +28,23 @@ namespace BelvaLor.Framework
 					sum += c - '0';
 			}
 			return sum;
+		}
+	
+		/// <summary>
+		/// The least-squares line through the points (x[i], y[i]), taken at each x; a flat line at
+		/// the mean when all x are equal.
+		/// </summary>
+		public static double[] LinearTrend(IList<double> x, IList<double> y)
+		{
+			double meanX = x.Average(), meanY = y.Average();
+			double sxx = 0, sxy = 0;
+			for (int i = 0; i < x.Count; i++)
+			{
+				sxx += (x[i] - meanX) * (x[i] - meanX);
+				sxy += (x[i] - meanX) * (y[i] - meanY);
+			}
+			double slope = 0 == sxx ? 0 : sxy / sxx;
+			return x.Select(xi => meanY + slope * (xi - meanX)).ToArray();
 		}
 	}
 }
