@@ -98,14 +98,21 @@ namespace BelvaLor
 				}
 			}
 
-			string connectionString = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + path;
+			SettingsControler.Instance.Settings.DatabasePath = path;
+			UseDatabase("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + path);
+			return true;
+		}
+
+		/// <summary>
+		/// Points the program's data helpers at the database and reloads the cache from it.
+		/// </summary>
+		public static void UseDatabase(string connectionString)
+		{
 			OleDbStaticHelper.GetInstance().CloseConnection();
 			OleDbStaticHelper.GetInstance().ConnectionString = connectionString;
 			ProviderHelper.ConnectionString = connectionString;
 			TexteProviderHelper.ConnectionString = connectionString;
-			SettingsControler.Instance.Settings.DatabasePath = path;
 			CacheController.ReloadCache();
-			return true;
 		}
 
 		/// <summary>

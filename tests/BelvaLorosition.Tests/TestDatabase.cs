@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using BelvaLor.Data.OleDb;
-using BelvaLor.DataAccess;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -18,12 +16,7 @@ namespace BelvaLorosition.Tests
 			TestLicence.Demo();
 			string file = Path.Combine(Path.GetTempPath(), "belvalor-" + Guid.NewGuid() + ".mdb");
 			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "belvalor.mdb"), file);
-			string connectionString = ConnectionString(file);
-			OleDbStaticHelper.GetInstance().CloseConnection();
-			OleDbStaticHelper.GetInstance().ConnectionString = connectionString;
-			ProviderHelper.ConnectionString = connectionString;
-			TexteProviderHelper.ConnectionString = connectionString;
-			BelvaLor.BusinessLogic.Controller.CacheController.ReloadCache();
+			BelvaLor.Program.UseDatabase(ConnectionString(file));
 			return file;
 		}
 
