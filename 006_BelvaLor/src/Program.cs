@@ -104,7 +104,8 @@ namespace BelvaLor
 		}
 
 		/// <summary>
-		/// Points the program's data helpers at the database and reloads the cache from it.
+		/// Points the program's data helpers at the database and reloads the cache from it; opens
+		/// the analysis database of the settings (analysis.dat beside the program by default).
 		/// </summary>
 		public static void UseDatabase(string connectionString)
 		{
@@ -113,6 +114,8 @@ namespace BelvaLor
 			ProviderHelper.ConnectionString = connectionString;
 			TexteProviderHelper.ConnectionString = connectionString;
 			CacheController.ReloadCache();
+			string analysisDb = SettingsControler.Instance.Settings.AnalysisDbPathName;
+			AnalysisMeasure.Instance.Init(string.IsNullOrEmpty(analysisDb) ? Path.Combine(Env.BASE_DIRECTORY, "analysis.dat") : analysisDb);
 		}
 
 		/// <summary>

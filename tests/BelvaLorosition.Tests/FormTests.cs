@@ -130,6 +130,34 @@ namespace BelvaLorosition.Tests
 			form.Close();
 		}
 	
+		[Fact]
+		public void MeasurementsAreListedAndTheSelectedOneIsShownInEachTab()
+		{
+			TestDatabase.Fresh();
+			PatientInfo patient = BusinessLogicTests.NewPatient("Messung", SexEnum.Male,
+				BusinessLogicTests.NewMeasure(new DateTime(2024, 1, 10, 9, 0, 0), 82, 480, 52),
+				BusinessLogicTests.NewMeasure(new DateTime(2024, 3, 10, 9, 0, 0), 80, 470, 55));
+			var form = new Form { Size = new System.Drawing.Size(900, 700) };
+			var calc = new UserCalc(null) { Dock = DockStyle.Fill };
+			form.Controls.Add(calc);
+			form.Show();
+			calc.LoadPatient(patient);
+
+			ListView list = (ListView)calc.Controls.Find("viewMessung", true).Single();
+			Assert.Equal(2, list.Items.Count);
+			Assert.Equal(new DateTime(2024, 3, 10, 9, 0, 0), calc.SelectedMeasure.Datum);
+			Assert.Equal("80.0", calc.Controls.Find("uiWeightText", true).Single().Text.Replace(',', '.'));
+			TabControl tabs = (TabControl)calc.Controls.Find("tabControl1", true).Single();
+			foreach (TabPage page in tabs.TabPages.Cast<TabPage>().ToArray())
+			{
+				tabs.SelectedTab = page;
+				Application.DoEvents();
+			}
+			list.Items[0].Selected = true;
+			Assert.Equal(new DateTime(2024, 1, 10, 9, 0, 0), calc.SelectedMeasure.Datum);
+			form.Close();
+		}
+
 		private static System.Collections.Generic.IEnumerable<Control> descendants(Control parent)
 		{
 			return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(descendants(c)));

@@ -5,7 +5,6 @@ namespace BelvaLor.Controler
     using BelvaLor.Definitions;
     using BelvaLor.Helpers;
     using BelvaLor.Info;
-    using BelvaLor.Kernel.File;
     using BelvaLor.Kernel.Settings;
     using BelvaLor.Licensing;
     using BelvaLor.Utils;

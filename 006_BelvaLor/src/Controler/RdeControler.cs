@@ -1,19 +1,10 @@
 namespace BelvaLor.Controler
 {
-    using BelvaLor.BLL.System;
-    using BelvaLor.Context;
     using BelvaLor.Controls;
-    using BelvaLor.Controls.SelectionMatrix;
     using BelvaLor.Core.Logging;
     using BelvaLor.Helpers;
     using BelvaLor.Info;
-    using BelvaLor.Kernel.File;
-    using BelvaLor.Kernel.Influx;
     using BelvaLor.Kernel.Settings;
-    using BelvaLor.MVC.Core.Controler;
-    using BelvaLor.ResourceDic.Resource;
-    using BelvaLor.Unit;
-    using BelvaLor.Updater;
     using BelvaLor.Utils;
     using System;
     using TALManager;

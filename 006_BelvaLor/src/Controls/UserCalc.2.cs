@@ -10,12 +10,9 @@ using BelvaLor.Licensing;
 using BelvaLor.BLL;
 using BelvaLor.Classes;
 using ControlLibrary;
-using BelvaLor.Properties;
 using BelvaLor.DataAccess;
 using BelvaLor.MVC.Usecases;
-using BelvaLor.Xml;
 using BelvaLor.BusinessLogic.Calculation;
-using BelvaLor.Core.Helper;
 using BelvaLor.BusinessLogic;
 using BelvaLor.Controler;
 
@@ -363,7 +360,7 @@ namespace BelvaLor.Controls
             this.SuspendLayout();
             this.viewMessung.Columns.Clear();
 
-            List<string> a = SettingsControler.Instance.Settings.MeasureGridCols;
+            List<string> a = new List<string>(SettingsControler.Instance.Settings.MeasureGridCols);
 
             foreach (string singleField in a)
             {
@@ -735,8 +732,8 @@ namespace BelvaLor.Controls
                 _ucSegmental = new UsecaseLoadSegmental(this.uxPageSegmental, this._talm);
                 _ucSegmental.Execute();
             }
-            double minFmPercent = Utils.GetMinFmPercent(patientInfo.GESCHLECHT,measureInfo.Age);
-            double maxFmPercent = Utils.GetMaxFmPercent(patientInfo.GESCHLECHT, measureInfo.Age);
+            double minFmPercent = BusinessLogic.Calculation.Utils.GetMinFmPercent(patientInfo.GESCHLECHT,measureInfo.Age);
+            double maxFmPercent = BusinessLogic.Calculation.Utils.GetMaxFmPercent(patientInfo.GESCHLECHT, measureInfo.Age);
             _ucSegmental.LoadPatient(patientInfo, measureInfo, minFmPercent, maxFmPercent, SettingsControler.Instance.Settings.ShowCrossMeasure );
         }
         /// <summary>

@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using BelvaLor.Framework;
 using BelvaLor.Info;
 using BelvaLor.Kernel;
+using ControlLibrary;
 
 namespace BelvaLor.Controls
 {
@@ -22,7 +23,7 @@ namespace BelvaLor.Controls
                 return;
             }
 
-            string filename = getNomogramFilename(NomogramTypeEnum.Crde, true);
+            string filename = getNomogramFilename(NomogramTypeEnum.CRD, true);
 
 			using(SaveFileDialog sfd = new SaveFileDialog())
 			{
@@ -45,7 +46,7 @@ namespace BelvaLor.Controls
 			{
 				BinaryFileIO.IBinaryFileIO bf = new BinaryFileIO.CryptedBinaryFileIO(filename);
                 AnalysisMeasureFilterInfo analysisMeasureFilterInfo = getAnalysisMeasureFilterInfo();
-                if (!saveNomogram(bf, NomogramTypeEnum.Crde, crde, measures, analysisMeasureFilterInfo, measures[0].Sex))
+                if (!saveNomogram(bf, NomogramTypeEnum.CRD, crde, measures, analysisMeasureFilterInfo, measures[0].Sex))
 				{
                     Helpers.FormHelper.ShowError("Die CRDE konnte nicht gespeichert werden.");
 				}

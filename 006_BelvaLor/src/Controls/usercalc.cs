@@ -8,7 +8,6 @@ using BelvaLor.Info.Classes;
 using BelvaLor.BaseForms;
 using BelvaLor.Framework;
 using BelvaLor.MVC.Usecases;
-using ControlLibrary.ReferenceData;
 using System.Linq;
 using ControlLibrary;
 
