@@ -18,7 +18,7 @@ namespace BelvaLor
 	public class MForm : BaseForm
 	{
 		private readonly TreeControlSync _tree = new TreeControlSync { Dock = DockStyle.Fill, ShowPatients = true };
-		private readonly UserInfo _userInfo;
+		private readonly PatientDetails _details;
 		private readonly MenuStrip _menu = new MenuStrip();
 		private readonly ToolStripMenuItem _menuFile = new ToolStripMenuItem();
 		private readonly ToolStripMenuItem _menuNewPatient = new ToolStripMenuItem();
@@ -35,11 +35,11 @@ namespace BelvaLor
 			StartPosition = FormStartPosition.Manual;
 			SetBounds(settings.X, settings.Y, settings.Width, settings.Height);
 
-			_userInfo = new UserInfo(talm) { Dock = DockStyle.Fill };
+			_details = new PatientDetails(talm) { Dock = DockStyle.Fill };
 			SplitContainer split = new SplitContainer { Dock = DockStyle.Fill };
 			Load += (sender, e) => split.SplitterDistance = 260;
 			split.Panel1.Controls.Add(_tree);
-			split.Panel2.Controls.Add(_userInfo);
+			split.Panel2.Controls.Add(_details);
 			_menuFile.DropDownItems.AddRange(new ToolStripItem[] { _menuNewPatient, _menuNewCategory, _menuExit });
 			_menuExtras.DropDownItems.AddRange(new ToolStripItem[] { _menuBirthdays, _menuUsers });
 			_menu.Items.AddRange(new ToolStripItem[] { _menuFile, _menuExtras });
@@ -48,7 +48,8 @@ namespace BelvaLor
 			MainMenuStrip = _menu;
 
 			_tree.AfterSelect += (sender, e) => showPatient(e.Node as PatientNode);
-			_userInfo.SelectTreeEvent += (sender, e) => reloadTree(((PatientInfo)sender).GRUPPE_ID);
+			_details.SelectTreeEvent += (sender, e) => reloadTree(((PatientInfo)sender).GRUPPE_ID);
+			_details.ToggleTreeEvent += (sender, e) => split.Panel1Collapsed = !split.Panel1Collapsed;
 			_menuNewPatient.Click += (sender, e) => newPatient();
 			_menuNewCategory.Click += (sender, e) => newCategory();
 			_menuExit.Click += (sender, e) => Close();
@@ -76,7 +77,7 @@ namespace BelvaLor
 		private void showPatient(PatientNode node)
 		{
 			if (node != null)
-				_userInfo.LoadPatient(node.PatientInfo);
+				_details.LoadPatient(node.PatientInfo, BusinessLogic.CategoryManager.Get(node.PatientInfo.GRUPPE_ID));
 		}
 
 		/// <summary>
@@ -88,7 +89,7 @@ namespace BelvaLor
 			TreeNode node = _tree.SelectedNode;
 			Guid category = node is CategoryNode categoryNode ? categoryNode.CategoryInfo.Category_PK
 				: node is PatientNode patientNode ? patientNode.PatientInfo.GRUPPE_ID : CategoryHelper.GetGuid(CategoryType.Patientlist);
-			_userInfo.LoadPatient(new PatientInfo { GRUPPE_ID = category, GEB_DATUM = DateTime.Today, PRINT_LANG = SettingsControler.Instance.Settings.DefaultPrintLanguage.Replace('_', '-') });
+			_details.NewPatient(BusinessLogic.CategoryManager.Get(category));
 		}
 
 		/// <summary>

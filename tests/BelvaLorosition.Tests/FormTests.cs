@@ -158,6 +158,39 @@ namespace BelvaLorosition.Tests
 			form.Close();
 		}
 
+		[Fact]
+		public void PatientIsSearchedForAndShown()
+		{
+			TestDatabase.Fresh();
+			patientBornOn("Mueller", new DateTime(1960, 5, 1));
+			patientBornOn("Muster", new DateTime(1970, 1, 1));
+			patientBornOn("Meier", new DateTime(1980, 1, 1));
+			var form = new Form();
+			var details = new PatientDetails(new TALManager.CTALManager(AppDomain.CurrentDomain.BaseDirectory, null, false)) { Dock = DockStyle.Fill };
+			form.Controls.Add(details);
+			form.Show();
+			object shown = null;
+			details.SelectTreeEvent += (sender, e) => shown = sender;
+
+			ToolStrip strip = (ToolStrip)details.Controls["toolStrip1"];
+			ToolStripTextBox search = (ToolStripTextBox)strip.Items["searchBox"];
+			ListBox suggestions = (ListBox)details.Controls.Find("_suggestionsBox", true).Single();
+			search.Text = "mu";
+			Assert.True(suggestions.Visible);
+			Assert.Equal(2, suggestions.Items.Count);
+			search.Text = "Mu, Ev";
+			Assert.Equal(2, suggestions.Items.Count);
+			search.Text = "Mus";
+			suggestions.SelectedIndex = 0;
+			suggestions.GetType().GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(suggestions, new object[] { EventArgs.Empty });
+
+			Assert.False(suggestions.Visible);
+			Assert.Equal("Muster", details.Patient.NAME);
+			Assert.Equal("Muster", ((PatientInfo)shown).NAME);
+			Assert.Equal("Muster", descendants(details).OfType<UserInfo>().Single().Controls.Find("uxName", true).Single().Text);
+			form.Close();
+		}
+
 		private static System.Collections.Generic.IEnumerable<Control> descendants(Control parent)
 		{
 			return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(descendants(c)));

@@ -6,44 +6,25 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using BelvaLor.Controls;
-using BelvaLor.Exceptions;
 using BelvaLor.Kernel;
 using BelvaLor.Kernel.Settings;
 using BelvaLor.Info;
-using BelvaLor.Info.Enums;
-using BelvaLor.MForm;
-using BelvaLor.MForm.CategoryReports;
 using BelvaLor.Utils;
-using BelvaLor.Utils.ExtensionMethods;
-using BelvaLor.Framework.Authorization;
 using BelvaLor.Devices;
 using BelvaLor.Devices.Definitions;
-using BelvaLor.Framework.BaseClasses;
 using BelvaLor.BaseForms;
-using BelvaLor.Devices.Base;
 using BelvaLor.Licensing;
 using BelvaLor.Framework;
-using BelvaLor.UsecaseControllers;
-using TALManager.Controllers;
 using BelvaLor.DataAccess;
-using BelvaLor.DataAccess.Repository.Persistance;
 using BelvaLor.Definitions;
 
 
-using BelvaLor.MVC.Usecases.UsecasesAnalysisMeasure.Resources;
 
 using BelvaLor.BusinessLogic;
-using BelvaLor.Xml;
-using BelvaLor.Xml.Utils;
 
 using BelvaLor.Core;
 using System.ComponentModel;
 using System.Linq;
-using BelvaLor.MVC.Usecases.UsecasesKoerperscan.Resources;
-using BelvaLor.MVC.Usecases.UsecasesKoerperscan.Preferences;
-using BelvaLor.Report.Constants;
-using BelvaLor.Report.Messages;
-using BelvaLor.Info.GroupedAppointment;
 
 
 namespace BelvaLor.Controls
