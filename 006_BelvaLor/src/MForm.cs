@@ -54,6 +54,9 @@ namespace BelvaLor
 			_menuNewCategory.Click += (sender, e) => newCategory();
 			_menuExit.Click += (sender, e) => Close();
 			_menuBirthdays.Click += (sender, e) => showDialog(new BirthdayReminder(_talm));
+			// The birthdays of the coming days are shown at the start, where the user asked for it;
+			// the reminder closes itself when there are none.
+			Shown += (sender, e) => { if (settings.RemindBirthdays) showDialog(new BirthdayReminder(_talm) { IsAutomaticCall = true }); };
 			_menuUsers.Click += (sender, e) => showDialog(new IssuerManagerForm(_talm));
 		}
 

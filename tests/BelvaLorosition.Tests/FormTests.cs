@@ -91,7 +91,7 @@ namespace BelvaLorosition.Tests
 		}
 	
 		[Fact]
-		public void PatientIsCreatedInACategoryEditedAndMovedToTheRecycler()
+		public void PatientIsCreatedInACategoryEditedMovedToTheRecyclerAndDeleted()
 		{
 			TestDatabase.Fresh();
 			Guid praxis = Guid.NewGuid();
@@ -127,6 +127,20 @@ namespace BelvaLorosition.Tests
 			((Button)field("uxDelete")).PerformClick();
 			Assert.Empty(PatientManager.List(praxis));
 			Assert.Equal(stored.PATIENT_ID, PatientManager.ListDeleted().Cast<PatientInfo>().Single().PATIENT_ID);
+
+			// Shown from the recycler, it is deleted for good once the question is answered with yes.
+			info.LoadPatient(PatientManager.GetPatientById(stored.PATIENT_ID));
+			var timer = new Timer { Interval = 200 };
+			timer.Tick += (sender, e) =>
+			{
+				foreach (Form question in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray())
+					question.DialogResult = DialogResult.Yes;
+			};
+			timer.Start();
+			((Button)field("uxDelete")).PerformClick();
+			timer.Stop();
+			Assert.Empty(PatientManager.ListDeleted());
+			Assert.Null(PatientManager.GetPatientById(stored.PATIENT_ID));
 			form.Close();
 		}
 	
@@ -191,6 +205,37 @@ namespace BelvaLorosition.Tests
 			form.Close();
 		}
 
+		[Fact]
+		public void MainWindowRemindsOfTheComingBirthdaysAtTheStart()
+		{
+			TestDatabase.Fresh();
+			patientBornOn("Bald", DateTime.Today.AddDays(2).AddYears(-30));
+			SettingsControler.Instance.Settings.RemindBirthdays = true;
+			SettingsControler.Instance.Settings.BirthdayRemindingDays = 7;
+			int reminded = 0, ticks = 0;
+			var timer = new Timer { Interval = 200 };
+			// The reminder is closed once it lists its patients (or after four seconds).
+			timer.Tick += (sender, e) =>
+			{
+				foreach (BirthdayReminder reminder in Application.OpenForms.OfType<BirthdayReminder>().ToArray())
+				{
+					reminded = ((ListView)reminder.Controls.Find("viewPatient", true).Single()).Items.Count;
+					if (0 < reminded || 20 < ++ticks)
+						reminder.Close();
+				}
+			};
+			timer.Start();
+			using (var main = new BelvaLor.MForm(null))
+			{
+				main.Show();
+				for (DateTime end = DateTime.Now.AddSeconds(3); 0 == reminded && DateTime.Now < end; )
+					Application.DoEvents();
+			}
+			timer.Stop();
+			SettingsControler.Instance.Settings.RemindBirthdays = false;
+			Assert.Equal(1, reminded);
+		}
+
 		private static System.Collections.Generic.IEnumerable<Control> descendants(Control parent)
 		{
 			return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(descendants(c)));
@@ -203,6 +248,7 @@ namespace BelvaLorosition.Tests
 			Guid praxis = Guid.NewGuid();
 			CategoryManager.Create(new CategoryInfo("Praxis", "", praxis, Category.ROOT_PK, false));
 			patientBornOn("Muster", new DateTime(1970, 1, 1), praxis);
+			SettingsControler.Instance.Settings.RemindBirthdays = false;
 
 			using (var main = new BelvaLor.MForm(null))
 			{

@@ -57,7 +57,7 @@ namespace BelvaLor.Controls
 			userSpectralChannel.LoadPatient(patient);
 			_ucAnamnese.LoadPatient(patient);
 			bool stored = patient.PATIENT_ID != Guid.Empty;
-			uiTbDelete.Enabled = stored && 0 == patient.DELETED;
+			uiTbDelete.Enabled = stored;
 			uiTbSave.Enabled = uiTbCancel.Enabled = false;
 			uiTbPreview.Enabled = uiTbPrint.Enabled = userCalc1.SelectedMeasure != null;
 			if (!stored)

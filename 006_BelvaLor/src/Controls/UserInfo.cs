@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using BelvaLor.BusinessLogic;
 using BelvaLor.Core;
+using BelvaLor.DataAccess;
 using BelvaLor.Helpers;
 using BelvaLor.Info;
 using BelvaLor.Kernel;
@@ -13,7 +14,7 @@ namespace BelvaLor.Controls
 	/// <summary>
 	/// The patient's master data on the patient screen: shown by LoadPatient, written by Save
 	/// (a new patient, one without PATIENT_ID, is created in its GRUPPE_ID) and moved to the
-	/// recycler by Delete. Any edit raises OnDataChanged; an edit of name, first name, birth date or
+	/// recycler by Delete (deleted for good from there). Any edit raises OnDataChanged; an edit of name, first name, birth date or
 	/// sex also OnPatientPrimaryAttributesChangedEvent. After saving PatientSaveClickEvent carries
 	/// the patient and its age before; after saving and deleting SelectTreeEvent asks the tree to
 	/// show the patient's place again.
@@ -96,7 +97,7 @@ namespace BelvaLor.Controls
 				uxPhone.Text = patientInfo.TELEFON;
 				uxEmail.Text = patientInfo.E_MAIL;
 				uxNote.Text = patientInfo.BEMERK;
-				uxDelete.Enabled = patientInfo.PATIENT_ID != Guid.Empty && 0 == patientInfo.DELETED;
+				uxDelete.Enabled = patientInfo.PATIENT_ID != Guid.Empty;
 			}
 			finally
 			{
@@ -152,14 +153,27 @@ namespace BelvaLor.Controls
 		}
 
 		/// <summary>
-		/// Moves the patient to the recycler.
+		/// Moves the patient to the recycler; one in the recycler is deleted for good, with its
+		/// measurements, once the user confirms it.
 		/// </summary>
 		public void Delete()
 		{
 			if (_patientInfo == null || _patientInfo.PATIENT_ID == Guid.Empty)
 				return;
-			_patientInfo.DELETED = 1;
-			new PatientManager().Update(_patientInfo);
+			if (0 == _patientInfo.DELETED)
+			{
+				_patientInfo.DELETED = 1;
+				new PatientManager().Update(_patientInfo);
+			}
+			else
+			{
+				if (DialogResult.Yes != FormHelper.ShowQuestion(getText("DeleteFinally")))
+					return;
+				PatientDataProvider provider = new PatientDataProvider();
+				foreach (MeasureInfo measure in new Measure().GetMeasurements(_patientInfo.PATIENT_ID))
+					provider.DeleteMeasure(_patientInfo, measure);
+				provider.Delete(_patientInfo);
+			}
 			uxDelete.Enabled = false;
 			SelectTreeEvent?.Invoke(_patientInfo, EventArgs.Empty);
 		}
