@@ -69,14 +69,15 @@ namespace BelvaLor
 		}
 
 		/// <summary>
-		/// Opens the database of the settings, else the configured one (ConnectionString); when
-		/// that file is missing SelectDbForm asks for one or for a new, empty one. False when the
-		/// user cancels.
+		/// Opens the database (belvalor.mdb) in the folder of the settings (DatabasePath), else the
+		/// configured one (ConnectionString); when that file is missing SelectDbForm asks for one or
+		/// for a new, empty one. False when the user cancels.
 		/// </summary>
 		public static bool OpenDatabase(CTALManager talm)
 		{
-			string path = SettingsControler.Instance.Settings.DatabasePath;
-			if (string.IsNullOrEmpty(path) || !File.Exists(path))
+			string folder = SettingsControler.Instance.Settings.DatabasePath;
+			string path = string.IsNullOrEmpty(folder) ? string.Empty : Path.Combine(folder, "belvalor.mdb");
+			if (!File.Exists(path))
 				path = Path.Combine(Env.BASE_DIRECTORY, (string)new DbConnectionStringBuilder { ConnectionString = ConfigurationManager.AppSettings["ConnectionString"] }["Data Source"]);
 
 			if (!File.Exists(path))
@@ -98,7 +99,7 @@ namespace BelvaLor
 				}
 			}
 
-			SettingsControler.Instance.Settings.DatabasePath = path;
+			SettingsControler.Instance.Settings.DatabasePath = Path.GetDirectoryName(path);
 			UseDatabase("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + path);
 			return true;
 		}

@@ -54,12 +54,15 @@ namespace BelvaLorosition.Tests
 		[Fact]
 		public void StartOpensTheDatabaseOfTheSettingsAndTheDefaultUserWorks()
 		{
-			string file = TestDatabase.Fresh();
+			string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+			Directory.CreateDirectory(folder);
+			File.Copy(TestDatabase.Fresh(), Path.Combine(folder, "belvalor.mdb"));
 			OleDbStaticHelper.GetInstance().ConnectionString = null;
-			SettingsControler.Instance.Settings.DatabasePath = file;
+			SettingsControler.Instance.Settings.DatabasePath = folder;
 
 			Assert.True(BelvaLor.Program.OpenDatabase(null));
-			Assert.Contains(file, OleDbStaticHelper.GetInstance().ConnectionString);
+			Assert.Contains(Path.Combine(folder, "belvalor.mdb"), OleDbStaticHelper.GetInstance().ConnectionString);
+			Assert.Equal(folder, SettingsControler.Instance.Settings.DatabasePath);
 			Assert.True(BelvaLor.Program.LogIn(null));
 			Assert.Equal("Standard", ApplicationControler.ApplicationSettings.Issuer.Username);
 		}

@@ -8,7 +8,6 @@ using BelvaLor.Helpers;
 using BelvaLor.DataAccess;
 using BelvaLor.BusinessLogic.Controller;
 using BelvaLor.Kernel.Settings;
-using BelvaLor.Updater;
 using BelvaLor.Controler;
 
 namespace BelvaLor.Backup

@@ -2,6 +2,7 @@ using System.IO;
 using System.Windows.Forms;
 using BelvaLor.Core;
 using BelvaLor.Info;
+using BelvaLor.Kernel.Settings;
 
 namespace BelvaLor.Controler
 {
@@ -21,6 +22,11 @@ namespace BelvaLor.Controler
 		public string LicenceFile { get; } = Path.Combine(Env.WorkingDirectory, "BelvaLorosition.lic");
 
 		public string ApplicationVersion { get; } = Application.ProductVersion;
+
+		/// <summary>
+		/// The program's own backup folder, used where the one of the settings can't be.
+		/// </summary>
+		public string BackupPath { get; } = SettingDefaults.BackupPath;
 
 		/// <summary>
 		/// The user working with the program.

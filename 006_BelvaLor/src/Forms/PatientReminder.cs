@@ -8,7 +8,6 @@ using BelvaLor.BusinessLogic;
 using BelvaLor.Info;
 using BelvaLor.DataAccess;
 using TALManager;
-using BelvaLor.Localization;
 using System.Drawing.Printing;
 
 namespace BelvaLor.Forms
@@ -404,7 +403,7 @@ namespace BelvaLor.Forms
         {
             base.OnClosed (e);
 
-            OleDbStaticHelper odb = OleDbStaticHelper.GetInstance();
+            OleDbHelper odb = OleDbStaticHelper.GetInstance();
             odb.CloseConnection();
         }
 
@@ -494,7 +493,7 @@ namespace BelvaLor.Forms
                 
                 SuspendLayout();
 
-                OleDbStaticHelper odb = OleDbStaticHelper.GetInstance();
+                OleDbHelper odb = OleDbStaticHelper.GetInstance();
                 // The shared connection is closed once the list is read; OnClosed closes it again
                 // when the dialog goes.
                 odb.CloseConnection();
@@ -509,7 +508,7 @@ namespace BelvaLor.Forms
 
                 // Sorting comes before the rows are numbered, so the row shading follows name
                 // order.
-                list.Sort(PatientsCollection.PatientFields.NAME, true);
+                list.Sort(PatientsCollection.PatientFields.Name, true);
                 foreach(PatientInfo p in list)
                 {
                     ListViewItem item = new ListViewItem(p.NAME);

@@ -4,11 +4,9 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using BelvaLor.DataAccess;
 using BelvaLor.BaseForms;
-using BelvaLor.Api;
 using BelvaLor.BusinessLogic;
 using BelvaLor.Kernel.Settings;
 
-using BelvaLor.Exceptions;
 
 namespace BelvaLor.Forms
 {

@@ -31,7 +31,12 @@ namespace BelvaLor.Helpers
 
 		public static void ShowWarning(string text)
 		{
-			MessageBox.Show(text, C_APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+			ShowWarning(text, C_APP_NAME, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
+		}
+
+		public static DialogResult ShowWarning(string text, string caption, MessageBoxButtons buttons, MessageBoxDefaultButton defaultButton)
+		{
+			return MessageBox.Show(text, caption, buttons, MessageBoxIcon.Warning, defaultButton);
 		}
 
 		public static void ShowInfo(string text)

@@ -3,7 +3,6 @@ using System.Text;
 using System. Xml.Serialization;
 
 using BelvaLor.Kernel;
-using BelvaLor.Unit;
 using BelvaLor.Utils;
 using BelvaLor.Core;
 using BelvaLor.Info;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using ControlLibrary;
 using BelvaLor.Info;
-using BelvaLor.UIInterface;
 using BelvaLor.MVC;
 using BelvaLor.MVC.Usecases;
 using BelvaLor.BusinessLogic;

@@ -8,7 +8,6 @@ using BelvaLor.BaseForms;
 using BelvaLor.BusinessLogic;
 using BelvaLor.Controls.MetabolicControls;
 using BelvaLor.Info;
-using BelvaLor.UIInterface;
 using BelvaLor.Helpers;
 
 namespace BelvaLor.Forms.VelsaNo
