@@ -1,8 +1,14 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
+using BelvaLor.Backup;
 using BelvaLor.BaseForms;
 using BelvaLor.Controls;
 using BelvaLor.Forms;
+using BelvaLor.Forms.AnalysisDb;
+using BelvaLor.Forms.License;
+using BelvaLor.Forms.Professional;
+using BelvaLor.Forms.VelsaNo;
 using BelvaLor.Forms.Issuer;
 using BelvaLor.Helpers;
 using BelvaLor.Info;
@@ -20,13 +26,6 @@ namespace BelvaLor
 		private readonly TreeControlSync _tree = new TreeControlSync { Dock = DockStyle.Fill, ShowPatients = true };
 		private readonly PatientDetails _details;
 		private readonly MenuStrip _menu = new MenuStrip();
-		private readonly ToolStripMenuItem _menuFile = new ToolStripMenuItem();
-		private readonly ToolStripMenuItem _menuNewPatient = new ToolStripMenuItem();
-		private readonly ToolStripMenuItem _menuNewCategory = new ToolStripMenuItem();
-		private readonly ToolStripMenuItem _menuExit = new ToolStripMenuItem();
-		private readonly ToolStripMenuItem _menuExtras = new ToolStripMenuItem();
-		private readonly ToolStripMenuItem _menuBirthdays = new ToolStripMenuItem();
-		private readonly ToolStripMenuItem _menuUsers = new ToolStripMenuItem();
 
 		public MForm(CTALManager talm) : base(talm)
 		{
@@ -40,9 +39,22 @@ namespace BelvaLor
 			Load += (sender, e) => split.SplitterDistance = 260;
 			split.Panel1.Controls.Add(_tree);
 			split.Panel2.Controls.Add(_details);
-			_menuFile.DropDownItems.AddRange(new ToolStripItem[] { _menuNewPatient, _menuNewCategory, _menuExit });
-			_menuExtras.DropDownItems.AddRange(new ToolStripItem[] { _menuBirthdays, _menuUsers });
-			_menu.Items.AddRange(new ToolStripItem[] { _menuFile, _menuExtras });
+			_menu.Items.AddRange(new ToolStripItem[]
+			{
+				menu("Datei", item("NeuerPatient", newPatient), item("NeueKategorie", newCategory), new ToolStripSeparator(),
+					item("Datensicherung", () => backup(BackupDirectionTypes.Create)), item("Wiederherstellung", () => backup(BackupDirectionTypes.Restore)),
+					new ToolStripSeparator(), item("Beenden", Close)),
+				menu("Patient", item("PatientVerschieben", movePatient), item("Anamnese", () => patientForm(new AnamneseForm(), f => f.LoadPatient(_details.Patient))),
+					item("Adipositasrisiko", () => patientForm(new AdipositasRisikoCheckForm(), f => f.LoadPatient(_details.Patient))),
+					item("MetabolicTest", () => patientForm(new MetabolicForm(_talm), f => f.LoadPatient(_details.Patient)))),
+				menu("Extras", item("Benutzer", () => showDialog(new IssuerManagerForm(_talm))), item("Geburtstage", () => showDialog(new BirthdayReminder(_talm))),
+					item("Patientenerinnerung", () => showDialog(new PatientReminder(_talm))), item("Statistik", statistics),
+					item("Neuberechnung", () => { using (RecalculationForm form = new RecalculationForm(_talm)) form.ShowDialogAndStart(); }),
+					new ToolStripSeparator(), item("Analysedatenbank", () => showDialog(new ChooseAnalysisDbForm(_talm))),
+					item("AnalysegruppeImportieren", () => showDialog(new ImportAnalysisGroupForm())), item("Nomogrammdatei", () => showDialog(new NomogramFileForm())),
+					item("Protokoll", showTrace)),
+				menu("Hilfe", item("Info", () => showDialog(new AboutForm(_talm))), item("LizenzBestellen", orderLicense))
+			});
 			Controls.Add(split);
 			Controls.Add(_menu);
 			MainMenuStrip = _menu;
@@ -50,25 +62,42 @@ namespace BelvaLor
 			_tree.AfterSelect += (sender, e) => showPatient(e.Node as PatientNode);
 			_details.SelectTreeEvent += (sender, e) => reloadTree(((PatientInfo)sender).GRUPPE_ID);
 			_details.ToggleTreeEvent += (sender, e) => split.Panel1Collapsed = !split.Panel1Collapsed;
-			_menuNewPatient.Click += (sender, e) => newPatient();
-			_menuNewCategory.Click += (sender, e) => newCategory();
-			_menuExit.Click += (sender, e) => Close();
-			_menuBirthdays.Click += (sender, e) => showDialog(new BirthdayReminder(_talm));
-			// The birthdays of the coming days are shown at the start, where the user asked for it;
-			// the reminder closes itself when there are none.
-			Shown += (sender, e) => { if (settings.RemindBirthdays) showDialog(new BirthdayReminder(_talm) { IsAutomaticCall = true }); };
-			_menuUsers.Click += (sender, e) => showDialog(new IssuerManagerForm(_talm));
+			// The birthdays of the coming days and the patients overdue for a measurement are shown
+			// at the start, where the user asked for it; the birthday reminder closes itself when
+			// there are none.
+			Shown += (sender, e) =>
+			{
+				if (settings.RemindBirthdays)
+					showDialog(new BirthdayReminder(_talm) { IsAutomaticCall = true });
+				if (settings.RemindRenegades)
+					using (PatientReminder reminder = new PatientReminder(_talm))
+						if (0 < reminder.GetPatientCount())
+							reminder.ShowDialog(this);
+			};
+		}
+
+		private static ToolStripMenuItem menu(string key, params ToolStripItem[] items)
+		{
+			ToolStripMenuItem menu = new ToolStripMenuItem { Name = key };
+			menu.DropDownItems.AddRange(items);
+			return menu;
+		}
+
+		private static ToolStripMenuItem item(string key, Action action)
+		{
+			ToolStripMenuItem item = new ToolStripMenuItem { Name = key };
+			item.Click += (sender, e) => action();
+			return item;
 		}
 
 		public override void Translate()
 		{
-			_menuFile.Text = getText("Datei");
-			_menuNewPatient.Text = getText("NeuerPatient");
-			_menuNewCategory.Text = getText("NeueKategorie");
-			_menuExit.Text = getText("Beenden");
-			_menuExtras.Text = getText("Extras");
-			_menuBirthdays.Text = getText("Geburtstage");
-			_menuUsers.Text = getText("Benutzer");
+			foreach (ToolStripMenuItem menu in _menu.Items)
+			{
+				menu.Text = getText(menu.Name);
+				foreach (ToolStripMenuItem item in menu.DropDownItems.OfType<ToolStripMenuItem>())
+					item.Text = getText(item.Name);
+			}
 		}
 
 		protected override void OnLoad(object sender, EventArgs e)
@@ -122,6 +151,88 @@ namespace BelvaLor
 		{
 			using (form)
 				form.ShowDialog(this);
+		}
+
+		/// <summary>
+		/// A form of the patient shown; nothing without one.
+		/// </summary>
+		private void patientForm<T>(T form, Action<T> loadPatient) where T : Form
+		{
+			using (form)
+			{
+				if (_details.Patient == null || _details.Patient.PATIENT_ID == Guid.Empty)
+					return;
+				loadPatient(form);
+				form.ShowDialog(this);
+			}
+		}
+
+		/// <summary>
+		/// Moves the patient shown into the category chosen, and shows it there.
+		/// </summary>
+		private void movePatient()
+		{
+			patientForm(new CategoryMgrForm(_talm), form => form.Patient = _details.Patient);
+			if (_details.Patient != null)
+				reloadTree(_details.Patient.GRUPPE_ID);
+		}
+
+		/// <summary>
+		/// Makes a backup of the database, or restores one, in the database's folder.
+		/// </summary>
+		private void backup(BackupDirectionTypes direction)
+		{
+			showDialog(new BackupForm(direction, SettingsControler.Instance.Settings.DatabasePath, _talm));
+			if (BackupDirectionTypes.Restore == direction)
+				reloadTree(CategoryHelper.GetGuid(CategoryType.Patientlist));
+		}
+
+		private void statistics()
+		{
+			CategoryInfo category = _tree.SelectedNode is CategoryNode node ? node.CategoryInfo
+				: BusinessLogic.CategoryManager.Get(CategoryHelper.GetGuid(CategoryType.Patientlist));
+			showDialog(new StatisticForm(_talm, category));
+		}
+
+		private void orderLicense()
+		{
+			using (OrderLicenseForm form = new OrderLicenseForm())
+			{
+				form.LoadInfo(FormHelper.AppVer, BusinessLogic.Calculation.Utils.IsCorrectionRegistered());
+				form.ShowDialog(this);
+			}
+		}
+
+		/// <summary>
+		/// The trace window lists what the program traces while it is open.
+		/// </summary>
+		private void showTrace()
+		{
+			TraceForm form = new TraceForm();
+			TraceToForm listener = new TraceToForm(form);
+			System.Diagnostics.Trace.Listeners.Add(listener);
+			form.FormClosed += (sender, e) => System.Diagnostics.Trace.Listeners.Remove(listener);
+			form.Show(this);
+		}
+
+		private class TraceToForm : System.Diagnostics.TraceListener
+		{
+			private readonly TraceForm _form;
+
+			public TraceToForm(TraceForm form)
+			{
+				_form = form;
+			}
+
+			public override void Write(string message)
+			{
+				WriteLine(message);
+			}
+
+			public override void WriteLine(string message)
+			{
+				_form.AddMsg(message);
+			}
 		}
 	}
 }

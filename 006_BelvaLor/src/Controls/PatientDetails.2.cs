@@ -260,6 +260,9 @@ namespace BelvaLor.Controls
 				printReport(ReportTypeEnum.Measure, true);
 			else if (e.Button == uiTbPrint)
 				printReport(ReportTypeEnum.Measure, false);
+			else if (e.Button == uiTbQrCode && Patient != null)
+				using (Forms.ShowQrForm form = new Forms.ShowQrForm(userCalc1.SelectedMeasure == null ? Controler.QrController.GetBitmap(Patient) : Controler.QrController.GetBitmap(Patient, userCalc1.SelectedMeasure)))
+					form.ShowDialog(this);
 		}
 
 		#region search
