@@ -47,7 +47,7 @@ namespace BelvaLor
 				menu("Patient", item("PatientVerschieben", movePatient), item("Anamnese", () => patientForm(new AnamneseForm(), f => f.LoadPatient(_details.Patient))),
 					item("Adipositasrisiko", () => patientForm(new AdipositasRisikoCheckForm(), f => f.LoadPatient(_details.Patient))),
 					item("MetabolicTest", () => patientForm(new MetabolicForm(_talm), f => f.LoadPatient(_details.Patient)))),
-				menu("Extras", item("Benutzer", () => showDialog(new IssuerManagerForm(_talm))), item("Geburtstage", () => showDialog(new BirthdayReminder(_talm))),
+				menu("Extras", item("Optionen", options), item("Benutzer", () => showDialog(new IssuerManagerForm(_talm))), item("Geburtstage", () => showDialog(new BirthdayReminder(_talm))),
 					item("Patientenerinnerung", () => showDialog(new PatientReminder(_talm))), item("Statistik", statistics),
 					item("Neuberechnung", () => { using (RecalculationForm form = new RecalculationForm(_talm)) form.ShowDialogAndStart(); }),
 					new ToolStripSeparator(), item("Analysedatenbank", () => showDialog(new ChooseAnalysisDbForm(_talm))),
@@ -185,6 +185,29 @@ namespace BelvaLor
 			showDialog(new BackupForm(direction, SettingsControler.Instance.Settings.DatabasePath, _talm));
 			if (BackupDirectionTypes.Restore == direction)
 				reloadTree(CategoryHelper.GetGuid(CategoryType.Patientlist));
+		}
+
+		/// <summary>
+		/// The options, behind the settings password where one is set. A new formula leads to the
+		/// recalculation of all measurements; another language or working folder to a restart.
+		/// </summary>
+		private void options()
+		{
+			if (!Program.Authenticate(true))
+				return;
+			using (OptionsForm form = new OptionsForm(_talm))
+			{
+				if (DialogResult.OK != form.ShowDialog(this))
+					return;
+				if (form.IsFormulaChanged)
+					using (RecalculationForm recalculation = new RecalculationForm(_talm, RecalcMode.All))
+						recalculation.ShowDialogAndStart();
+				if (form.DoRestart)
+				{
+					FormHelper.ShowInfo(this, getText("Neustart"));
+					Close();
+				}
+			}
 		}
 
 		private void statistics()

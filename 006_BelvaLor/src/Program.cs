@@ -53,7 +53,7 @@ namespace BelvaLor
 			CTALManager talm = new CTALManager(Env.WorkingDirectory, null, false);
 			talm.Sprache = SettingsControler.Instance.Settings.DefaultLanguage;
 
-			if (!OpenDatabase(talm) || !LogIn(talm))
+			if (!OpenDatabase(talm) || !LogIn(talm) || !Authenticate(false))
 			{
 				SplashScreen.CloseAsyncSplash();
 				return;
@@ -117,6 +117,16 @@ namespace BelvaLor
 			CacheController.ReloadCache();
 			string analysisDb = SettingsControler.Instance.Settings.AnalysisDbPathName;
 			AnalysisMeasure.Instance.Init(string.IsNullOrEmpty(analysisDb) ? Path.Combine(Env.BASE_DIRECTORY, "analysis.dat") : analysisDb);
+		}
+
+		/// <summary>
+		/// Asks for the application password (or, for the options, the settings password) where
+		/// one is set; false when the answer is wrong or the user cancels.
+		/// </summary>
+		public static bool Authenticate(bool isPasswordForSettings)
+		{
+			Core.Security.Authentication authentication = new Core.Security.Authentication(Env.WorkingDirectory);
+			return !authentication.ExistPassword(isPasswordForSettings) || authentication.CheckPassword(FormHelper.GetPwdFromInput(), isPasswordForSettings);
 		}
 
 		/// <summary>

@@ -22,11 +22,16 @@ namespace BelvaLor.Core
 		}
 
 		/// <summary>
-		/// The folder that holds the settings file and the working folders (Temp, Backup, Export ...).
+		/// The folder that holds the settings file and the working folders (Temp, Backup, Export ...):
+		/// the one the program's configuration names (WorkingDirectory), else the program's own.
 		/// </summary>
 		public static string WorkingDirectory
 		{
-			get { return BASE_DIRECTORY; }
+			get
+			{
+				string configured = System.Configuration.ConfigurationManager.AppSettings["WorkingDirectory"];
+				return string.IsNullOrEmpty(configured) ? BASE_DIRECTORY : configured;
+			}
 		}
 	}
 }

@@ -26,6 +26,31 @@ namespace BelvaLorosition.Tests
 		}
 
 		[Fact]
+		public void OptionsAreSavedAndReadBackAtTheNextStart()
+		{
+			TestDatabase.Fresh();
+			using (var form = new OptionsForm(null))
+			{
+				form.Show();
+				((NumericUpDown)find(form, "uiReminderSpan")).Value = 12;
+				((CheckBox)find(form, "uxCountBcm")).Checked = !SettingsControler.Instance.Settings.CountBcm;
+				ListBox available = (ListBox)find(form, "uxMeasureGridFields"), selected = (ListBox)find(form, "uxMeasureGridFieldsSelected");
+				((TabControl)find(form, "tabControl1")).SelectedTab = (TabPage)find(form, "uxPageMeasureGrid");
+				string added = "BMI";
+				available.SelectedItem = added;
+				((Button)find(form, "uxMeasureGridFieldSelect")).PerformClick();
+				((Button)find(form, "uiSave")).PerformClick();
+				Assert.Equal(DialogResult.OK, form.DialogResult);
+				Assert.False(form.IsFormulaChanged);
+
+				Setting stored = (Setting)new BelvaLor.XML.ObjectXMLSerializer().Load(new Setting(), Path.Combine(BelvaLor.Core.Env.WorkingDirectory, "BelvaLorosition.exe.Settings"));
+				Assert.Equal(12, stored.BirthdayRemindingDays);
+				Assert.Equal(SettingsControler.Instance.Settings.CountBcm, stored.CountBcm);
+				Assert.Equal(added, stored.MeasureGridCols.Last());
+			}
+		}
+
+		[Fact]
 		public void PatientIsMovedToAnotherCategory()
 		{
 			TestDatabase.Fresh();

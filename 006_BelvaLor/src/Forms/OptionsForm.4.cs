@@ -1,5 +1,4 @@
 using BelvaLor.BaseForms;
-using BelvaLor.Core.Entities;
 using System;
 using ControlLibrary;
 

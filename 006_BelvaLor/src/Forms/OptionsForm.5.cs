@@ -6,10 +6,8 @@ using BelvaLor.BaseForms;
 using BelvaLor.BLL;
 using BelvaLor.Core;
 using BelvaLor.Devices;
-using BelvaLor.Enums;
 using BelvaLor.Kernel;
 using BelvaLor.Licensing;
-using BelvaLor.Unit;
 using BelvaLor.Utils;
 
 namespace BelvaLor.Forms

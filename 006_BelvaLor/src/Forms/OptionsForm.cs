@@ -1,6 +1,5 @@
 using BelvaLor;
 using BelvaLor.BaseForms;
-using BelvaLor.Controller.Options;
 using BelvaLor.Controls;
 using BelvaLor.Controls.Options;
 using BelvaLor.Framework;
