@@ -168,6 +168,7 @@ namespace BelvaLor.Forms
 			foreach (string printer in PrinterSettings.InstalledPrinters)
 				uiPrinterList.Items.Add(printer);
 			uiPrinterList.SelectedItem = _settings.PrinterName;
+			uiCountry.SelectedItem = _settings.PostcodeCountry;
 			uiMeters.SelectedItem = _settings.MeterType.ToEnum<DevicesEnum>();
 			uxComport.Text = _settings.ComPort;
 
@@ -250,6 +251,8 @@ namespace BelvaLor.Forms
 				_settings.DefaultPrintLanguage = (string)uiPatientLanguages.SelectedItem;
 			if (uiPrinterList.SelectedItem != null)
 				_settings.PrinterName = (string)uiPrinterList.SelectedItem;
+			if (uiCountry.SelectedItem != null)
+				_settings.PostcodeCountry = (string)uiCountry.SelectedItem;
 			if (uiMeters.SelectedItem != null)
 				_settings.MeterType = uiMeters.SelectedItem.ToString();
 			_settings.ComPort = uxComport.Text;
