@@ -51,6 +51,36 @@ namespace BelvaLorosition.Tests
 		}
 
 		[Fact]
+		public void UserIsAddedLogsInAndIsDeactivated()
+		{
+			TestDatabase.Fresh();
+			var timer = new Timer { Interval = 200 };
+			timer.Tick += (sender, e) =>
+			{
+				foreach (BelvaLor.Forms.Issuer.AddIssuerForm add in Application.OpenForms.OfType<BelvaLor.Forms.Issuer.AddIssuerForm>().ToArray())
+				{
+					find(add, "uxIssuerName").Text = "Clara";
+					find(add, "uxIssuerPassword1").Text = find(add, "uxIssuerPassword2").Text = "pass";
+					((Button)find(add, "uxAdd")).PerformClick();
+				}
+			};
+			using (var form = new BelvaLor.Forms.Issuer.IssuerManagerForm(null))
+			{
+				form.Show();
+				timer.Start();
+				((Button)find(form, "uxAdd")).PerformClick();
+				timer.Stop();
+				Assert.NotNull(new IssuerManager().Login("Clara", "pass"));
+
+				ListView users = (ListView)find(form, "uxListView");
+				users.Items.Cast<ListViewItem>().Single(i => i.Text == "Clara").Selected = true;
+				((Button)find(form, "uxDelete")).PerformClick();
+			}
+			Assert.Equal(0, new IssuerManager().List().Cast<IssuerInfo>().Single(i => i.Username == "Clara").Isactive);
+			Assert.Null(new IssuerManager().Login("Clara", "pass"));
+		}
+
+		[Fact]
 		public void PatientIsMovedToAnotherCategory()
 		{
 			TestDatabase.Fresh();
