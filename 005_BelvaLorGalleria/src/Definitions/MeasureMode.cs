@@ -7,6 +7,11 @@ namespace BelvaLor.Galleria.Definitions
     {
         Undefined = 0,
         SpectralMeasure = 1,
-        MultiMeasure = 2
+        MultiMeasure = 2,
+        // The names the measurement screen uses: the one-shot measurement, the multi-frequency
+        // and the spectral one.
+        Bia = Undefined,
+        BcBioz308 = MultiMeasure,
+        BcBodySpec = SpectralMeasure
     }
 }

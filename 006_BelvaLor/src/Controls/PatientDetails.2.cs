@@ -58,10 +58,36 @@ namespace BelvaLor.Controls
 			_ucAnamnese.LoadPatient(patient);
 			bool stored = patient.PATIENT_ID != Guid.Empty;
 			uiTbDelete.Enabled = stored;
+			uiTbNewMeasure.Enabled = stored && 0 == patient.DELETED;
 			uiTbSave.Enabled = uiTbCancel.Enabled = false;
 			uiTbPreview.Enabled = uiTbPrint.Enabled = userCalc1.SelectedMeasure != null;
 			if (!stored)
 				tabControl1.SelectedTab = uiPatientData;
+		}
+
+		/// <summary>
+		/// Takes a new measurement of the patient shown (with the weight and the doctor a request
+		/// brings, where it brings them) and shows it; prints its report where the user asked for
+		/// it. False when there is no patient or the measurement is cancelled.
+		/// </summary>
+		public bool StartNewMeasure(double weight, string attendingDoctor)
+		{
+			if (Patient == null || Patient.PATIENT_ID == Guid.Empty)
+				return false;
+			using (Forms.NewMeasureForm form = new Forms.NewMeasureForm(_talm))
+			{
+				form.LoadPatient(Patient);
+				form.GewichtKg = weight;
+				if (!string.IsNullOrEmpty(attendingDoctor))
+					form.AttendingDoctor = attendingDoctor;
+				if (DialogResult.OK != form.ShowDialog(this))
+					return false;
+				LoadPatient(BusinessLogic.PatientManager.GetPatientById(Patient.PATIENT_ID), _currentCategory);
+				tabControl1.SelectedTab = uiMessurement;
+				if (form.PrintReports)
+					printReport(ReportTypeEnum.Measure, false);
+				return true;
+			}
 		}
 
 		/// <summary>
@@ -254,6 +280,8 @@ namespace BelvaLor.Controls
 				LoadPatient(Patient.PATIENT_ID == Guid.Empty ? Patient : BusinessLogic.PatientManager.GetPatientById(Patient.PATIENT_ID), _currentCategory);
 			else if (e.Button == uiTbDelete)
 				userInfo1.Delete();
+			else if (e.Button == uiTbNewMeasure)
+				StartNewMeasure(0, null);
 			else if (e.Button == uiTbTree)
 				ToggleTreeEvent?.Invoke(this, EventArgs.Empty);
 			else if (e.Button == uiTbPreview)
@@ -384,6 +412,7 @@ namespace BelvaLor.Controls
 			uiTbSave = new ToolBarButton { Name = "uiTbSave", Enabled = false };
 			uiTbCancel = new ToolBarButton { Name = "uiTbCancel", Enabled = false };
 			uiTbDelete = new ToolBarButton { Name = "uiTbDelete", Enabled = false };
+			uiTbNewMeasure = new ToolBarButton { Name = "uiTbNewMeasure", Enabled = false };
 			toolBarButton2 = new ToolBarButton { Style = ToolBarButtonStyle.Separator };
 			uiTbPreview = new ToolBarButton { Name = "uiTbPreview", Enabled = false };
 			uiTbPrint = new ToolBarButton { Name = "uiTbPrint", Enabled = false };
@@ -391,7 +420,7 @@ namespace BelvaLor.Controls
 			uxTbGdtExport = new ToolBarButton { Name = "uxTbGdtExport" };
 			uiTbQrCode = new ToolBarButton { Name = "uiTbQrCode" };
 			uiToolbar = new ToolBar { Name = "uiToolbar", Appearance = ToolBarAppearance.Flat, TextAlign = ToolBarTextAlign.Right, ImageList = imageList1, ShowToolTips = true, Dock = DockStyle.Top };
-			uiToolbar.Buttons.AddRange(new[] { uiTbTree, toolBarButton1, uiTbNew, uiTbSave, uiTbCancel, uiTbDelete, toolBarButton2, uiTbPreview, uiTbPrint, uiTbGdtHl7, uxTbGdtExport, uiTbQrCode });
+			uiToolbar.Buttons.AddRange(new[] { uiTbTree, toolBarButton1, uiTbNew, uiTbSave, uiTbCancel, uiTbDelete, toolBarButton2, uiTbNewMeasure, uiTbPreview, uiTbPrint, uiTbGdtHl7, uxTbGdtExport, uiTbQrCode });
 
 			toolStrip1 = new ToolStrip { Name = "toolStrip1", GripStyle = ToolStripGripStyle.Hidden };
 			toolStripLabel1 = new ToolStripLabel();
@@ -425,7 +454,7 @@ namespace BelvaLor.Controls
 
 		protected override void translate()
 		{
-			ToolBarButton[] buttons = { uiTbTree, uiTbNew, uiTbSave, uiTbCancel, uiTbDelete, uiTbPreview, uiTbPrint, uxTbGdtExport, uiTbQrCode };
+			ToolBarButton[] buttons = { uiTbTree, uiTbNew, uiTbSave, uiTbCancel, uiTbDelete, uiTbNewMeasure, uiTbPreview, uiTbPrint, uxTbGdtExport, uiTbQrCode };
 			foreach (ToolBarButton button in buttons)
 				button.Text = getText(button.Name);
 			toolStripLabel1.Text = getText("Search");

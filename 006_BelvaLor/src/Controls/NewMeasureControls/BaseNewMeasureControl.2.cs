@@ -10,7 +10,6 @@ using BelvaLor.Core;
 using BelvaLor.Core.Logging;
 using BelvaLor.Devices;
 using BelvaLor.Devices.Definitions;
-using BelvaLor.DynamicGui;
 using BelvaLor.Forms;
 using BelvaLor.Framework;
 using BelvaLor.Helpers;

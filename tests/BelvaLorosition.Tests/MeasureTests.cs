@@ -1,0 +1,102 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using BelvaLor.BusinessLogic;
+using BelvaLor.DataAccess;
+using BelvaLor.Forms;
+using BelvaLor.Info;
+using BelvaLor.Kernel.Settings;
+using Xunit;
+
+namespace BelvaLorosition.Tests
+{
+	/// <summary>
+	/// A new measurement, as the patient screen takes it: typed in or read from the emulated meter.
+	/// </summary>
+	public class MeasureTests
+	{
+		private static Control find(Control parent, string name)
+		{
+			return parent.Controls.Find(name, true).Single();
+		}
+
+		private static NewMeasureForm newMeasure(PatientInfo patient)
+		{
+			SettingsControler.Instance.Settings.IsSta = false;
+			SettingsControler.Instance.Settings.IsChksumRequired = false;
+			var form = new NewMeasureForm(null);
+			form.LoadPatient(patient);
+			form.Show();
+			return form;
+		}
+
+		[Fact]
+		public void TypedMeasurementIsComputedAndStored()
+		{
+			TestDatabase.Fresh();
+			SettingsControler.Instance.Settings.MeterType = "None";
+			PatientInfo patient = BusinessLogicTests.NewPatient("Getippt", SexEnum.Female);
+			using (NewMeasureForm form = newMeasure(patient))
+			{
+				find(form, "uxHeight").Text = "168";
+				find(form, "uxWeight").Text = "64";
+				find(form, "uxRzRARB").Text = "560";
+				find(form, "uxXcRARB").Text = "58";
+				((Button)find(form, "uxSave")).PerformClick();
+				Assert.Equal(DialogResult.OK, form.DialogResult);
+				Assert.Equal(1, form.ActualSession);
+			}
+			MeasureInfo stored = MeasureManager.GetLastMeasurement(patient.PATIENT_ID);
+			Assert.Equal(560, stored.RzRARB);
+			Assert.Equal(64, stored.Gewicht);
+			Assert.True(stored.Fm > 0 && stored.Fm < 64);
+			Assert.Equal(168, PatientManager.GetPatientById(patient.PATIENT_ID).ST_GROESSE);
+		}
+
+		[Fact]
+		public void ImplausibleMeasurementIsReportedAndNotStored()
+		{
+			TestDatabase.Fresh();
+			SettingsControler.Instance.Settings.MeterType = "None";
+			PatientInfo patient = BusinessLogicTests.NewPatient("Falsch", SexEnum.Male);
+			using (NewMeasureForm form = newMeasure(patient))
+			{
+				find(form, "uxHeight").Text = "180";
+				find(form, "uxWeight").Text = "700";
+				find(form, "uxRzRARB").Text = "500";
+				find(form, "uxXcRARB").Text = "50";
+				((Button)find(form, "uxSave")).PerformClick();
+				Assert.NotEqual(DialogResult.OK, form.DialogResult);
+				Assert.NotEqual(string.Empty, find(form, "uxMessage").Text);
+			}
+			Assert.Null(MeasureManager.GetLastMeasurement(patient.PATIENT_ID));
+		}
+
+		[Fact]
+		public void MeasurementFromTheEmulatedMeterIsStored()
+		{
+			TestDatabase.Fresh();
+			SettingsControler.Instance.Settings.ComPort = BelvaLor.Devices.CommHelper.EMULATOR_PORT;
+			SettingsControler.Instance.Settings.MeterType = "BiacorpusRX4000";
+			SettingsControler.Instance.Settings.MeterAutomaticSearch = false;
+			PatientInfo patient = BusinessLogicTests.NewPatient("Gemessen", SexEnum.Male);
+			using (NewMeasureForm form = newMeasure(patient))
+			{
+				find(form, "uxHeight").Text = "180";
+				find(form, "uxWeight").Text = "80";
+				((Button)find(form, "uxCheckMeter")).PerformClick();
+				Assert.Equal("850", find(form, "uxRzRARB").Text);
+				Assert.Equal("44", find(form, "uxXcRARB").Text);
+				// The emulator's side channels are out of the plausible range: they are reported,
+				// and taken out before the measurement is stored.
+				((Button)find(form, "uxSave")).PerformClick();
+				Assert.NotEqual(DialogResult.OK, form.DialogResult);
+				foreach (string channel in new[] { "LALB", "LARA", "LBRB", "RALB", "LARB" })
+					find(form, "uxRz" + channel).Text = find(form, "uxXc" + channel).Text = string.Empty;
+				((Button)find(form, "uxSave")).PerformClick();
+				Assert.Equal(DialogResult.OK, form.DialogResult);
+			}
+			Assert.Equal(850, MeasureManager.GetLastMeasurement(patient.PATIENT_ID).RzRARB);
+		}
+	}
+}
