@@ -20,7 +20,7 @@ namespace BelvaLorosition.Tests
 	/// </summary>
 	public class DialogTests
 	{
-		private static Control find(Control parent, string name)
+		internal static Control find(Control parent, string name)
 		{
 			return parent.Controls.Find(name, true).Single();
 		}

@@ -17,7 +17,7 @@ namespace BelvaLorosition.Tests
 	{
 		private static Control find(Control parent, string name)
 		{
-			return parent.Controls.Find(name, true).Single();
+			return DialogTests.find(parent, name);
 		}
 
 		private static NewMeasureForm newMeasure(PatientInfo patient)
