@@ -32,6 +32,12 @@ namespace BelvaLor.Exchange
 		/// der wert wird niemals importiert und nimmt nicht an er
 		/// doppelten messungsfreigabe teil.
 		/// </summary>		
-		IgnoreAlways = 4
+		IgnoreAlways = 4,
+		// The answers of the import dialogs: this measurement, this and all further ones, not
+		// this one, none of them.
+		once = ImportOnce,
+		until = ImportAlways,
+		cancel = IgnoreOnce,
+		never = IgnoreAlways
 	}
 }

@@ -43,6 +43,9 @@ namespace BelvaLor
 			{
 				menu("Datei", item("NeuerPatient", newPatient), item("NeueKategorie", newCategory), new ToolStripSeparator(),
 					item("Datensicherung", () => backup(BackupDirectionTypes.Create)), item("Wiederherstellung", () => backup(BackupDirectionTypes.Restore)),
+					new ToolStripSeparator(), item("XmlImport", () => import(new Importer.XmlImportForm(_talm))), item("dBaseImport", () => import(new Importer.dBaseImportForm(_talm))),
+					item("AnalysedatenbankImport", () => import(new Importer.AnalyisImport.AnalysisDbImporterForm(_talm))),
+					item("AnalyseExcelImport", () => import(new Importer.AnalyisImport.AnalysisExcelImportForm(_talm))),
 					new ToolStripSeparator(), item("Beenden", Close)),
 				menu("Patient", item("PatientVerschieben", movePatient), item("Anamnese", () => patientForm(new AnamneseForm(), f => f.LoadPatient(_details.Patient))),
 					item("Adipositasrisiko", () => patientForm(new AdipositasRisikoCheckForm(), f => f.LoadPatient(_details.Patient))),
@@ -208,6 +211,16 @@ namespace BelvaLor
 					Close();
 				}
 			}
+		}
+
+		/// <summary>
+		/// An import, after which the tree shows what came in.
+		/// </summary>
+		private void import(Form form)
+		{
+			showDialog(form);
+			BusinessLogic.Controller.CacheController.ReloadCache();
+			reloadTree(CategoryHelper.GetGuid(CategoryType.Patientlist));
 		}
 
 		private void statistics()

@@ -63,9 +63,13 @@ namespace BelvaLorosition.Tests
 				new[] { ("patnr", 'N', 5), ("messdat", 'D', 8), ("messzeit", 'C', 5), ("groesse_m", 'N', 5), ("gewicht_kg", 'N', 5), ("reakt", 'N', 4), ("w50", 'N', 4) },
 				new[] { "1", "20240502", "09:30", "180", "805", "60", "500" });
 
-			dBaseImporter importer = new dBaseImporter(false, directory, "de-DE");
-			Assert.True(importer.Initialize());
-			importer.Execute();
+			using (var form = new BelvaLor.Importer.dBaseImportForm(null))
+			{
+				form.Show();
+				DialogTests.find(form, "uiDBPath").Text = directory;
+				((System.Windows.Forms.Button)DialogTests.find(form, "uiStartImport")).PerformClick();
+				Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
+			}
 
 			PatientInfo patient = PatientManager.List().Cast<PatientInfo>().Single();
 			Assert.Equal("Musterstadt", patient.ORT);

@@ -80,6 +80,9 @@ namespace BelvaLorosition.Tests
 			SettingsControler.Instance.Settings.MeterType = "BiacorpusRX4000";
 			SettingsControler.Instance.Settings.MeterAutomaticSearch = false;
 			PatientInfo patient = BusinessLogicTests.NewPatient("Gemessen", SexEnum.Male);
+			string directory = Environment.CurrentDirectory;
+			// The emulator reads its answers relative to the program's folder, as the program starts.
+			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
 			using (NewMeasureForm form = newMeasure(patient))
 			{
 				find(form, "uxHeight").Text = "180";
@@ -96,6 +99,7 @@ namespace BelvaLorosition.Tests
 				((Button)find(form, "uxSave")).PerformClick();
 				Assert.Equal(DialogResult.OK, form.DialogResult);
 			}
+			Environment.CurrentDirectory = directory;
 			Assert.Equal(850, MeasureManager.GetLastMeasurement(patient.PATIENT_ID).RzRARB);
 		}
 	}

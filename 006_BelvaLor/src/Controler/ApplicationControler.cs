@@ -29,6 +29,14 @@ namespace BelvaLor.Controler
 		public string BackupPath { get; } = SettingDefaults.BackupPath;
 
 		/// <summary>
+		/// The folder for unpacked and other passing files.
+		/// </summary>
+		public string TemporaryPath
+		{
+			get { return Env.TEMP_DIRECTORY; }
+		}
+
+		/// <summary>
 		/// The user working with the program.
 		/// </summary>
 		public IssuerInfo Issuer { get; set; }

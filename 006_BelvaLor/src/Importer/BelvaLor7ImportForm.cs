@@ -10,8 +10,6 @@ using BelvaLor.BLL;
 using BelvaLor.Exchange.Excel;
 using BelvaLor.Exchange;
 using BelvaLor.Kernel.Settings;
-using BelvaLor.DataAccess.DAO;
-using BelvaLor.Exchange.Validators;
 using BelvaLor.Core.Logging;
 
 namespace BelvaLor.Importer {

@@ -11,8 +11,6 @@ using BelvaLor.Exchange;
 using BelvaLor.Backup;
 using System.IO;
 using BelvaLor.Kernel.Settings;
-using BelvaLor.DataAccess.DAO;
-using BelvaLor.Exchange.Validators;
 using BelvaLor.Kernel;
 using BelvaLor.Core.Logging;
 

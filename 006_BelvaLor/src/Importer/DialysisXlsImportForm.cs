@@ -8,7 +8,6 @@ using TALManager;
 using BelvaLor.Exchange.Excel.DialyseImport;
 using BelvaLor.Exchange;
 using BelvaLor.Kernel.Settings;
-using BelvaLor.Exchange.Validators;
 using BelvaLor.Core.Logging;
 
 namespace BelvaLor.Importer {

@@ -7,7 +7,6 @@ using TALManager;
 using BelvaLor.Exchange.Excel;
 using BelvaLor.Exchange;
 using BelvaLor.Kernel.Settings;
-using BelvaLor.Exchange.Validators;
 using BelvaLor.Core.Logging;
 
 namespace BelvaLor.Importer {
