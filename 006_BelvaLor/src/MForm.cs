@@ -43,7 +43,8 @@ namespace BelvaLor
 			{
 				menu("Datei", item("NeuerPatient", newPatient), item("NeueKategorie", newCategory), new ToolStripSeparator(),
 					item("Datensicherung", () => backup(BackupDirectionTypes.Create)), item("Wiederherstellung", () => backup(BackupDirectionTypes.Restore)),
-					new ToolStripSeparator(), item("XmlImport", () => import(new Importer.XmlImportForm(_talm))), item("dBaseImport", () => import(new Importer.dBaseImportForm(_talm))),
+					new ToolStripSeparator(), item("BelvaLorImport", () => import(new Importer.BelvaLor8ImportForm(_talm))), item("BelvaLor7Import", () => import(new Importer.BelvaLor7ImportForm(_talm))),
+					item("XmlImport", () => import(new Importer.XmlImportForm(_talm))), item("dBaseImport", () => import(new Importer.dBaseImportForm(_talm))),
 					item("AnalysedatenbankImport", () => import(new Importer.AnalyisImport.AnalysisDbImporterForm(_talm))),
 					item("AnalyseExcelImport", () => import(new Importer.AnalyisImport.AnalysisExcelImportForm(_talm))),
 					new ToolStripSeparator(), item("Beenden", Close)),

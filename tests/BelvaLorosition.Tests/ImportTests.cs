@@ -121,6 +121,26 @@ namespace BelvaLorosition.Tests
 	public class DatabaseImportTests
 	{
 		[Fact]
+		public void DatabaseOfThisVersionIsImportedThroughItsForm()
+		{
+			string source = TestDatabase.Fresh();
+			BusinessLogicTests.NewPatient("Quelle", SexEnum.Female, BusinessLogicTests.NewMeasure(new DateTime(2024, 3, 1), 70, 520, 55));
+			TestDatabase.Fresh();
+			BusinessLogicTests.NewPatient("Ziel", SexEnum.Male);
+
+			using (var form = new BelvaLor.Importer.BelvaLor8ImportForm(null))
+			{
+				form.Show();
+				DialogTests.find(form, "uiDBPath").Text = source;
+				((System.Windows.Forms.Button)DialogTests.find(form, "uiStartImport")).PerformClick();
+				Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
+			}
+			PatientInfo imported = PatientManager.List().Cast<PatientInfo>().Single(p => p.NAME == "Quelle");
+			Assert.Equal(520, MeasureManager.GetLastMeasurement(imported.PATIENT_ID).RzRARB);
+			Assert.Equal(2, PatientManager.List().Count);
+		}
+
+		[Fact]
 		public void BelvaLor8DatabaseIsImportedWithItsCategories()
 		{
 			TestDatabase.Fresh();

@@ -14,12 +14,13 @@ namespace BelvaLor.BaseForms
 	/// </summary>
 	public class BaseImportForm : BaseForm
 	{
-		protected TextBox uiDBPath = new TextBox { Location = new Point(12, 12), Width = 360, Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right };
-		protected Button uiPathSelect = new Button { Location = new Point(380, 10), Width = 30, Text = "...", Anchor = AnchorStyles.Top | AnchorStyles.Right };
-		protected ProgressBar progressBar1 = new ProgressBar { Location = new Point(12, 44), Width = 398, Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right };
-		protected Label uiNumber = new Label { Location = new Point(12, 72), Width = 200 };
-		protected Button uiStartImport = new Button { Location = new Point(214, 100), Width = 95, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
-		protected Button uiClose = new Button { Location = new Point(315, 100), Width = 95, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+		protected TextBox uiDBPath = new TextBox { Name = "uiDBPath", Location = new Point(12, 12), Width = 360, Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right };
+		protected Button uiPathSelect = new Button { Name = "uiPathSelect", Location = new Point(380, 10), Width = 30, Text = "...", Anchor = AnchorStyles.Top | AnchorStyles.Right };
+		protected ProgressBar progressBar1 = new ProgressBar { Name = "progressBar1", Location = new Point(12, 44), Width = 398, Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right };
+		protected Label uiNumber = new Label { Name = "uiNumber", Location = new Point(12, 72), Width = 200 };
+		protected Button uiStartImport = new Button { Name = "uiStartImport", Location = new Point(214, 100), Width = 95, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+		protected Button uiClose = new Button { Name = "uiClose", Location = new Point(315, 100), Width = 95, Anchor = AnchorStyles.Bottom | AnchorStyles.Right };
+		protected CheckBox uxDoIgnorePatientId = new CheckBox { Name = "uxDoIgnorePatientId", Location = new Point(12, 100), Width = 190, Visible = false };
 		private readonly OpenFileDialog _openFile = new OpenFileDialog { CheckFileExists = true };
 
 		public BaseImportForm() : this(null)
@@ -40,7 +41,7 @@ namespace BelvaLor.BaseForms
 			MaximizeBox = MinimizeBox = false;
 			StartPosition = FormStartPosition.CenterParent;
 			ClientSize = new Size(422, 136);
-			Controls.AddRange(new Control[] { uiDBPath, uiPathSelect, progressBar1, uiNumber, uiStartImport, uiClose });
+			Controls.AddRange(new Control[] { uiDBPath, uiPathSelect, progressBar1, uiNumber, uiStartImport, uiClose, uxDoIgnorePatientId });
 		}
 
 		/// <summary>
@@ -52,6 +53,7 @@ namespace BelvaLor.BaseForms
 		{
 			uiStartImport.Text = getText("ImportForm", "Start");
 			uiClose.Text = getText("ImportForm", "Close");
+			uxDoIgnorePatientId.Text = getText("ImportForm", "IgnorePatientId");
 		}
 
 		/// <summary>
@@ -70,6 +72,15 @@ namespace BelvaLor.BaseForms
 		{
 			lockControls(true);
 			uiDBPath.Enabled = uiPathSelect.Enabled = uiStartImport.Enabled = false;
+		}
+
+		/// <summary>
+		/// Tells what the last import could not take, where it left something out.
+		/// </summary>
+		protected void ShowImportErrors()
+		{
+			if (Importer != null && 0 < Importer.ErrorList.Count)
+				Helpers.FormHelper.ShowWarning(string.Join(Environment.NewLine, Importer.ErrorList.ToArray()));
 		}
 
 		/// <summary>
