@@ -116,6 +116,23 @@ namespace ControlLibrary
 		}
 
 		/// <summary>
+		/// The own tolerance ellipses from a nomogram's centre, radii (50, 75, 95 %) and angle.
+		/// </summary>
+		public void SetZone(INomogramInfo zone)
+		{
+			Ox = zone.Center.X;
+			Oy = zone.Center.Y;
+			A1 = zone.Radius50.X;
+			B1 = zone.Radius50.Y;
+			A2 = zone.Radius75.X;
+			B2 = zone.Radius75.Y;
+			A3 = zone.Radius95.X;
+			B3 = zone.Radius95.Y;
+			Angle = zone.Alpha;
+			Invalidate();
+		}
+
+		/// <summary>
 		/// Removes the own tolerance ellipses.
 		/// </summary>
 		public void ClearOwnZone()

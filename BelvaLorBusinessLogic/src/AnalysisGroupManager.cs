@@ -10,6 +10,14 @@ namespace BelvaLor.BusinessLogic
 			new AnalysisGroupDataProvider().Create(group);
 		}
 
+		/// <summary>
+		/// The active analysis groups.
+		/// </summary>
+		public static AnalysisGroupCollection List()
+		{
+			return new AnalysisGroupDataProvider().List();
+		}
+
 		public static bool ExistGroupName(string name)
 		{
 			return new AnalysisGroupDataProvider().Get(name) != null;

@@ -151,6 +151,7 @@ namespace BelvaLorosition.Tests
 			PatientInfo patient = BusinessLogicTests.NewPatient("Messung", SexEnum.Male,
 				BusinessLogicTests.NewMeasure(new DateTime(2024, 1, 10, 9, 0, 0), 82, 480, 52),
 				BusinessLogicTests.NewMeasure(new DateTime(2024, 3, 10, 9, 0, 0), 80, 470, 55));
+			AnalysisGroupManager.Create(new AnalysisGroupInfo { Name = "Sportler", IsActive = true, Center = new Vector(300, 40), StdDev = new Vector(30, 5), Radius50 = new Vector(35, 6), Radius75 = new Vector(50, 8), Radius95 = new Vector(75, 12), N = 20 });
 			var form = new Form { Size = new System.Drawing.Size(900, 700) };
 			var calc = new UserCalc(null) { Dock = DockStyle.Fill };
 			form.Controls.Add(calc);
@@ -169,6 +170,12 @@ namespace BelvaLorosition.Tests
 			}
 			list.Items[0].Selected = true;
 			Assert.Equal(new DateTime(2024, 1, 10, 9, 0, 0), calc.SelectedMeasure.Datum);
+
+			// The group diagram shows the zone of the analysis group chosen.
+			tabs.SelectedTab = (TabPage)calc.Controls.Find("uxPageGRD", true).Single();
+			ToolStripComboBox groups = (ToolStripComboBox)((ToolStrip)descendants(tabs.SelectedTab).OfType<ToolStrip>().Single()).Items["uxTbGrdAnalysisGroups"];
+			groups.SelectedIndex = 0;
+			Assert.Equal(35, descendants(tabs.SelectedTab).OfType<ControlLibrary.Nomogram>().Single().A1);
 			form.Close();
 		}
 

@@ -63,6 +63,18 @@ namespace BelvaLor.Controls
 				_nomogram.SetPoint(rzH, xcH);
 		}
 
+		/// <summary>
+		/// The tolerance ellipses of a group (50, 75 and 95 %); none for null.
+		/// </summary>
+		public void ShowZone(INomogramInfo zone)
+		{
+			_nomogram.ClearOwnZone();
+			_nomogram.DrawQuantiles = zone != null;
+			if (zone == null)
+				return;
+			_nomogram.SetZone(zone);
+		}
+
 		public void ClearPoints()
 		{
 			_nomogram.ClearPoints();

@@ -140,6 +140,9 @@ namespace BelvaLor.Controls
 		private void init()
 		{
 			resetCrde();
+			uxTbGrdAnalysisGroups.ComboBox.DisplayMember = "Name";
+			foreach (AnalysisGroupInfo group in AnalysisGroupManager.List())
+				uxTbGrdAnalysisGroups.Items.Add(group);
 			setQrSize(SettingsControler.Instance.Settings.QrSize);
 			trackBar1.Value = Math.Max(trackBar1.Minimum, Math.Min(trackBar1.Maximum, SettingsControler.Instance.Settings.QrSize));
 		}
@@ -194,22 +197,9 @@ namespace BelvaLor.Controls
 			{
 				nomogram.Clear();
 				if (reference != null)
-					setZone(nomogram, reference);
+					nomogram.SetZone(reference);
 			}
 			uiBiaDesc.Text = 18 > age ? C_PICCOLLI_CHILD_TEXT : C_PICCOLLI_TEXT;
-		}
-
-		private static void setZone(Nomogram nomogram, NomogramInfo zone)
-		{
-			nomogram.Ox = zone.Center.X;
-			nomogram.Oy = zone.Center.Y;
-			nomogram.A1 = zone.Radius50.X;
-			nomogram.B1 = zone.Radius50.Y;
-			nomogram.A2 = zone.Radius75.X;
-			nomogram.B2 = zone.Radius75.Y;
-			nomogram.A3 = zone.Radius95.X;
-			nomogram.B3 = zone.Radius95.Y;
-			nomogram.Angle = zone.Alpha;
 		}
 
 		private void refreshNomogram1()
@@ -326,11 +316,13 @@ namespace BelvaLor.Controls
 		}
 
 		/// <summary>
-		/// All listed measurements, while the patient's data are to be shown.
+		/// The zone of the analysis group chosen, with all listed measurements while the patient's
+		/// data are to be shown.
 		/// </summary>
 		private void refreshGRD()
 		{
 			refreshRd(uxGRDEllipses, ShowPatientDataInGrd ? _measures : new List<MeasureInfo>());
+			uxGRDEllipses.ShowZone(uxTbGrdAnalysisGroups.SelectedItem as AnalysisGroupInfo);
 		}
 
 		private void refreshHFDetail()
@@ -369,9 +361,9 @@ namespace BelvaLor.Controls
 			if (_lastMeasure == null)
 				return;
 			if (_crdSubNomogram != null)
-				setZone(uxCRD, _crdSubNomogram.ToNomogramInfo());
+				uxCRD.SetZone(_crdSubNomogram.ToNomogramInfo());
 			else if (_lastMeasure.CrdeNomogram != null)
-				setZone(uxCRD, _lastMeasure.CrdeNomogram);
+				uxCRD.SetZone(_lastMeasure.CrdeNomogram);
 			if (uxTbCrdShowMeasure.Checked && _crdAnalysisMeasures != null)
 				foreach (AnalysisMeasureInfo measure in _crdAnalysisMeasures)
 					uxCRD.AddLastPointsAfter(measure.Rz_h, measure.Xc_h);
@@ -622,7 +614,8 @@ namespace BelvaLor.Controls
 			toolStrip2 = new ToolStrip();
 			uxTbGrdShowMeasure = new ToolStripButton { CheckOnClick = true, Checked = true, Name = "uxTbGrdShowMeasure" };
 			uxTbGrdReset = new ToolStripButton { Name = "uxTbGrdReset" };
-			toolStrip2.Items.AddRange(new ToolStripItem[] { uxTbGrdShowMeasure, uxTbGrdReset });
+			uxTbGrdAnalysisGroups = new ToolStripComboBox { Name = "uxTbGrdAnalysisGroups", DropDownStyle = ComboBoxStyle.DropDownList, Width = 200 };
+			toolStrip2.Items.AddRange(new ToolStripItem[] { uxTbGrdAnalysisGroups, uxTbGrdShowMeasure, uxTbGrdReset });
 			uxPageGRD.Controls.Add(uxGrdPanel);
 			uxPageGRD.Controls.Add(toolStrip2);
 
@@ -661,6 +654,7 @@ namespace BelvaLor.Controls
 			uiPageMeasure.Resize += uiPageMeasure_Resize;
 			uxTbGrdShowMeasure.Click += (sender, e) => refreshGRD();
 			uxTbGrdReset.Click += (sender, e) => resetGrde();
+			uxTbGrdAnalysisGroups.SelectedIndexChanged += (sender, e) => refreshGRD();
 			uxTbCrdSave.Click += uxTbCrdSave_Click;
 			uxTbCrdReset.Click += uxTbCrdReset_Click;
 			uxTbCrdPreview.Click += uxTbCrdPreview_Click;
