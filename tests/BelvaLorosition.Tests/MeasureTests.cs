@@ -30,6 +30,15 @@ namespace BelvaLorosition.Tests
 			return form;
 		}
 
+		private static void typeInAndSave(NewMeasureForm form, string height, string weight, string rz, string xc)
+		{
+			find(form, "uxHeight").Text = height;
+			find(form, "uxWeight").Text = weight;
+			find(form, "uxRzRARB").Text = rz;
+			find(form, "uxXcRARB").Text = xc;
+			((Button)find(form, "uxSave")).PerformClick();
+		}
+
 		[Fact]
 		public void TypedMeasurementIsComputedAndStored()
 		{
@@ -38,11 +47,7 @@ namespace BelvaLorosition.Tests
 			PatientInfo patient = BusinessLogicTests.NewPatient("Getippt", SexEnum.Female);
 			using (NewMeasureForm form = newMeasure(patient))
 			{
-				find(form, "uxHeight").Text = "168";
-				find(form, "uxWeight").Text = "64";
-				find(form, "uxRzRARB").Text = "560";
-				find(form, "uxXcRARB").Text = "58";
-				((Button)find(form, "uxSave")).PerformClick();
+				typeInAndSave(form, "168", "64", "560", "58");
 				Assert.Equal(DialogResult.OK, form.DialogResult);
 				Assert.Equal(1, form.ActualSession);
 			}
@@ -61,11 +66,7 @@ namespace BelvaLorosition.Tests
 			PatientInfo patient = BusinessLogicTests.NewPatient("Falsch", SexEnum.Male);
 			using (NewMeasureForm form = newMeasure(patient))
 			{
-				find(form, "uxHeight").Text = "180";
-				find(form, "uxWeight").Text = "700";
-				find(form, "uxRzRARB").Text = "500";
-				find(form, "uxXcRARB").Text = "50";
-				((Button)find(form, "uxSave")).PerformClick();
+				typeInAndSave(form, "180", "700", "500", "50");
 				Assert.NotEqual(DialogResult.OK, form.DialogResult);
 				Assert.NotEqual(string.Empty, find(form, "uxMessage").Text);
 			}

@@ -308,9 +308,17 @@ namespace BelvaLor.Controls
 			}
 		}
 
+		/// <summary>
+		/// The hint the empty search box shows, as the constructor puts it there.
+		/// </summary>
+		private string searchHint()
+		{
+			return string.Format(" {0}, {1}", getText("Lastname"), getText("Firstname"));
+		}
+
 		private bool isSearchHint()
 		{
-			return searchBox.Text == string.Format(" {0}, {1}", getText("Lastname"), getText("Firstname"));
+			return searchBox.Text == searchHint();
 		}
 
 		private void TextBox_GotFocus(object sender, EventArgs e)
@@ -322,7 +330,7 @@ namespace BelvaLor.Controls
 		private void TextBox_LostFocus(object sender, EventArgs e)
 		{
 			if (0 == searchBox.Text.Trim().Length)
-				searchBox.Text = string.Format(" {0}, {1}", getText("Lastname"), getText("Firstname"));
+				searchBox.Text = searchHint();
 		}
 
 		/// <summary>

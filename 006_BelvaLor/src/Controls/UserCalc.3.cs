@@ -460,9 +460,7 @@ namespace BelvaLor.Controls
 				a[i] = Math.Sqrt(major * sm_chiSquare2[i]);
 				b[i] = Math.Sqrt(minor * sm_chiSquare2[i]);
 			}
-			double angle = Math.Atan2(major - sxx, sxy == 0 ? 1 : sxy) * 180 / Math.PI;
-			if (sxy == 0)
-				angle = sxx >= syy ? 0 : 90;
+			double angle = sxy == 0 ? (sxx >= syy ? 0 : 90) : Math.Atan2(major - sxx, sxy) * 180 / Math.PI;
 			return new SubNomogram { Ox = mx, Oy = my, A1 = a[0], B1 = b[0], A2 = a[1], B2 = b[1], A3 = a[2], B3 = b[2], Angle = angle };
 		}
 

@@ -150,8 +150,7 @@ namespace BelvaLor.Controls.NewMeasureControls
 			_patientInfo = patientInfo;
 			_editState = EditState.New;
 			_actualMeasure = null;
-			int[] sessions = new Measure().GetSessions(patientInfo.PATIENT_ID).ToArray();
-			_actualSession = 0 == sessions.Length ? 1 : sessions.Max();
+			_actualSession = Math.Max(1, lastSession());
 			MeasureInfo last = MeasureManager.GetLastMeasurement(patientInfo.PATIENT_ID);
 			uxActualSession.Text = _actualSession.ToString();
 			uxDateTime.Value = DateTime.Now;
@@ -283,9 +282,16 @@ namespace BelvaLor.Controls.NewMeasureControls
 		/// </summary>
 		private void startNewMeasureSession()
 		{
-			int[] sessions = new Measure().GetSessions(_patientInfo.PATIENT_ID).ToArray();
-			_actualSession = (0 == sessions.Length ? 0 : sessions.Max()) + 1;
+			_actualSession = lastSession() + 1;
 			uxActualSession.Text = _actualSession.ToString();
+		}
+
+		/// <summary>
+		/// The patient's last session; 0 before the first measurement.
+		/// </summary>
+		private int lastSession()
+		{
+			return new Measure().GetSessions(_patientInfo.PATIENT_ID).DefaultIfEmpty(0).Max();
 		}
 
 		private static TextBox box(string name, int width = 60)
