@@ -78,6 +78,14 @@ namespace BelvaLor
 						if (0 < reminder.GetPatientCount())
 							reminder.ShowDialog(this);
 			};
+			// Where requests from other systems are licensed, their folders are looked at every
+			// Hl7Intervall seconds: the HL7 requests are imported, the others counted.
+			if (settings.DoAutoImport && (Licensing.LicenseController.Licenser.IsGdt || Licensing.LicenseController.Licenser.IsHL7 || Licensing.LicenseController.Licenser.IsAppImport))
+			{
+				Timer requests = new Timer { Interval = settings.Hl7Intervall * 1000 };
+				requests.Tick += (sender, e) => Controler.ImportRequestController.RefreshFilesCount(_details);
+				Shown += (sender, e) => requests.Start();
+			}
 		}
 
 		private static ToolStripMenuItem menu(string key, params ToolStripItem[] items)

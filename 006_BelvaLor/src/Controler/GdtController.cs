@@ -8,7 +8,6 @@ using BelvaLor.Exchange.Gdt;
 using BelvaLor.Helpers;
 using BelvaLor.Info;
 using BelvaLor.Kernel.Settings;
-using BelvaLor.Kernel.Settings.Settings;
 using BelvaLor.Utils;
 using BelvaLor.Core.Logging;
 using BelvaLor.Controls;

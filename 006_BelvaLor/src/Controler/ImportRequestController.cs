@@ -8,7 +8,6 @@ using BelvaLor.Core;
 using BelvaLor.Exchange.Gdt;
 using BelvaLor.Exchange.Hl7;
 using BelvaLor.Info;
-using BelvaLor.Kernel.Provider;
 using BelvaLor.Kernel.Settings;
 using BelvaLor.Utils;
 

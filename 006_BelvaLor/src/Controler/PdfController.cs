@@ -8,10 +8,8 @@ namespace BelvaLor.Controler
   using BelvaLor.Core;
   using BelvaLor.Core.Logging;
   using BelvaLor.DataAccess;
-  using BelvaLor.Devices.Dialog;
   using BelvaLor.Helpers;
   using BelvaLor.Info;
-  using BelvaLor.Kernel.Printout;
   using BelvaLor.Kernel.Settings;
   using BelvaLor.Licensing;
   using BelvaLor.MVC;

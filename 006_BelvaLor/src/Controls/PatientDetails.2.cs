@@ -113,6 +113,75 @@ namespace BelvaLor.Controls
 			uiTbGdtHl7.Pushed = 0 < count;
 		}
 
+		/// <summary>
+		/// Prints the selected measurement's report through the PDF printer into the file that the
+		/// GDT or HL7 result names (another target: into the PDF folder).
+		/// </summary>
+		public void PrintMeasureReportsToPdf(PrintTarget target)
+		{
+			MeasureInfo measure = userCalc1.SelectedMeasure;
+			string filename = PrintTarget.Gdt == target ? Controler.GdtController.GetFullFilenameForPdf(Patient, measure, true)
+				: PrintTarget.Hl7 == target ? Controler.Hl7Controller.GetFullFilenameForPdf(Patient, measure, true)
+				: Controler.PdfController.GetFullFilenameForPdf(Patient, measure);
+			_reportToPrint = ReportTypeEnum.Measure;
+			// Mono has no printer spooler to hand the pages to the PDF printer's driver: the
+			// document prints through the driver's port.
+			PrintController controller = printDocument1.PrintController;
+			printDocument1.PrintController = new CDIntfEx.PrinterPort();
+			try
+			{
+				Controler.PdfController.Print(printDocument1, filename, false);
+			}
+			catch (Licensing.LicenseException exc)
+			{
+				Helpers.FormHelper.ShowWarning(exc.Message);
+			}
+			finally
+			{
+				printDocument1.PrintController = controller;
+			}
+		}
+
+		/// <summary>
+		/// The waiting requests; the one chosen leads to its patient and new measurement. An error
+		/// keeps the list open.
+		/// </summary>
+		private void showRequests()
+		{
+			using (Forms.HandleRequestFilesForm form = new Forms.HandleRequestFilesForm())
+			{
+				form.OnImportHl7File += (file, e) => importRequest(e, () => new Controler.Hl7Controller(this, file).ImportPatientFromHl7());
+				form.OnImportGdtFile += (file, e) => importRequest(e, () => Controler.ImportRequestController.ImportGdtFile(this, file));
+				form.OnImportAppFile += (file, e) => importRequest(e, () => Controler.ImportRequestController.ImportAppFile(this, file));
+				form.OnImportXmlFile += (file, e) => importRequest(e, () => Controler.ImportRequestController.ImportXmlFile(this, file));
+				form.ShowDialog(this);
+			}
+		}
+
+		private static void importRequest(ImportFileEventArgs e, Action import)
+		{
+			try
+			{
+				import();
+			}
+			catch (Exception exc)
+			{
+				e.IsError = true;
+				Helpers.FormHelper.ShowError(exc.Message);
+			}
+		}
+
+		/// <summary>
+		/// Writes the selected measurement as the GDT and/or HL7 result, as licensed.
+		/// </summary>
+		private void exportMeasure()
+		{
+			if (Licensing.LicenseController.Licenser.IsGdt)
+				new Controler.GdtController(this).ExportMeasureFromPatient(Patient, userCalc1.SelectedMeasure);
+			if (Licensing.LicenseController.Licenser.IsHL7)
+				new Controler.Hl7Controller(this).ExportMeasureFromPatient(Patient, userCalc1.SelectedMeasure);
+		}
+
 		private void removeTabPages(TabPage[] pages)
 		{
 			foreach (TabPage page in pages)
@@ -288,6 +357,10 @@ namespace BelvaLor.Controls
 				printReport(ReportTypeEnum.Measure, true);
 			else if (e.Button == uiTbPrint)
 				printReport(ReportTypeEnum.Measure, false);
+			else if (e.Button == uiTbGdtHl7)
+				showRequests();
+			else if (e.Button == uxTbGdtExport && Patient != null)
+				exportMeasure();
 			else if (e.Button == uiTbQrCode && Patient != null)
 				using (Forms.ShowQrForm form = new Forms.ShowQrForm(userCalc1.SelectedMeasure == null ? Controler.QrController.GetBitmap(Patient) : Controler.QrController.GetBitmap(Patient, userCalc1.SelectedMeasure)))
 					form.ShowDialog(this);
