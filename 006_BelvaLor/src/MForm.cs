@@ -1,9 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using BelvaLor.Backup;
 using BelvaLor.BaseForms;
+using BelvaLor.Controler.Sync;
 using BelvaLor.Controls;
+using BelvaLor.Definitions;
 using BelvaLor.Forms;
 using BelvaLor.Forms.AnalysisDb;
 using BelvaLor.Forms.License;
@@ -45,8 +48,10 @@ namespace BelvaLor
 					item("Datensicherung", () => backup(BackupDirectionTypes.Create)), item("Wiederherstellung", () => backup(BackupDirectionTypes.Restore)),
 					new ToolStripSeparator(), item("BelvaLorImport", () => import(new Importer.BelvaLor8ImportForm(_talm))), item("BelvaLor7Import", () => import(new Importer.BelvaLor7ImportForm(_talm))),
 					item("XmlImport", () => import(new Importer.XmlImportForm(_talm))), item("dBaseImport", () => import(new Importer.dBaseImportForm(_talm))),
+					item("XlsImport", () => import(new Importer.XlsImportForm(_talm))), item("DialyseImport", () => import(new Importer.DialysisXlsImportForm(_talm))),
 					item("AnalysedatenbankImport", () => import(new Importer.AnalyisImport.AnalysisDbImporterForm(_talm))),
 					item("AnalyseExcelImport", () => import(new Importer.AnalyisImport.AnalysisExcelImportForm(_talm))),
+					new ToolStripSeparator(), item("Synchronisieren", sync), item("Dateisynchronisation", fileSync),
 					new ToolStripSeparator(), item("Beenden", Close)),
 				menu("Patient", item("PatientVerschieben", movePatient), item("Anamnese", () => patientForm(new AnamneseForm(), f => f.LoadPatient(_details.Patient))),
 					item("Adipositasrisiko", () => patientForm(new AdipositasRisikoCheckForm(), f => f.LoadPatient(_details.Patient))),
@@ -230,6 +235,56 @@ namespace BelvaLor
 			showDialog(form);
 			BusinessLogic.Controller.CacheController.ReloadCache();
 			reloadTree(CategoryHelper.GetGuid(CategoryType.Patientlist));
+		}
+
+		/// <summary>
+		/// The sync with the server; the conflicts it leaves are then resolved.
+		/// </summary>
+		private void sync()
+		{
+			using (SyncForm form = new SyncForm(_talm))
+				if (DialogResult.OK == form.ShowDialog(this))
+					resolveConflicts(form.SyncFailures, conflicts => conflicts.Init(DateTime.Now, form.ServerAddress));
+			reloadTree(CategoryHelper.GetGuid(CategoryType.Patientlist));
+		}
+
+		/// <summary>
+		/// The sync with another database file of the program, both ways.
+		/// </summary>
+		private void fileSync()
+		{
+			using (OpenFileDialog dialog = new OpenFileDialog { Filter = "BelvaLorosition (*.mdb)|*.mdb" })
+			{
+				if (DialogResult.OK != dialog.ShowDialog(this))
+					return;
+				FileSyncController controller = new FileSyncController(dialog.FileName, FileSyncDirectionEnum.Bidirectional);
+				try
+				{
+					controller.DoSync();
+					resolveConflicts(controller.SyncFailures, conflicts => conflicts.Init(DateTime.Now, dialog.FileName, FileSyncDirectionEnum.Bidirectional));
+				}
+				catch (Exception exc)
+				{
+					FormHelper.ShowError(this, exc.Message);
+				}
+				finally
+				{
+					AccessDB.CloseConnection();
+				}
+			}
+			reloadTree(CategoryHelper.GetGuid(CategoryType.Patientlist));
+		}
+
+		private void resolveConflicts(List<SyncFailure> failures, Action<SyncConflictsForm> init)
+		{
+			if (0 == failures.Count)
+				return;
+			using (SyncConflictsForm form = new SyncConflictsForm(_talm))
+			{
+				init(form);
+				form.LoadPatientsToForm(failures);
+				form.ShowDialog(this);
+			}
 		}
 
 		private void statistics()

@@ -19,20 +19,23 @@ namespace BelvaLor.BusinessLogic
 		}
 
 		/// <summary>
-		/// Stores a new patient with its measurements; in the demo, past its patient limit, throws
-		/// DemoException.
+		/// Stores a new patient (changed now, for the sync) with its measurements; in the demo,
+		/// past its patient limit, throws DemoException.
 		/// </summary>
 		public Guid Create(PatientInfo patient)
 		{
 			DemoController.CheckCreatePatient();
+			patient.Changed_at = DateTime.Now;
 			return new PatientDataProvider().Create(patient);
 		}
 
 		/// <summary>
-		/// Saves the patient and its measurements; the number of rows written, -1 on failure.
+		/// Saves the patient (changed now, for the sync) and its measurements; the number of rows
+		/// written, -1 on failure.
 		/// </summary>
 		public int Update(PatientInfo patient)
 		{
+			patient.Changed_at = DateTime.Now;
 			return new PatientDataProvider().Update(patient);
 		}
 

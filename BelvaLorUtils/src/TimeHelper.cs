@@ -18,5 +18,15 @@ namespace BelvaLor.Utils
 		{
 			return TimeFormatEnum.DateOnly == format ? dateTime.ToShortDateString() : dateTime.ToShortDateString() + " " + dateTime.ToShortTimeString();
 		}
+
+		/// <summary>
+		/// The current time in the format, whose arguments 0 to 6 are its year, month, day, hour,
+		/// minute, second and millisecond.
+		/// </summary>
+		public static string GetDateTimeString(string format)
+		{
+			DateTime now = DateTime.Now;
+			return string.Format(format, now.Year, now.Month, now.Day, now.Hour, now.Minute, now.Second, now.Millisecond);
+		}
 	}
 }

@@ -16,7 +16,6 @@ using BelvaLor.Core.Logging;
 using BelvaLor.Utils;
 using BelvaLor.Classes;
 using BelvaLor.Definitions;
-using BelvaLor.Framework.Bases;
 
 namespace BelvaLor.Forms
 {

@@ -14,7 +14,7 @@ namespace BelvaLor.Importer {
 	/// <summary>
 	/// Import dialog for dialysis Excel sheets; any file type can be picked.
 	/// </summary>
-	public class DialysisXlsImportForm : BelvaLor.BaseForms.BaseImportForm {
+	public partial class DialysisXlsImportForm : BelvaLor.BaseForms.BaseImportForm {
 		/// <summary>
 		/// Erforderliche Designervariable.
 		/// </summary>

@@ -1,0 +1,136 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.ServiceModel;
+using System.Windows.Forms;
+using BelvaLor.BusinessLogic;
+using BelvaLor.Controler.Sync;
+using BelvaLor.Definitions;
+using BelvaLor.Forms;
+using BelvaLor.Info;
+using BelvaLor.Kernel.Settings;
+using CALNEVIASyncServer;
+using Xunit;
+
+namespace BelvaLorosition.Tests
+{
+	/// <summary>
+	/// The sync of two practices' databases through the stand-in server on this machine, and with
+	/// a database file.
+	/// </summary>
+	public class SyncTests
+	{
+		private const string ADDRESS = "net.tcp://localhost:28001/CALNEVIASync";
+
+		private static string emptyDatabase()
+		{
+			string file = Path.Combine(Path.GetTempPath(), "belvalor-server-" + Guid.NewGuid() + ".mdb");
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "belvalor.mdb"), file);
+			return file;
+		}
+
+		/// <summary>
+		/// A practice's fresh database, synced before with everything on the server.
+		/// </summary>
+		private static void practice()
+		{
+			TestDatabase.Fresh();
+			SettingsControler.Instance.Settings.LastSync = new DateTime(1980, 1, 1).Ticks;
+		}
+
+		private static PatientInfo local(string name)
+		{
+			return PatientManager.List(Category.ROOT_PK).Cast<PatientInfo>().SingleOrDefault(patient => patient.NAME == name);
+		}
+
+		[Fact]
+		public void PatientsAndMeasurementsReachAnotherPracticeThroughTheServer()
+		{
+			ServiceHost server = SyncServer.Start(emptyDatabase(), ADDRESS);
+			try
+			{
+				practice();
+				BusinessLogicTests.NewPatient("Meier", SexEnum.Male, BusinessLogicTests.NewMeasure(new DateTime(2024, 3, 10, 9, 0, 0), 80, 470, 55));
+				SettingsControler.Instance.Settings.SyncServer = ADDRESS;
+				var timer = new Timer { Interval = 200 };
+				timer.Tick += (sender, e) =>
+				{
+					foreach (Form message in Application.OpenForms.Cast<Form>().Where(form => !(form is SyncForm)).ToArray())
+						message.DialogResult = DialogResult.OK;
+				};
+				timer.Start();
+				using (SyncForm form = new SyncForm(null))
+				{
+					form.Show();
+					((Button)DialogTests.find(form, "uxSync")).PerformClick();
+					Assert.Equal(DialogResult.OK, form.DialogResult);
+				}
+				timer.Stop();
+
+				practice();
+				new SyncControler(ADDRESS, FileSyncDirectionEnum.Bidirectional).DoSync();
+				PatientInfo meier = local("Meier");
+				Assert.Equal(470, MeasureManager.GetLastMeasurement(meier.PATIENT_ID).RzRARB);
+			}
+			finally
+			{
+				server.Close();
+			}
+		}
+
+		[Fact]
+		public void TheSamePatientOfTwoPracticesIsAConflictResolvedAsDecided()
+		{
+			ServiceHost server = SyncServer.Start(emptyDatabase(), ADDRESS);
+			try
+			{
+				practice();
+				BusinessLogicTests.NewPatient("Muster", SexEnum.Female, BusinessLogicTests.NewMeasure(new DateTime(2024, 1, 10, 9, 0, 0), 60, 560, 58));
+				SyncControler first = new SyncControler(ADDRESS, FileSyncDirectionEnum.Bidirectional);
+				first.DoSync();
+				Assert.Empty(first.SyncFailures);
+
+				practice();
+				PatientInfo own = BusinessLogicTests.NewPatient("Muster", SexEnum.Female);
+				SyncControler second = new SyncControler(ADDRESS, FileSyncDirectionEnum.Bidirectional);
+				second.DoSync();
+				SyncFailure conflict = second.SyncFailures.Single();
+				Assert.Equal(own.PATIENT_ID, conflict.LocalPatient.PATIENT_ID);
+				Assert.Single(conflict.RemoteMeasures);
+
+				// The server's measurements are taken over by the local patient; the server's
+				// patient moves to the recycler.
+				conflict.ResolutionType = SyncConflictResolveStatusEnum.MeasuresFromServerToLocal;
+				second.DoSync(conflict);
+				Assert.Equal(560, MeasureManager.GetLastMeasurement(own.PATIENT_ID).RzRARB);
+				Assert.Equal(1, second.GetRemotePatient(conflict.RemotePatient.PATIENT_ID).DELETED);
+				Assert.Equal(0, second.GetRemotePatient(own.PATIENT_ID).DELETED);
+			}
+			finally
+			{
+				server.Close();
+			}
+		}
+
+		[Fact]
+		public void FileSyncTakesInTheOtherDatabaseOnlyWhenReceiving()
+		{
+			string other = TestDatabase.Fresh();
+			BusinessLogicTests.NewPatient("Datei", SexEnum.Male, BusinessLogicTests.NewMeasure(new DateTime(2024, 2, 1, 9, 0, 0), 75, 500, 50));
+
+			practice();
+			BusinessLogicTests.NewPatient("Hier", SexEnum.Male);
+			try
+			{
+				new FileSyncController(other, FileSyncDirectionEnum.Send).DoSync();
+				Assert.Null(local("Datei"));
+				new FileSyncController(other, FileSyncDirectionEnum.Bidirectional).DoSync();
+				Assert.Equal(500, MeasureManager.GetLastMeasurement(local("Datei").PATIENT_ID).RzRARB);
+			}
+			finally
+			{
+				AccessDB.CloseConnection();
+			}
+		}
+	}
+}
