@@ -113,13 +113,15 @@ namespace BelvaLorosition.Tests
 		}
 
 		[Fact]
-		public void FileSyncTakesInTheOtherDatabaseOnlyWhenReceiving()
+		public void FileSyncTakesInTheOtherDatabaseOnlyWhenReceivingWithRowsWithoutTimeOfChange()
 		{
 			string other = TestDatabase.Fresh();
 			BusinessLogicTests.NewPatient("Datei", SexEnum.Male, BusinessLogicTests.NewMeasure(new DateTime(2024, 2, 1, 9, 0, 0), 75, 500, 50));
 
 			practice();
 			BusinessLogicTests.NewPatient("Hier", SexEnum.Male);
+			// A patient saved without a time of change counts as changed.
+			TestDatabase.FromScript(other, "UPDATE Patient SET changed_at = NULL");
 			try
 			{
 				new FileSyncController(other, FileSyncDirectionEnum.Send).DoSync();

@@ -33,7 +33,7 @@ namespace BelvaLor.Forms
 		{
 			FormBorderStyle = FormBorderStyle.FixedDialog;
 			MaximizeBox = MinimizeBox = false;
-			StartPosition = FormStartPosition.CenterParent;
+			StartPosition = FormStartPosition.CenterScreen;
 			ClientSize = new Size(520, 330);
 			uxLocal.SetBounds(8, 8, 248, 110);
 			uxRemote.SetBounds(264, 8, 248, 110);

@@ -119,7 +119,7 @@ namespace BelvaLor.Controler.Sync
 				IWCFSyncService remote = connect();
 				DataTable localPatient = local.GetPatient(localId), localMeasures = local.Measures(localId);
 				DataTable remotePatient = remote.GetPatient(remoteId);
-				DataTable remoteMeasures = ofPatient(remote.UpdateMessungen(dataSet(local.Changed(SyncDatabase.MEASURE, DateTime.MaxValue)), DateTime.MinValue, true).Tables[0], remoteId);
+				DataTable remoteMeasures = ofPatient(remote.UpdateMessungen(dataSet(local.Measures(Guid.Empty)), DateTime.MinValue, true).Tables[0], remoteId);
 				switch (syncFailure.ResolutionType)
 				{
 					case SyncConflictResolveStatusEnum.Local:
@@ -155,7 +155,7 @@ namespace BelvaLor.Controler.Sync
 
 		private DataTable exchange(SyncDatabase local, string table, DateTime lastSync, bool send, Func<DataSet, DataSet> update)
 		{
-			DataTable rows = local.Changed(table, send ? lastSync : DateTime.MaxValue);
+			DataTable rows = send ? local.Changed(table, lastSync) : local.Changed(table, lastSync).Clone();
 			DataTable answer = update(dataSet(rows)).Tables[0];
 			OnRecordsCountedEvent?.Invoke(rows.Rows.Count + answer.Rows.Count, EventArgs.Empty);
 			return answer;

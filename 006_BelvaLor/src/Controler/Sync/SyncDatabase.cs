@@ -66,11 +66,11 @@ namespace BelvaLor.Controler.Sync
 		}
 
 		/// <summary>
-		/// The rows of the table changed after the date.
+		/// The rows of the table changed after the date, and those without a time of change.
 		/// </summary>
 		public DataTable Changed(string table, DateTime since)
 		{
-			return select(table, "changed_at > @since", since);
+			return select(table, "changed_at > @since OR changed_at IS NULL OR changed_at <= @unset", since, DateTime.MinValue);
 		}
 
 		public DataTable Measures(Guid patientId)
@@ -109,12 +109,13 @@ namespace BelvaLor.Controler.Sync
 			return answer;
 		}
 
-		private DataTable select(string table, string condition, object value)
+		private DataTable select(string table, string condition, params object[] values)
 		{
 			DataTable rows = new DataTable(table);
 			using (OleDbCommand command = new OleDbCommand(string.Format("SELECT * FROM [{0}] WHERE {1}", table, condition), _connection))
 			{
-				command.Parameters.AddWithValue("@value", value);
+				for (int i = 0; i < values.Length; i++)
+					command.Parameters.AddWithValue("@v" + i, values[i]);
 				new OleDbDataAdapter(command).Fill(rows);
 			}
 			return rows;
