@@ -180,6 +180,33 @@ namespace BelvaLorosition.Tests
 		}
 
 		[Fact]
+		public void DialysisSessionChartShowsTheMeasurementWithItsPartner()
+		{
+			TestDatabase.Fresh();
+			// The dialysis licence is not given: the status is set past its check.
+			PatientInfo patient = BusinessLogicTests.NewPatient("Dialyse", SexEnum.Male,
+				new MeasureInfo(Guid.Empty, 1, new DateTime(2024, 3, 10, 7, 0, 0), DialysisTypeEnum.Before, 0, 0, 180, 82, 55, 480, 0, 0, 0) { Dialysis_status = DialysisTypeEnum.Before },
+				new MeasureInfo(Guid.Empty, 1, new DateTime(2024, 3, 10, 12, 0, 0), DialysisTypeEnum.After, 2000, 80, 180, 80, 60, 520, 0, 0, 0) { Dialysis_status = DialysisTypeEnum.After },
+				BusinessLogicTests.NewMeasure(new DateTime(2024, 3, 12, 9, 0, 0), 81, 500, 57));
+			var form = new Form { Size = new System.Drawing.Size(900, 700) };
+			var calc = new UserCalc(null) { Dock = DockStyle.Fill };
+			form.Controls.Add(calc);
+			form.Show();
+			calc.LoadPatient(patient);
+			ListView list = (ListView)calc.Controls.Find("viewMessung", true).Single();
+			TabControl tabs = (TabControl)calc.Controls.Find("tabControl1", true).Single();
+			Func<int> points = () => ((System.Collections.IList)typeof(ControlLibrary.Nomogram).GetField("_points", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.GetValue(descendants(calc.Controls.Find("uxPagePRD", true).Single()).OfType<ControlLibrary.Nomogram>().Single())).Count;
+
+			tabs.SelectedTab = (TabPage)calc.Controls.Find("uxPagePRD", true).Single();
+			Assert.Equal(1, points());
+			foreach (ListViewItem item in list.Items)
+				item.Selected = ((MeasureInfo)item.Tag).Dialysis_status == DialysisTypeEnum.After;
+			Assert.Equal(2, points());
+			form.Close();
+		}
+
+		[Fact]
 		public void PatientIsSearchedForAndShown()
 		{
 			TestDatabase.Fresh();
