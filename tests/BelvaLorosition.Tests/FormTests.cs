@@ -153,10 +153,7 @@ namespace BelvaLorosition.Tests
 				BusinessLogicTests.NewMeasure(new DateTime(2024, 3, 10, 9, 0, 0), 80, 470, 55));
 			AnalysisGroupManager.Create(new AnalysisGroupInfo { Name = "Sportler", IsActive = true, Center = new Vector(300, 40), StdDev = new Vector(30, 5), Radius50 = new Vector(35, 6), Radius75 = new Vector(50, 8), Radius95 = new Vector(75, 12), N = 20 });
 			var form = new Form { Size = new System.Drawing.Size(900, 700) };
-			var calc = new UserCalc(null) { Dock = DockStyle.Fill };
-			form.Controls.Add(calc);
-			form.Show();
-			calc.LoadPatient(patient);
+			UserCalc calc = measurementsOn(form, patient);
 
 			ListView list = (ListView)calc.Controls.Find("viewMessung", true).Single();
 			Assert.Equal(2, list.Items.Count);
@@ -179,6 +176,18 @@ namespace BelvaLorosition.Tests
 			form.Close();
 		}
 
+		/// <summary>
+		/// The measurement page of the patient, shown on the window.
+		/// </summary>
+		private static UserCalc measurementsOn(Form form, PatientInfo patient)
+		{
+			var calc = new UserCalc(null) { Dock = DockStyle.Fill };
+			form.Controls.Add(calc);
+			form.Show();
+			calc.LoadPatient(patient);
+			return calc;
+		}
+
 		[Fact]
 		public void DialysisSessionChartShowsTheMeasurementWithItsPartner()
 		{
@@ -189,10 +198,7 @@ namespace BelvaLorosition.Tests
 				new MeasureInfo(Guid.Empty, 1, new DateTime(2024, 3, 10, 12, 0, 0), DialysisTypeEnum.After, 2000, 80, 180, 80, 60, 520, 0, 0, 0) { Dialysis_status = DialysisTypeEnum.After },
 				BusinessLogicTests.NewMeasure(new DateTime(2024, 3, 12, 9, 0, 0), 81, 500, 57));
 			var form = new Form { Size = new System.Drawing.Size(900, 700) };
-			var calc = new UserCalc(null) { Dock = DockStyle.Fill };
-			form.Controls.Add(calc);
-			form.Show();
-			calc.LoadPatient(patient);
+			UserCalc calc = measurementsOn(form, patient);
 			ListView list = (ListView)calc.Controls.Find("viewMessung", true).Single();
 			TabControl tabs = (TabControl)calc.Controls.Find("tabControl1", true).Single();
 			Func<int> points = () => ((System.Collections.IList)typeof(ControlLibrary.Nomogram).GetField("_points", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)

@@ -22,11 +22,22 @@ namespace BelvaLorosition.Tests
 	{
 		private const string ADDRESS = "net.tcp://localhost:28001/CALNEVIASync";
 
-		private static string emptyDatabase()
+		/// <summary>
+		/// The stand-in server on this machine, over an empty database, while the syncs run.
+		/// </summary>
+		private static void onServer(Action syncs)
 		{
-			string file = Path.Combine(Path.GetTempPath(), "belvalor-server-" + Guid.NewGuid() + ".mdb");
-			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "belvalor.mdb"), file);
-			return file;
+			string database = Path.Combine(Path.GetTempPath(), "belvalor-server-" + Guid.NewGuid() + ".mdb");
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "belvalor.mdb"), database);
+			ServiceHost server = SyncServer.Start(database, ADDRESS);
+			try
+			{
+				syncs();
+			}
+			finally
+			{
+				server.Close();
+			}
 		}
 
 		/// <summary>
@@ -46,8 +57,7 @@ namespace BelvaLorosition.Tests
 		[Fact]
 		public void PatientsAndMeasurementsReachAnotherPracticeThroughTheServer()
 		{
-			ServiceHost server = SyncServer.Start(emptyDatabase(), ADDRESS);
-			try
+			onServer(() =>
 			{
 				practice();
 				BusinessLogicTests.NewPatient("Meier", SexEnum.Male, BusinessLogicTests.NewMeasure(new DateTime(2024, 3, 10, 9, 0, 0), 80, 470, 55));
@@ -71,18 +81,13 @@ namespace BelvaLorosition.Tests
 				new SyncControler(ADDRESS, FileSyncDirectionEnum.Bidirectional).DoSync();
 				PatientInfo meier = local("Meier");
 				Assert.Equal(470, MeasureManager.GetLastMeasurement(meier.PATIENT_ID).RzRARB);
-			}
-			finally
-			{
-				server.Close();
-			}
+			});
 		}
 
 		[Fact]
 		public void TheSamePatientOfTwoPracticesIsAConflictResolvedAsDecided()
 		{
-			ServiceHost server = SyncServer.Start(emptyDatabase(), ADDRESS);
-			try
+			onServer(() =>
 			{
 				practice();
 				BusinessLogicTests.NewPatient("Muster", SexEnum.Female, BusinessLogicTests.NewMeasure(new DateTime(2024, 1, 10, 9, 0, 0), 60, 560, 58));
@@ -105,11 +110,7 @@ namespace BelvaLorosition.Tests
 				Assert.Equal(560, MeasureManager.GetLastMeasurement(own.PATIENT_ID).RzRARB);
 				Assert.Equal(1, second.GetRemotePatient(conflict.RemotePatient.PATIENT_ID).DELETED);
 				Assert.Equal(0, second.GetRemotePatient(own.PATIENT_ID).DELETED);
-			}
-			finally
-			{
-				server.Close();
-			}
+			});
 		}
 
 		[Fact]
