@@ -92,11 +92,11 @@ namespace BelvaLorosition.Tests
 			Assert.Contains(ExchangeTests.Gdt(3000, "4711"), result);
 		}
 
-		[Fact]
-		public void Hl7RequestIsAnsweredWithAResultMessage()
+		/// <summary>
+		/// An HL7 admission in the HL7 folder (with fresh folders for results and documents).
+		/// </summary>
+		private static string hl7Admission(Setting settings)
 		{
-			TestDatabase.Fresh();
-			Setting settings = SettingsControler.Instance.Settings;
 			settings.Hl7SendingApplication = "BELVALOR";
 			settings.Hl7ExportType = Hl7Exporttype.ORU;
 			settings.Hl7PathIn = folder("hl7-in");
@@ -105,6 +105,15 @@ namespace BelvaLorosition.Tests
 			string request = Path.Combine(settings.Hl7PathIn, "adt.hl7");
 			File.WriteAllText(request, "MSH|^~\\&|KIS|Klinik|BELVALOR|Station|20240502101500||ADT^A01|1|P|2.5\r"
 				+ "PID|1|4711|||Meier^Jörg||19700315|M|||Hauptstr. 1^^Musterstadt^^12345^DEU\rPV1|1|I|Station||||^Doktor^17^^^Dr.||||||||||||F-99\r", Encoding.UTF8);
+			return request;
+		}
+
+		[Fact]
+		public void Hl7RequestIsAnsweredWithAResultMessage()
+		{
+			TestDatabase.Fresh();
+			Setting settings = SettingsControler.Instance.Settings;
+			string request = hl7Admission(settings);
 
 			bool answered = false;
 			onPatientScreen(details => answered = new Hl7Controller(details, request).ImportPatientFromHl7());
@@ -200,6 +209,25 @@ namespace BelvaLorosition.Tests
 			Assert.True(ImportRequestController.MovePufferdFilesToDestination());
 			Assert.True(File.Exists(Path.Combine(settings.GdtPath, result)));
 			Assert.Empty(ImportRequestController.ListPufferdFiles());
+		}
+
+		[Fact]
+		public void FolderCheckTakesInHl7AdmissionsAndCountsTheRequestsWaiting()
+		{
+			TestDatabase.Fresh();
+			Setting settings = SettingsControler.Instance.Settings;
+			string admission = hl7Admission(settings);
+			settings.GdtPath = folder("gdt");
+			File.WriteAllText(Path.Combine(settings.GdtPath, settings.GdtTargetId + settings.GdtId + ".001"), ExchangeTests.Gdt(8000, "6302"));
+
+			onPatientScreen(details =>
+			{
+				ImportRequestController.RefreshFilesCount(details);
+				ToolBar toolbar = (ToolBar)details.Controls["uiToolbar"];
+				Assert.Equal("1", toolbar.Buttons.Cast<ToolBarButton>().Single(button => button.Name == "uiTbGdtHl7").Text);
+			});
+			Assert.Equal("Musterstadt", PatientManager.GetPatientByGdtId("4711").ORT);
+			Assert.True(File.Exists(admission + ".archive"));
 		}
 	}
 }
