@@ -58,20 +58,6 @@ namespace BelvaLorosition.Tests
 			return file;
 		}
 
-		/// <summary>
-		/// The import of the file through its form, as the file menu starts it.
-		/// </summary>
-		private static void importThrough(System.Windows.Forms.Form form, string file)
-		{
-			using (form)
-			{
-				form.Show();
-				DialogTests.find(form, "uiDBPath").Text = file;
-				((System.Windows.Forms.Button)DialogTests.find(form, "uiStartImport")).PerformClick();
-				Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
-			}
-		}
-
 		private static MeasureInfo lastMeasureOf(string name)
 		{
 			PatientInfo patient = PatientManager.List().Cast<PatientInfo>().Single(p => p.NAME == name);
@@ -89,7 +75,7 @@ namespace BelvaLorosition.Tests
 				new object[] { "Meier", "Jörg", new DateTime(2024, 5, 2, 9, 30, 0), new DateTime(1970, 3, 15), 54, "M", "D", new DateTime(2024, 1, 1), 180, 80, 500, 60 }
 			}));
 
-			importThrough(new BelvaLor.Importer.XlsImportForm(null), file);
+			ImportTests.ImportThrough(new BelvaLor.Importer.XlsImportForm(null), file);
 
 			MeasureInfo measure = lastMeasureOf("Meier");
 			Assert.Equal(new DateTime(2024, 5, 2, 9, 30, 0), measure.Datum);
@@ -166,7 +152,7 @@ namespace BelvaLorosition.Tests
 				new object[] { 1, "Meier", "Jörg", new DateTime(1970, 3, 15), "M", 180, 82, 2000, new DateTime(2024, 5, 2, 7, 0, 0), 480, 55, 0, 0 }
 			}));
 
-			importThrough(new BelvaLor.Importer.DialysisXlsImportForm(null), file);
+			ImportTests.ImportThrough(new BelvaLor.Importer.DialysisXlsImportForm(null), file);
 
 			MeasureInfo measure = lastMeasureOf("Meier");
 			Assert.Equal(82, measure.Gewicht);

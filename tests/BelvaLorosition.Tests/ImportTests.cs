@@ -49,6 +49,20 @@ namespace BelvaLorosition.Tests
 			}
 		}
 
+		/// <summary>
+		/// The import of the source through its form, as the file menu starts it.
+		/// </summary>
+		internal static void ImportThrough(System.Windows.Forms.Form form, string source)
+		{
+			using (form)
+			{
+				form.Show();
+				DialogTests.find(form, "uiDBPath").Text = source;
+				((System.Windows.Forms.Button)DialogTests.find(form, "uiStartImport")).PerformClick();
+				Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
+			}
+		}
+
 		[Fact]
 		public void DBaseTablesAreImportedWithTheirMeasurements()
 		{
@@ -63,13 +77,7 @@ namespace BelvaLorosition.Tests
 				new[] { ("patnr", 'N', 5), ("messdat", 'D', 8), ("messzeit", 'C', 5), ("groesse_m", 'N', 5), ("gewicht_kg", 'N', 5), ("reakt", 'N', 4), ("w50", 'N', 4) },
 				new[] { "1", "20240502", "09:30", "180", "805", "60", "500" });
 
-			using (var form = new BelvaLor.Importer.dBaseImportForm(null))
-			{
-				form.Show();
-				DialogTests.find(form, "uiDBPath").Text = directory;
-				((System.Windows.Forms.Button)DialogTests.find(form, "uiStartImport")).PerformClick();
-				Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
-			}
+			ImportThrough(new BelvaLor.Importer.dBaseImportForm(null), directory);
 
 			PatientInfo patient = PatientManager.List().Cast<PatientInfo>().Single();
 			Assert.Equal("Musterstadt", patient.ORT);
@@ -128,13 +136,7 @@ namespace BelvaLorosition.Tests
 			TestDatabase.Fresh();
 			BusinessLogicTests.NewPatient("Ziel", SexEnum.Male);
 
-			using (var form = new BelvaLor.Importer.BelvaLor8ImportForm(null))
-			{
-				form.Show();
-				DialogTests.find(form, "uiDBPath").Text = source;
-				((System.Windows.Forms.Button)DialogTests.find(form, "uiStartImport")).PerformClick();
-				Assert.Equal(System.Windows.Forms.DialogResult.OK, form.DialogResult);
-			}
+			ImportTests.ImportThrough(new BelvaLor.Importer.BelvaLor8ImportForm(null), source);
 			PatientInfo imported = PatientManager.List().Cast<PatientInfo>().Single(p => p.NAME == "Quelle");
 			Assert.Equal(520, MeasureManager.GetLastMeasurement(imported.PATIENT_ID).RzRARB);
 			Assert.Equal(2, PatientManager.List().Count);
