@@ -67,13 +67,10 @@ namespace BelvaLor.Controler.Sync
 
 		public void DoSync()
 		{
-			DateTime lastSync = new DateTime(SettingsControler.Instance.Settings.LastSync);
 			bool send = FileSyncDirectionEnum.Receive != FileSyncDirectionType, receive = FileSyncDirectionEnum.Send != FileSyncDirectionType;
 			SyncFailures.Clear();
-			using (OleDbConnection connection = OleDbStaticHelper.GetInstance().GetConnection())
+			withBothSides((local, remote, lastSync) =>
 			{
-				SyncDatabase local = new SyncDatabase(connection);
-				IWCFSyncService remote = connect();
 				OnMessageEvent?.Invoke(string.Format("{0}: {1:G}", ServerAddress, remote.BeginSession()), EventArgs.Empty);
 				DataTable categories = exchange(local, SyncDatabase.CATEGORY, lastSync, send, rows => remote.UpdateCategories(rows, lastSync));
 				DataTable patients = exchange(local, SyncDatabase.PATIENT, lastSync, send, rows => remote.UpdatePatients(rows, lastSync));
@@ -96,13 +93,8 @@ namespace BelvaLor.Controler.Sync
 					}
 				}
 				local.Store(stored);
-				DataTable known = measures.Clone();
-				foreach (DataRow row in measures.Rows)
-					if (0 < local.GetPatient(new Guid(row["patient_fk"].ToString())).Rows.Count)
-						known.ImportRow(row);
-				local.Store(known);
-			}
-			CacheController.ReloadCache();
+				local.Store(where(measures, measure => 0 < local.GetPatient(patientOf(measure)).Rows.Count));
+			});
 		}
 
 		/// <summary>
@@ -111,12 +103,9 @@ namespace BelvaLor.Controler.Sync
 		/// </summary>
 		public void DoSync(SyncFailure syncFailure)
 		{
-			DateTime lastSync = new DateTime(SettingsControler.Instance.Settings.LastSync);
 			Guid localId = syncFailure.LocalPatient.PATIENT_ID, remoteId = syncFailure.RemotePatient.PATIENT_ID;
-			using (OleDbConnection connection = OleDbStaticHelper.GetInstance().GetConnection())
+			withBothSides((local, remote, lastSync) =>
 			{
-				SyncDatabase local = new SyncDatabase(connection);
-				IWCFSyncService remote = connect();
 				DataTable localPatient = local.GetPatient(localId), localMeasures = local.Measures(localId);
 				DataTable remotePatient = remote.GetPatient(remoteId);
 				DataTable remoteMeasures = ofPatient(remote.UpdateMessungen(dataSet(local.Measures(Guid.Empty)), DateTime.MinValue, true).Tables[0], remoteId);
@@ -143,14 +132,24 @@ namespace BelvaLor.Controler.Sync
 						drop(local, remote, lastSync, localPatient);
 						break;
 				}
-			}
-			CacheController.ReloadCache();
+			});
 		}
 
 		public PatientInfo GetRemotePatient(Guid patientId)
 		{
 			DataTable patient = connect().GetPatient(patientId);
 			return 0 == patient.Rows.Count ? null : new PatientInfo(patient.Rows[0]);
+		}
+
+		/// <summary>
+		/// Runs the sync on the program's database and the other side, with the time of the last
+		/// sync; the patients are read again afterwards.
+		/// </summary>
+		private void withBothSides(Action<SyncDatabase, IWCFSyncService, DateTime> sync)
+		{
+			using (OleDbConnection connection = OleDbStaticHelper.GetInstance().GetConnection())
+				sync(new SyncDatabase(connection), connect(), new DateTime(SettingsControler.Instance.Settings.LastSync));
+			CacheController.ReloadCache();
 		}
 
 		private DataTable exchange(SyncDatabase local, string table, DateTime lastSync, bool send, Func<DataSet, DataSet> update)
@@ -168,13 +167,23 @@ namespace BelvaLor.Controler.Sync
 			return set;
 		}
 
+		private static DataTable where(DataTable rows, Func<DataRow, bool> predicate)
+		{
+			DataTable result = rows.Clone();
+			foreach (DataRow row in rows.Rows)
+				if (predicate(row))
+					result.ImportRow(row);
+			return result;
+		}
+
+		private static Guid patientOf(DataRow measure)
+		{
+			return new Guid(measure["patient_fk"].ToString());
+		}
+
 		private static DataTable ofPatient(DataTable measures, Guid patientId)
 		{
-			DataTable rows = measures.Clone();
-			foreach (DataRow row in measures.Rows)
-				if (patientId == new Guid(row["patient_fk"].ToString()))
-					rows.ImportRow(row);
-			return rows;
+			return where(measures, measure => patientId == patientOf(measure));
 		}
 
 		/// <summary>
