@@ -29,6 +29,7 @@ namespace BelvaLor
 		private readonly TreeControlSync _tree = new TreeControlSync { Dock = DockStyle.Fill, ShowPatients = true };
 		private readonly PatientDetails _details;
 		private readonly MenuStrip _menu = new MenuStrip();
+		private bool _isReloadingTree;
 
 		public MForm(CTALManager talm) : base(talm)
 		{
@@ -68,8 +69,8 @@ namespace BelvaLor
 			Controls.Add(_menu);
 			MainMenuStrip = _menu;
 
-			_tree.AfterSelect += (sender, e) => showPatient(e.Node as PatientNode);
-			_details.SelectTreeEvent += (sender, e) => reloadTree(((PatientInfo)sender).GRUPPE_ID);
+			_tree.AfterSelect += (sender, e) => { if (!_isReloadingTree) showPatient(e.Node as PatientNode); };
+			_details.SelectTreeEvent += (sender, e) => reloadTree(0 == ((PatientInfo)sender).DELETED ? ((PatientInfo)sender).GRUPPE_ID : CategoryHelper.GetGuid(CategoryType.Recycler));
 			_details.ToggleTreeEvent += (sender, e) => split.Panel1Collapsed = !split.Panel1Collapsed;
 			// The birthdays of the coming days and the patients overdue for a measurement are shown
 			// at the start, where the user asked for it; the birthday reminder closes itself when
@@ -131,14 +132,14 @@ namespace BelvaLor
 
 		/// <summary>
 		/// A new patient in the category selected in the tree (or the category of the selected
-		/// patient).
+		/// patient), else in the default category (CategoryHelper.GetCategoryForNewPatient).
 		/// </summary>
 		private void newPatient()
 		{
 			TreeNode node = _tree.SelectedNode;
-			Guid category = node is CategoryNode categoryNode ? categoryNode.CategoryInfo.Category_PK
-				: node is PatientNode patientNode ? patientNode.PatientInfo.GRUPPE_ID : CategoryHelper.GetGuid(CategoryType.Patientlist);
-			_details.NewPatient(BusinessLogic.CategoryManager.Get(category));
+			CategoryInfo category = node is CategoryNode categoryNode ? categoryNode.CategoryInfo
+				: node is PatientNode patientNode ? BusinessLogic.CategoryManager.Get(patientNode.PatientInfo.GRUPPE_ID) : null;
+			_details.NewPatient(CategoryHelper.GetCategoryForNewPatient(category));
 		}
 
 		/// <summary>
@@ -158,10 +159,36 @@ namespace BelvaLor
 			}
 		}
 
+		/// <summary>
+		/// Reloads the tree with the category selected. The patient screen keeps its patient, read
+		/// again from the database and selected in the tree where that category lists it; a patient
+		/// that is gone leaves the screen to a new patient.
+		/// </summary>
 		private void reloadTree(Guid categoryId)
 		{
-			_tree.Init(getText("Papierkorb"));
-			_tree.SelectCategoryById(categoryId);
+			PatientInfo shown = _details.Patient;
+			PatientInfo patient = shown == null || shown.PATIENT_ID == Guid.Empty ? null : BusinessLogic.PatientManager.GetPatientById(shown.PATIENT_ID);
+			_isReloadingTree = true;
+			try
+			{
+				_tree.Init(getText("Papierkorb"));
+				_tree.SelectCategoryById(categoryId);
+				if (patient != null && _tree.SelectedNode is CategoryNode node)
+				{
+					_tree.ExpandSync(node);
+					TreeNode patientNode = node.Nodes.OfType<PatientNode>().FirstOrDefault(n => n.PatientInfo.PATIENT_ID == patient.PATIENT_ID);
+					if (patientNode != null)
+						_tree.SelectedNode = patientNode;
+				}
+			}
+			finally
+			{
+				_isReloadingTree = false;
+			}
+			if (patient != null)
+				_details.LoadPatient(patient, BusinessLogic.CategoryManager.Get(patient.GRUPPE_ID));
+			else if (shown != null && shown.PATIENT_ID != Guid.Empty)
+				_details.NewPatient(CategoryHelper.GetCategoryForNewPatient(BusinessLogic.CategoryManager.Get(shown.GRUPPE_ID)));
 		}
 
 		private void showDialog(Form form)

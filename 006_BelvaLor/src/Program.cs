@@ -55,14 +55,14 @@ namespace BelvaLor
 
 			if (!OpenDatabase(talm) || !LogIn(talm) || !Authenticate(false))
 			{
-				SplashScreen.CloseAsyncSplash();
+				SplashScreen.CloseAsyncSplashAndWait();
 				return;
 			}
 			TextHelper.Init(talm);
 
 			Directory.CreateDirectory(Path.GetDirectoryName(sm_markerFile));
 			File.WriteAllText(sm_markerFile, DateTime.Now.ToString("o"));
-			SplashScreen.CloseAsyncSplash();
+			SplashScreen.CloseAsyncSplashAndWait();
 
 			Application.Run(new MForm(talm));
 			GlobalConfigManager.Save();
@@ -71,7 +71,7 @@ namespace BelvaLor
 		/// <summary>
 		/// Opens the database (belvalor.mdb) in the folder of the settings (DatabasePath), else the
 		/// configured one (ConnectionString); when that file is missing SelectDbForm asks for one or
-		/// for a new, empty one. False when the user cancels.
+		/// for a new, empty one, once the splash is gone. False when the user cancels.
 		/// </summary>
 		public static bool OpenDatabase(CTALManager talm)
 		{
@@ -82,6 +82,7 @@ namespace BelvaLor
 
 			if (!File.Exists(path))
 			{
+				SplashScreen.CloseAsyncSplashAndWait();
 				using (SelectDbForm form = new SelectDbForm(talm))
 				{
 					form.InitialDirectory = path;
@@ -126,7 +127,10 @@ namespace BelvaLor
 		public static bool Authenticate(bool isPasswordForSettings)
 		{
 			Core.Security.Authentication authentication = new Core.Security.Authentication(Env.WorkingDirectory);
-			return !authentication.ExistPassword(isPasswordForSettings) || authentication.CheckPassword(FormHelper.GetPwdFromInput(), isPasswordForSettings);
+			if (!authentication.ExistPassword(isPasswordForSettings))
+				return true;
+			SplashScreen.CloseAsyncSplashAndWait();
+			return authentication.CheckPassword(FormHelper.GetPwdFromInput(), isPasswordForSettings);
 		}
 
 		/// <summary>
@@ -141,6 +145,7 @@ namespace BelvaLor
 				return true;
 			}
 
+			SplashScreen.CloseAsyncSplashAndWait();
 			using (LoginIssuerForm form = new LoginIssuerForm(talm))
 			{
 				if (DialogResult.OK != form.ShowDialog())

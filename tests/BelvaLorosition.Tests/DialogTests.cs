@@ -51,6 +51,32 @@ namespace BelvaLorosition.Tests
 		}
 
 		[Fact]
+		public void OptionsRefusedOnOkAndCancelledLeaveTheSettings()
+		{
+			TestDatabase.Fresh();
+			int days = SettingsControler.Instance.Settings.BirthdayRemindingDays;
+			var timer = new Timer { Interval = 200 };
+			using (var form = new OptionsForm(null))
+			{
+				timer.Tick += (sender, e) =>
+				{
+					foreach (Form message in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray())
+						message.DialogResult = DialogResult.OK;
+				};
+				form.Show();
+				((NumericUpDown)find(form, "uiReminderSpan")).Value = days + 5;
+				((TabControl)find(form, "tabControl1")).SelectedTab = (TabPage)find(form, "tabPage3");
+				find(form, "uiBackupPath").Text = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+				timer.Start();
+				((Button)find(form, "uiSave")).PerformClick();
+				timer.Stop();
+				Assert.NotEqual(DialogResult.OK, form.DialogResult);
+				((Button)find(form, "uiCancel")).PerformClick();
+			}
+			Assert.Equal(days, SettingsControler.Instance.Settings.BirthdayRemindingDays);
+		}
+
+		[Fact]
 		public void UserIsAddedLogsInAndIsDeactivated()
 		{
 			TestDatabase.Fresh();

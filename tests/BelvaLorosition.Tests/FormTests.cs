@@ -22,6 +22,17 @@ namespace BelvaLorosition.Tests
 			new PatientManager().Create(patient);
 		}
 
+		/// <summary>
+		/// A fresh database with the category Praxis below the root; its key.
+		/// </summary>
+		private static Guid freshWithPraxis()
+		{
+			TestDatabase.Fresh();
+			Guid praxis = Guid.NewGuid();
+			CategoryManager.Create(new CategoryInfo("Praxis", "", praxis, Category.ROOT_PK, false));
+			return praxis;
+		}
+
 		[Fact]
 		public void BirthdayReminderListsTheComingBirthdays()
 		{
@@ -42,9 +53,7 @@ namespace BelvaLorosition.Tests
 		[Fact]
 		public void TreeListsThePatientsOfTheCategoriesAndTheRecycler()
 		{
-			TestDatabase.Fresh();
-			Guid praxis = Guid.NewGuid();
-			CategoryManager.Create(new CategoryInfo("Praxis", "", praxis, Category.ROOT_PK, false));
+			Guid praxis = freshWithPraxis();
 			patientBornOn("Aktiv", new DateTime(1970, 1, 1), praxis);
 			PatientInfo deleted = new PatientInfo { NAME = "Geloescht", VORNAME = "Eva", GEB_DATUM = new DateTime(1970, 1, 1), GESCHLECHT = SexEnum.Female, GRUPPE_ID = Category.ROOT_PK, PRINT_LANG = "de-DE" };
 			deleted.PATIENT_ID = new PatientManager().Create(deleted);
@@ -93,9 +102,7 @@ namespace BelvaLorosition.Tests
 		[Fact]
 		public void PatientIsCreatedInACategoryEditedMovedToTheRecyclerAndDeleted()
 		{
-			TestDatabase.Fresh();
-			Guid praxis = Guid.NewGuid();
-			CategoryManager.Create(new CategoryInfo("Praxis", "", praxis, Category.ROOT_PK, false));
+			Guid praxis = freshWithPraxis();
 			var form = new Form();
 			var info = new UserInfo(null) { Dock = DockStyle.Fill };
 			form.Controls.Add(info);
@@ -124,23 +131,19 @@ namespace BelvaLorosition.Tests
 			Assert.Equal("Bonn", PatientManager.GetPatientById(stored.PATIENT_ID).ORT);
 			Assert.Equal(0, primaryChanged);
 
+			new Measure().CreateMeasurement(stored.PATIENT_ID, new DateTime(2024, 2, 1, 9, 0, 0), 70, 165, 50, 520, 1);
 			((Button)field("uxDelete")).PerformClick();
 			Assert.Empty(PatientManager.List(praxis));
 			Assert.Equal(stored.PATIENT_ID, PatientManager.ListDeleted().Cast<PatientInfo>().Single().PATIENT_ID);
 
 			// Shown from the recycler, it is deleted for good once the question is answered with yes.
 			info.LoadPatient(PatientManager.GetPatientById(stored.PATIENT_ID));
-			var timer = new Timer { Interval = 200 };
-			timer.Tick += (sender, e) =>
-			{
-				foreach (Form question in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray())
-					question.DialogResult = DialogResult.Yes;
-			};
-			timer.Start();
+			Timer timer = answering(form, DialogResult.Yes);
 			((Button)field("uxDelete")).PerformClick();
 			timer.Stop();
 			Assert.Empty(PatientManager.ListDeleted());
 			Assert.Null(PatientManager.GetPatientById(stored.PATIENT_ID));
+			Assert.Empty(new Measure().GetMeasurements(stored.PATIENT_ID));
 			form.Close();
 		}
 	
@@ -219,7 +222,7 @@ namespace BelvaLorosition.Tests
 			patientBornOn("Mueller", new DateTime(1960, 5, 1));
 			patientBornOn("Muster", new DateTime(1970, 1, 1));
 			patientBornOn("Meier", new DateTime(1980, 1, 1));
-			var form = new Form();
+			var form = new Form { Width = 900 };
 			var details = new PatientDetails(new TALManager.CTALManager(AppDomain.CurrentDomain.BaseDirectory, null, false)) { Dock = DockStyle.Fill };
 			form.Controls.Add(details);
 			form.Show();
@@ -228,6 +231,7 @@ namespace BelvaLorosition.Tests
 
 			ToolStrip strip = (ToolStrip)details.Controls["toolStrip1"];
 			ToolStripTextBox search = (ToolStripTextBox)strip.Items["searchBox"];
+			Assert.True(300 <= search.TextBox.Width && 50 <= strip.Items.OfType<ToolStripControlHost>().Last().Control.Width);
 			ListBox suggestions = (ListBox)details.Controls.Find("_suggestionsBox", true).Single();
 			search.Text = "mu";
 			Assert.True(suggestions.Visible);
@@ -284,9 +288,7 @@ namespace BelvaLorosition.Tests
 		[Fact]
 		public void MainWindowShowsTheTreeAndTheSelectedPatient()
 		{
-			TestDatabase.Fresh();
-			Guid praxis = Guid.NewGuid();
-			CategoryManager.Create(new CategoryInfo("Praxis", "", praxis, Category.ROOT_PK, false));
+			Guid praxis = freshWithPraxis();
 			patientBornOn("Muster", new DateTime(1970, 1, 1), praxis);
 			SettingsControler.Instance.Settings.RemindBirthdays = false;
 
@@ -300,6 +302,149 @@ namespace BelvaLorosition.Tests
 				UserInfo info = descendants(main).OfType<UserInfo>().Single();
 				Assert.Equal("Muster", info.Controls.Find("uxName", true).Single().Text);
 			}
+		}
+
+		/// <summary>
+		/// The main window, shown without the birthday reminder.
+		/// </summary>
+		private static BelvaLor.MForm showMainWindow()
+		{
+			SettingsControler.Instance.Settings.RemindBirthdays = false;
+			var main = new BelvaLor.MForm(null);
+			main.Show();
+			return main;
+		}
+
+		private static ToolStripItem menuItem(Form main, string menu, string item)
+		{
+			return ((ToolStripMenuItem)main.MainMenuStrip.Items[menu]).DropDownItems[item];
+		}
+
+		/// <summary>
+		/// Answers each window the job opens besides the main window with the result given.
+		/// </summary>
+		private static Timer answering(Form main, DialogResult result)
+		{
+			var timer = new Timer { Interval = 200 };
+			timer.Tick += (sender, e) =>
+			{
+				foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != main).ToArray())
+					open.DialogResult = result;
+			};
+			timer.Start();
+			return timer;
+		}
+
+		[Fact]
+		public void MainWindowKeepsThePatientSavedOrDeletedOnTheScreen()
+		{
+			Guid praxis = freshWithPraxis();
+			patientBornOn("Anders", new DateTime(1970, 1, 1), praxis);
+			patientBornOn("Muster", new DateTime(1970, 1, 1), praxis);
+			using (BelvaLor.MForm main = showMainWindow())
+			{
+				TreeControlSync tree = descendants(main).OfType<TreeControlSync>().Single();
+				PatientDetails details = descendants(main).OfType<PatientDetails>().Single();
+				Func<string, Control> field = name => details.Controls.Find(name, true).Single();
+				tree.SelectedNode = tree.Nodes.OfType<CategoryNode>().Single(n => n.Text == "Praxis").Nodes.OfType<PatientNode>().Single(n => n.PatientInfo.NAME == "Muster");
+
+				field("uxCity").Text = "Bonn";
+				((Button)field("uxSave")).PerformClick();
+				Assert.Equal("Muster", details.Patient.NAME);
+				Assert.Equal("Muster", ((PatientNode)tree.SelectedNode).PatientInfo.NAME);
+
+				// Moved to the recycler, it is shown there; deleted for good, nothing is.
+				((Button)field("uxDelete")).PerformClick();
+				Assert.Equal("Muster", details.Patient.NAME);
+				Assert.Equal(1, details.Patient.DELETED);
+				Assert.Equal(CategoryHelper.GetGuid(CategoryType.Recycler), ((CategoryNode)tree.SelectedNode.Parent).CategoryInfo.Category_PK);
+				Timer timer = answering(main, DialogResult.Yes);
+				((Button)field("uxDelete")).PerformClick();
+				timer.Stop();
+				Assert.Equal(Guid.Empty, details.Patient.PATIENT_ID);
+				Assert.Equal(string.Empty, field("uxName").Text);
+			}
+		}
+
+		[Fact]
+		public void NewPatientGoesWhereTheTreeShowsIt()
+		{
+			TestDatabase.Fresh();
+			using (BelvaLor.MForm main = showMainWindow())
+			{
+				TreeControlSync tree = descendants(main).OfType<TreeControlSync>().Single();
+				PatientDetails details = descendants(main).OfType<PatientDetails>().Single();
+
+				// A new database has no category below the root: a first one is made.
+				menuItem(main, "Datei", "NeuerPatient").PerformClick();
+				details.Controls.Find("uxName", true).Single().Text = "Neu";
+				((Button)details.Controls.Find("uxSave", true).Single()).PerformClick();
+				Assert.Equal("Neu", tree.Nodes.OfType<CategoryNode>().SelectMany(n => n.Nodes.OfType<PatientNode>()).Single().PatientInfo.NAME);
+
+				// With no category chosen in the tree, the default category of the options.
+				Guid klinik = Guid.NewGuid();
+				CategoryManager.Create(new CategoryInfo("Klinik", "", klinik, Category.ROOT_PK, false));
+				SettingsControler.Instance.Settings.DefaultCategory = klinik.ToString();
+				tree.SelectedNode = tree.Nodes[0];
+				menuItem(main, "Datei", "NeuerPatient").PerformClick();
+				SettingsControler.Instance.Settings.DefaultCategory = string.Empty;
+				Assert.Equal(klinik, details.Patient.GRUPPE_ID);
+			}
+		}
+
+		[Fact]
+		public void PatientScreenIsReadAgainAfterARestore()
+		{
+			Guid praxis = freshWithPraxis();
+			CategoryManager.Create(new CategoryInfo("Aerzte", "", Guid.NewGuid(), Category.ROOT_PK, false));
+			patientBornOn("Muster", new DateTime(1970, 1, 1), praxis);
+			using (BelvaLor.MForm main = showMainWindow())
+			{
+				TreeControlSync tree = descendants(main).OfType<TreeControlSync>().Single();
+				PatientDetails details = descendants(main).OfType<PatientDetails>().Single();
+				CategoryNode category = tree.Nodes.OfType<CategoryNode>().Single(n => n.Text == "Praxis");
+				tree.ExpandSync(category);
+				tree.SelectedNode = category.Nodes.OfType<PatientNode>().Single();
+
+				// The database changes under the screen, as a restore changes it.
+				PatientInfo restored = PatientManager.GetPatientById(details.Patient.PATIENT_ID);
+				restored.ORT = "Bonn";
+				new PatientManager().Update(restored);
+				Timer timer = answering(main, DialogResult.Cancel);
+				menuItem(main, "Datei", "Wiederherstellung").PerformClick();
+				timer.Stop();
+				Assert.Equal("Bonn", details.Patient.ORT);
+				Assert.Equal("Bonn", details.Controls.Find("uxCity", true).Single().Text);
+			}
+		}
+
+		[Fact]
+		public void PrintingWithoutAPrinterShowsTheError()
+		{
+			TestDatabase.Fresh();
+			PatientInfo patient = BusinessLogicTests.NewPatient("Druck", SexEnum.Male, BusinessLogicTests.NewMeasure(new DateTime(2024, 3, 10, 9, 0, 0), 80, 470, 55));
+			var form = new Form();
+			var details = new PatientDetails(null) { Dock = DockStyle.Fill };
+			form.Controls.Add(details);
+			form.Show();
+			details.LoadPatient(patient, CategoryManager.Get(patient.GRUPPE_ID));
+			string[] shown = null;
+			var timer = new Timer { Interval = 200 };
+			timer.Tick += (sender, e) =>
+			{
+				Form[] open = Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray();
+				if (open.Any(f => f.Text == FormHelper.C_APP_NAME))
+					shown = open.Select(f => f.Text).ToArray();
+				foreach (Form dialog in open)
+					dialog.DialogResult = DialogResult.OK;
+			};
+			timer.Start();
+			ToolBar toolbar = (ToolBar)details.Controls.Find("uiToolbar", true).Single();
+			typeof(ToolBar).GetMethod("OnButtonClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+				.Invoke(toolbar, new object[] { new ToolBarButtonClickEventArgs(toolbar.Buttons["uiTbPrint"]) });
+			timer.Stop();
+			Assert.Contains(FormHelper.C_APP_NAME, shown);
+			form.Close();
 		}
 	}
 }

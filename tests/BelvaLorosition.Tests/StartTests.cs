@@ -1,8 +1,15 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
+using BelvaLor.BusinessLogic;
 using BelvaLor.Controler;
 using BelvaLor.DataAccess;
+using BelvaLor.Forms;
+using BelvaLor.Forms.Issuer;
+using BelvaLor.Info;
 using BelvaLor.Kernel.Settings;
 using BelvaLor.MVC;
 using WaitingSplashScreen.BLL;
@@ -65,6 +72,48 @@ namespace BelvaLorosition.Tests
 			Assert.Equal(folder, SettingsControler.Instance.Settings.DatabasePath);
 			Assert.True(BelvaLor.Program.LogIn(null));
 			Assert.Equal("Standard", ApplicationControler.ApplicationSettings.Issuer.Username);
+		}
+
+		[Fact]
+		public void ProgramVersionHasTheFourPartsItsReadersTake()
+		{
+			string version = typeof(BelvaLor.MForm).Assembly.GetCustomAttribute<AssemblyInformationalVersionAttribute>().InformationalVersion;
+			Assert.Equal(4, version.Split('.').Length);
+			Assert.All(version.Split('.'), part => int.Parse(part));
+		}
+
+		[Fact]
+		public void BuildOutputHoldsTheDefaultBackupFolder()
+		{
+			// The program's output folder (bin/ of the repository), beside this test's bin/Debug/net48.
+			string output = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "bin");
+			Assert.True(File.Exists(Path.Combine(output, "BelvaLorosition.exe")));
+			Assert.True(Directory.Exists(Path.Combine(output, "Backup")));
+		}
+
+		[Fact]
+		public void StartClosesTheSplashBeforeItsOwnDialog()
+		{
+			TestDatabase.Fresh();
+			IssuerInfo standard = new IssuerManager().List().Cast<IssuerInfo>().Single(i => 1 == i.Isdefault);
+			standard.Isactive = 0;
+			new IssuerManager().Update(standard);
+			bool? splashShown = null;
+			var timer = new System.Windows.Forms.Timer { Interval = 200 };
+			timer.Tick += (sender, e) =>
+			{
+				foreach (LoginIssuerForm login in Application.OpenForms.OfType<LoginIssuerForm>().ToArray())
+				{
+					splashShown = Application.OpenForms.OfType<SplashScreen>().Any();
+					login.DialogResult = DialogResult.Cancel;
+				}
+			};
+			SplashScreen.Showasyncsplash(3000, 0.05, 20);
+			Thread.Sleep(500);
+			timer.Start();
+			Assert.False(BelvaLor.Program.LogIn(null));
+			timer.Stop();
+			Assert.False(splashShown);
 		}
 	}
 }

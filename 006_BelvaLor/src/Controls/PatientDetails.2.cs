@@ -269,7 +269,16 @@ namespace BelvaLor.Controls
 			if (preview)
 				printPreviewDialog1.ShowDialog(this);
 			else if (DialogResult.OK == printDialog.ShowDialog(this))
-				printDocument1.Print();
+			{
+				try
+				{
+					printDocument1.Print();
+				}
+				catch (InvalidPrinterException exc)
+				{
+					Helpers.FormHelper.ShowError(this, exc.Message);
+				}
+			}
 		}
 
 		private void printDocument1_BeginPrint(object sender, PrintEventArgs e)
@@ -342,7 +351,7 @@ namespace BelvaLor.Controls
 		private void uiToolbar_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
 		{
 			if (e.Button == uiTbNew)
-				NewPatient(_currentCategory ?? BusinessLogic.CategoryManager.Get(Helpers.CategoryHelper.GetGuid(Helpers.CategoryType.Patientlist)));
+				NewPatient(Helpers.CategoryHelper.GetCategoryForNewPatient(_currentCategory));
 			else if (e.Button == uiTbSave)
 				userInfo1.Save();
 			else if (e.Button == uiTbCancel && Patient != null)
@@ -505,8 +514,9 @@ namespace BelvaLor.Controls
 
 			toolStrip1 = new ToolStrip { Name = "toolStrip1", GripStyle = ToolStripGripStyle.Hidden };
 			toolStripLabel1 = new ToolStripLabel();
-			searchBox = new ToolStripTextBox { Name = "searchBox", Width = 300 };
-			uxSearchCount = new TextBox { Name = "uxSearchCount", ReadOnly = true, Width = 50 };
+			// Mono lays out a hosted text box by its minimum size (else 1 to 4 pixels wide).
+			searchBox = new ToolStripTextBox { Name = "searchBox", Width = 300, TextBox = { MinimumSize = new Size(300, 0) } };
+			uxSearchCount = new TextBox { Name = "uxSearchCount", ReadOnly = true, Width = 50, MinimumSize = new Size(50, 0) };
 			toolStrip1.Items.AddRange(new ToolStripItem[] { toolStripLabel1, searchBox, new ToolStripControlHost(uxSearchCount) });
 
 			tabControl1 = new TabControl { Name = "tabControl1", Dock = DockStyle.Fill };

@@ -90,7 +90,7 @@ namespace BelvaLor.Controls
 				uxName.Text = patientInfo.NAME;
 				uxFirstname.Text = patientInfo.VORNAME;
 				uxBirthdate.Value = patientInfo.GEB_DATUM < uxBirthdate.MinDate ? DateTime.Today : patientInfo.GEB_DATUM;
-				uxSex.SelectedItem = patientInfo.GESCHLECHT;
+				uxSex.SelectedIndex = uxSex.Items.IndexOf(patientInfo.GESCHLECHT);
 				uxAddress.Text = patientInfo.ANSCHRIFT;
 				uxZip.Text = patientInfo.PLZ;
 				uxCity.Text = patientInfo.ORT;
@@ -171,7 +171,10 @@ namespace BelvaLor.Controls
 					return;
 				PatientDataProvider provider = new PatientDataProvider();
 				foreach (MeasureInfo measure in new Measure().GetMeasurements(_patientInfo.PATIENT_ID))
+				{
+					measure.Deleted = 1;
 					provider.DeleteMeasure(_patientInfo, measure);
+				}
 				provider.Delete(_patientInfo);
 			}
 			uxDelete.Enabled = false;

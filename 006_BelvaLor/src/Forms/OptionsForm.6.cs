@@ -216,6 +216,9 @@ namespace BelvaLor.Forms
 		/// </summary>
 		private void save()
 		{
+			// The pages check their values first: a page that refuses leaves the settings as they were.
+			foreach (IOptionsControl page in _usedControls.Values.OfType<IOptionsControl>())
+				page.Save();
 			_isFormulaChanged = uxSegmentalCalcWithSun.Checked != _settings.CalculateSegmentalMeasureWithSun;
 			DoRestart = uiLanguages.SelectedItem != null && (string)uiLanguages.SelectedItem != _settings.DefaultLanguage;
 			if (uxWorkingPath.Text != Core.Env.WorkingDirectory)
@@ -264,8 +267,6 @@ namespace BelvaLor.Forms
 				report.Item2.SetValue(_settings, report.Item1.ReportCount1st);
 				report.Item3.SetValue(_settings, report.Item1.ReportCount);
 			}
-			foreach (IOptionsControl page in _usedControls.Values.OfType<IOptionsControl>())
-				page.Save();
 			SettingsControler.Instance.SaveSettings();
 		}
 

@@ -17,7 +17,7 @@ namespace BelvaLor.Forms
     /// Shown on its own STA thread with its own message loop. Shared state is static, so only one
     /// splash is expected at a time.
     /// </summary>
-    public class SplashScreen : BaseForm
+    public partial class SplashScreen : BaseForm
     {
 
         private static TALManager.CTALManager sm_talm;

@@ -1,5 +1,8 @@
 using System;
+using System.Linq;
 using BelvaLor.BusinessLogic;
+using BelvaLor.Info;
+using BelvaLor.Kernel.Settings;
 
 namespace BelvaLor.Helpers
 {
@@ -39,6 +42,33 @@ namespace BelvaLor.Helpers
 				default:
 					return Category.ROOT_PK;
 			}
+		}
+
+		/// <summary>
+		/// The category a new patient goes into: the one chosen, where the tree lists it with its
+		/// patients (not the root, the recycler or an analysis group), else the default category
+		/// of the options (DefaultCategory), else the first category below the root. A database
+		/// without one gets a first category, named as the patient list.
+		/// </summary>
+		public static CategoryInfo GetCategoryForNewPatient(CategoryInfo chosen)
+		{
+			if (isForPatients(chosen))
+				return chosen;
+			CategoryInfo category = Guid.TryParse(SettingsControler.Instance.Settings.DefaultCategory, out Guid id) ? CategoryManager.Get(id) : null;
+			if (isForPatients(category))
+				return category;
+			category = CategoryManager.List().Cast<CategoryInfo>().FirstOrDefault(isForPatients);
+			if (category == null)
+			{
+				category = new CategoryInfo(CategoryManager.Get(Category.ROOT_PK).Name, string.Empty, Guid.NewGuid(), Category.ROOT_PK, false);
+				CategoryManager.Create(category);
+			}
+			return category;
+		}
+
+		private static bool isForPatients(CategoryInfo category)
+		{
+			return category != null && 0 == category.Deleted && !category.IsAnalyseGroup && Category.ROOT_PK != category.Category_PK && RECYCLER != category.Category_PK;
 		}
 	}
 }
