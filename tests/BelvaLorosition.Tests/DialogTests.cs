@@ -55,8 +55,8 @@ namespace BelvaLorosition.Tests
 		{
 			TestDatabase.Fresh();
 			int days = SettingsControler.Instance.Settings.BirthdayRemindingDays;
-			var timer = new Timer { Interval = 200 };
 			using (var form = new OptionsForm(null))
+			using (var timer = new Timer { Interval = 200 })
 			{
 				timer.Tick += (sender, e) =>
 				{

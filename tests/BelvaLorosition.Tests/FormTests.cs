@@ -138,9 +138,8 @@ namespace BelvaLorosition.Tests
 
 			// Shown from the recycler, it is deleted for good once the question is answered with yes.
 			info.LoadPatient(PatientManager.GetPatientById(stored.PATIENT_ID));
-			Timer timer = answering(form, DialogResult.Yes);
-			((Button)field("uxDelete")).PerformClick();
-			timer.Stop();
+			using (answering(form, DialogResult.Yes))
+				((Button)field("uxDelete")).PerformClick();
 			Assert.Empty(PatientManager.ListDeleted());
 			Assert.Null(PatientManager.GetPatientById(stored.PATIENT_ID));
 			Assert.Empty(new Measure().GetMeasurements(stored.PATIENT_ID));
@@ -321,7 +320,8 @@ namespace BelvaLorosition.Tests
 		}
 
 		/// <summary>
-		/// Answers each window the job opens besides the main window with the result given.
+		/// Answers each window the job opens besides the main window with the result given, until
+		/// disposed.
 		/// </summary>
 		private static Timer answering(Form main, DialogResult result)
 		{
@@ -358,9 +358,8 @@ namespace BelvaLorosition.Tests
 				Assert.Equal("Muster", details.Patient.NAME);
 				Assert.Equal(1, details.Patient.DELETED);
 				Assert.Equal(CategoryHelper.GetGuid(CategoryType.Recycler), ((CategoryNode)tree.SelectedNode.Parent).CategoryInfo.Category_PK);
-				Timer timer = answering(main, DialogResult.Yes);
-				((Button)field("uxDelete")).PerformClick();
-				timer.Stop();
+				using (answering(main, DialogResult.Yes))
+					((Button)field("uxDelete")).PerformClick();
 				Assert.Equal(Guid.Empty, details.Patient.PATIENT_ID);
 				Assert.Equal(string.Empty, field("uxName").Text);
 			}
@@ -410,9 +409,10 @@ namespace BelvaLorosition.Tests
 				PatientInfo restored = PatientManager.GetPatientById(details.Patient.PATIENT_ID);
 				restored.ORT = "Bonn";
 				new PatientManager().Update(restored);
-				Timer timer = answering(main, DialogResult.Cancel);
-				menuItem(main, "Datei", "Wiederherstellung").PerformClick();
-				timer.Stop();
+				// The restore's dialog, in the database's folder as the start sets it, is cancelled.
+				SettingsControler.Instance.Settings.DatabasePath = System.IO.Path.GetTempPath();
+				using (answering(main, DialogResult.Cancel))
+					menuItem(main, "Datei", "Wiederherstellung").PerformClick();
 				Assert.Equal("Bonn", details.Patient.ORT);
 				Assert.Equal("Bonn", details.Controls.Find("uxCity", true).Single().Text);
 			}
@@ -429,20 +429,21 @@ namespace BelvaLorosition.Tests
 			form.Show();
 			details.LoadPatient(patient, CategoryManager.Get(patient.GRUPPE_ID));
 			string[] shown = null;
-			var timer = new Timer { Interval = 200 };
-			timer.Tick += (sender, e) =>
+			using (var timer = new Timer { Interval = 200 })
 			{
-				Form[] open = Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray();
-				if (open.Any(f => f.Text == FormHelper.C_APP_NAME))
-					shown = open.Select(f => f.Text).ToArray();
-				foreach (Form dialog in open)
-					dialog.DialogResult = DialogResult.OK;
-			};
-			timer.Start();
-			ToolBar toolbar = (ToolBar)details.Controls.Find("uiToolbar", true).Single();
-			typeof(ToolBar).GetMethod("OnButtonClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-				.Invoke(toolbar, new object[] { new ToolBarButtonClickEventArgs(toolbar.Buttons["uiTbPrint"]) });
-			timer.Stop();
+				timer.Tick += (sender, e) =>
+				{
+					Form[] open = Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray();
+					if (open.Any(f => f.Text == FormHelper.C_APP_NAME))
+						shown = open.Select(f => f.Text).ToArray();
+					foreach (Form dialog in open)
+						dialog.DialogResult = DialogResult.OK;
+				};
+				timer.Start();
+				ToolBar toolbar = (ToolBar)details.Controls.Find("uiToolbar", true).Single();
+				typeof(ToolBar).GetMethod("OnButtonClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(toolbar, new object[] { new ToolBarButtonClickEventArgs(toolbar.Buttons["uiTbPrint"]) });
+			}
 			Assert.Contains(FormHelper.C_APP_NAME, shown);
 			form.Close();
 		}

@@ -99,20 +99,21 @@ namespace BelvaLorosition.Tests
 			standard.Isactive = 0;
 			new IssuerManager().Update(standard);
 			bool? splashShown = null;
-			var timer = new System.Windows.Forms.Timer { Interval = 200 };
-			timer.Tick += (sender, e) =>
+			using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
 			{
-				foreach (LoginIssuerForm login in Application.OpenForms.OfType<LoginIssuerForm>().ToArray())
+				timer.Tick += (sender, e) =>
 				{
-					splashShown = Application.OpenForms.OfType<SplashScreen>().Any();
-					login.DialogResult = DialogResult.Cancel;
-				}
-			};
-			SplashScreen.Showasyncsplash(3000, 0.05, 20);
-			Thread.Sleep(500);
-			timer.Start();
-			Assert.False(BelvaLor.Program.LogIn(null));
-			timer.Stop();
+					foreach (LoginIssuerForm login in Application.OpenForms.OfType<LoginIssuerForm>().ToArray())
+					{
+						splashShown = Application.OpenForms.OfType<SplashScreen>().Any();
+						login.DialogResult = DialogResult.Cancel;
+					}
+				};
+				SplashScreen.Showasyncsplash(3000, 0.05, 20);
+				Thread.Sleep(500);
+				timer.Start();
+				Assert.False(BelvaLor.Program.LogIn(null));
+			}
 			Assert.False(splashShown);
 		}
 	}
