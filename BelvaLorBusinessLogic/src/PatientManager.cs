@@ -19,13 +19,14 @@ namespace BelvaLor.BusinessLogic
 		}
 
 		/// <summary>
-		/// Stores a new patient (changed now, for the sync) with its measurements; in the demo,
-		/// past its patient limit, throws DemoException.
+		/// Stores a new patient (changed now, for the sync, by the user working) with its
+		/// measurements; in the demo, past its patient limit, throws DemoException.
 		/// </summary>
 		public Guid Create(PatientInfo patient)
 		{
 			DemoController.CheckCreatePatient();
 			patient.Changed_at = DateTime.Now;
+			patient.Issuer_fkey = Controler.ApplicationControler.ApplicationSettings.Issuer.Issuer_key;
 			return new PatientDataProvider().Create(patient);
 		}
 

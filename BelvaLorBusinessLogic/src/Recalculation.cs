@@ -137,6 +137,13 @@ namespace BelvaLor.BusinessLogic
 			measure.FfmPercent = ffm / weight * 100;
 			measure.SMM = BiaCalc.GetSmmJanssen(sex, height, rz, measure.Age);
 			measure.SMI = measure.SMM / (heightM * heightM);
+			// The standard figures, without correction, that the program shows without the
+			// Correction licence.
+			measure.Ffm_std = ffm;
+			measure.Fm_std = fm;
+			measure.Ffm_fm_std = measure.Ffm_Fm;
+			measure.Fmpercent_std = measure.FmPercent;
+			measure.Ffmpercent_std = measure.FfmPercent;
 		}
 
 		/// <summary>

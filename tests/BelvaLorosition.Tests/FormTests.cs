@@ -190,6 +190,48 @@ namespace BelvaLorosition.Tests
 			return calc;
 		}
 
+		/// <summary>
+		/// A man on a fresh database with one measurement: 180 cm, 80 kg, R 500, Xc 55.
+		/// </summary>
+		private static PatientInfo oneMeasurementOf180cm80kg()
+		{
+			TestDatabase.Fresh();
+			return BusinessLogicTests.NewPatient("Messung", SexEnum.Male, BusinessLogicTests.NewMeasure(new DateTime(2024, 3, 10, 9, 0, 0), 80, 500, 55));
+		}
+
+		[Fact]
+		public void CompartmentPiesShowSharesOfTheFatFreeMass()
+		{
+			var form = new Form { Size = new System.Drawing.Size(900, 700) };
+			UserCalc calc = measurementsOn(form, oneMeasurementOf180cm80kg());
+			((TabControl)calc.Controls.Find("tabControl1", true).Single()).SelectedTab = (TabPage)calc.Controls.Find("uiPageKompartiment", true).Single();
+
+			ControlLibrary.UcTCM measured = (ControlLibrary.UcTCM)calc.Controls.Find("ucTCM1", true).Single();
+			Assert.Equal("40.6/59.4", string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F1}/{1:F1}", measured.Ecm, measured.Bcm));
+			ControlLibrary.UcTCM reference = (ControlLibrary.UcTCM)calc.Controls.Find("uiReferenceTCM", true).Single();
+			Assert.Equal(100 / (1 + reference.EcmDivBcm), reference.Bcm, 6);
+			Assert.Equal(100, reference.Ecm + reference.Bcm, 6);
+			form.Close();
+		}
+
+		[Fact]
+		public void GroupDiagramListsTheAnalysisGroupsThereAreWhenShown()
+		{
+			var form = new Form { Size = new System.Drawing.Size(900, 700) };
+			UserCalc calc = measurementsOn(form, oneMeasurementOf180cm80kg());
+			TabControl tabs = (TabControl)calc.Controls.Find("tabControl1", true).Single();
+			TabPage grd = (TabPage)calc.Controls.Find("uxPageGRD", true).Single();
+			tabs.SelectedTab = grd;
+			tabs.SelectedIndex = 0;
+
+			// A group imported while the program runs.
+			AnalysisGroupManager.Create(new AnalysisGroupInfo { Name = "Neu", IsActive = true, Center = new Vector(300, 40), StdDev = new Vector(30, 5), Radius50 = new Vector(35, 6), Radius75 = new Vector(50, 8), Radius95 = new Vector(75, 12), N = 20 });
+			tabs.SelectedTab = grd;
+			ToolStripComboBox groups = (ToolStripComboBox)descendants(grd).OfType<ToolStrip>().Single().Items["uxTbGrdAnalysisGroups"];
+			Assert.Equal(new[] { "Neu" }, groups.Items.Cast<AnalysisGroupInfo>().Select(g => g.Name));
+			form.Close();
+		}
+
 		[Fact]
 		public void DialysisSessionChartShowsTheMeasurementWithItsPartner()
 		{

@@ -56,6 +56,25 @@ namespace BelvaLorosition.Tests
 			Assert.Equal(64, stored.Gewicht);
 			Assert.True(stored.Fm > 0 && stored.Fm < 64);
 			Assert.Equal(168, PatientManager.GetPatientById(patient.PATIENT_ID).ST_GROESSE);
+			// Without the Correction licence the list and the reports show the standard figures.
+			Assert.Equal(new[] { stored.Fm, stored.Ffm, stored.FmPercent, stored.FfmPercent, stored.Ffm_Fm }.Select(v => v.ToString("N1")),
+				new[] { "FM", "FFM", "FMPERCENT", "FFMPERCENT", "FFM_FM" }.Select(field => BelvaLor.Classes.TableHelper.GetValueAsStringFromName(field, stored, 1, null)));
+		}
+
+		[Fact]
+		public void MeasurementsAndPatientsCountForTheUserWorking()
+		{
+			TestDatabase.Fresh();
+			SettingsControler.Instance.Settings.MeterType = "None";
+			IssuerInfo clara = new IssuerInfo("Clara", string.Empty, 0, 1, 0);
+			clara.Issuer_key = new IssuerManager().Create(clara);
+			BelvaLor.Controler.ApplicationControler.ApplicationSettings.Issuer = clara;
+			PatientInfo patient = BusinessLogicTests.NewPatient("Claras", SexEnum.Female);
+			using (NewMeasureForm form = newMeasure(patient))
+				typeInAndSave(form, "168", "64", "560", "58");
+			BelvaLor.BusinessLogic.IssuerController.ChangeToDefaultIssuer();
+			Assert.Equal(1, new IssuerManager().GetMeasureCount(clara));
+			Assert.Equal(clara.Issuer_key, PatientManager.GetPatientById(patient.PATIENT_ID).Issuer_fkey);
 		}
 
 		[Fact]
@@ -73,18 +92,35 @@ namespace BelvaLorosition.Tests
 			Assert.Null(MeasureManager.GetLastMeasurement(patient.PATIENT_ID));
 		}
 
-		[Fact]
-		public void MeasurementFromTheEmulatedMeterIsStored()
+		/// <summary>
+		/// A new patient measured with the emulated meter. The emulator reads its answers relative
+		/// to the program's folder, as the program starts.
+		/// </summary>
+		private static PatientInfo measuredWithTheEmulator(string name, Action<NewMeasureForm> measure)
 		{
 			TestDatabase.Fresh();
 			SettingsControler.Instance.Settings.ComPort = BelvaLor.Devices.CommHelper.EMULATOR_PORT;
 			SettingsControler.Instance.Settings.MeterType = "BiacorpusRX4000";
 			SettingsControler.Instance.Settings.MeterAutomaticSearch = false;
-			PatientInfo patient = BusinessLogicTests.NewPatient("Gemessen", SexEnum.Male);
+			PatientInfo patient = BusinessLogicTests.NewPatient(name, SexEnum.Male);
 			string directory = Environment.CurrentDirectory;
-			// The emulator reads its answers relative to the program's folder, as the program starts.
 			Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
-			using (NewMeasureForm form = newMeasure(patient))
+			try
+			{
+				using (NewMeasureForm form = newMeasure(patient))
+					measure(form);
+			}
+			finally
+			{
+				Environment.CurrentDirectory = directory;
+			}
+			return patient;
+		}
+
+		[Fact]
+		public void MeasurementFromTheEmulatedMeterIsStored()
+		{
+			PatientInfo patient = measuredWithTheEmulator("Gemessen", form =>
 			{
 				find(form, "uxHeight").Text = "180";
 				find(form, "uxWeight").Text = "80";
@@ -99,9 +135,22 @@ namespace BelvaLorosition.Tests
 					find(form, "uxRz" + channel).Text = find(form, "uxXc" + channel).Text = string.Empty;
 				((Button)find(form, "uxSave")).PerformClick();
 				Assert.Equal(DialogResult.OK, form.DialogResult);
-			}
-			Environment.CurrentDirectory = directory;
+			});
 			Assert.Equal(850, MeasureManager.GetLastMeasurement(patient.PATIENT_ID).RzRARB);
+		}
+
+		[Fact]
+		public void SpectralMeasurementFromTheEmulatedMeterIsStoredWithTheMeasurement()
+		{
+			PatientInfo patient = measuredWithTheEmulator("Spektral", form =>
+			{
+				((Button)find(form, "uxCheckSpectral")).PerformClick();
+				typeInAndSave(form, "180", "80", "500", "50");
+				Assert.Equal(DialogResult.OK, form.DialogResult);
+			});
+			SMeasureInfo spectral = SMeasureManager.List(patient.PATIENT_ID).Cast<SMeasureInfo>().Single();
+			Assert.NotEmpty(spectral.SValues);
+			Assert.Equal(MeasureManager.GetLastMeasurement(patient.PATIENT_ID).Datum, spectral.SmeasureDate);
 		}
 	}
 }

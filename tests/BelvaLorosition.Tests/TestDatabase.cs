@@ -7,7 +7,8 @@ using Xunit;
 namespace BelvaLorosition.Tests
 {
 	/// <summary>
-	/// A fresh copy of the build's empty belvalor.mdb, with the program's data helpers pointed at it.
+	/// A fresh copy of the build's empty belvalor.mdb, with the program's data helpers pointed at it
+	/// and its default user working.
 	/// </summary>
 	static class TestDatabase
 	{
@@ -17,6 +18,8 @@ namespace BelvaLorosition.Tests
 			string file = Path.Combine(Path.GetTempPath(), "belvalor-" + Guid.NewGuid() + ".mdb");
 			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "belvalor.mdb"), file);
 			BelvaLor.Program.UseDatabase(ConnectionString(file));
+			// The default user works, as at the program's start.
+			BelvaLor.BusinessLogic.IssuerController.ChangeToDefaultIssuer();
 			return file;
 		}
 

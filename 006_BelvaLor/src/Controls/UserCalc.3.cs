@@ -121,8 +121,25 @@ namespace BelvaLor.Controls
 
 		private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
 		{
+			if (uxPageGRD == tabControl1.SelectedTab)
+				fillAnalysisGroups();
 			if (!_isTabControl1InUpdate)
 				refreshMeasureData();
+		}
+
+		/// <summary>
+		/// The analysis groups there are, for the group diagram; the one chosen stays chosen.
+		/// </summary>
+		private void fillAnalysisGroups()
+		{
+			string chosen = (uxTbGrdAnalysisGroups.SelectedItem as AnalysisGroupInfo)?.Name;
+			uxTbGrdAnalysisGroups.Items.Clear();
+			foreach (AnalysisGroupInfo group in AnalysisGroupManager.List())
+			{
+				uxTbGrdAnalysisGroups.Items.Add(group);
+				if (group.Name == chosen)
+					uxTbGrdAnalysisGroups.SelectedItem = group;
+			}
 		}
 
 		private void uxSessions_SelectedIndexChanged(object sender, EventArgs e)
@@ -141,8 +158,7 @@ namespace BelvaLor.Controls
 		{
 			resetCrde();
 			uxTbGrdAnalysisGroups.ComboBox.DisplayMember = "Name";
-			foreach (AnalysisGroupInfo group in AnalysisGroupManager.List())
-				uxTbGrdAnalysisGroups.Items.Add(group);
+			fillAnalysisGroups();
 			setQrSize(SettingsControler.Instance.Settings.QrSize);
 			trackBar1.Value = Math.Max(trackBar1.Minimum, Math.Min(trackBar1.Maximum, SettingsControler.Instance.Settings.QrSize));
 		}
@@ -268,15 +284,16 @@ namespace BelvaLor.Controls
 		private void refreshPie()
 		{
 			ucTCM1.HeaderText = _lastMeasure.Datum.ToShortDateString();
-			ucTCM1.Bcm = _lastMeasure.BcmPercent;
-			ucTCM1.Ecm = _lastMeasure.EcmPercent;
+			// ECM and BCM as shares of the fat-free mass.
+			ucTCM1.Bcm = 100 / (1 + _lastMeasure.EcmDivBcm);
+			ucTCM1.Ecm = 100 - ucTCM1.Bcm;
 			ucTCM1.EcmDivBcm = _lastMeasure.EcmDivBcm;
 			ucTCM1.Fm = _lastMeasure.FmPercent;
 		}
 
 		/// <summary>
 		/// The reference compartments: the middle of the healthy fat share for sex and age, and
-		/// the median ECM/BCM ratio.
+		/// the median ECM/BCM ratio (ECM and BCM as shares of the fat-free mass).
 		/// </summary>
 		private void refreshReferencePie()
 		{
@@ -285,8 +302,8 @@ namespace BelvaLor.Controls
 			double ecmDivBcm = BusinessLogic.Percentile.EcmDivBcm.GetP50(sex, _lastMeasure.Age);
 			uiReferenceTCM.Fm = fm;
 			uiReferenceTCM.EcmDivBcm = ecmDivBcm;
-			uiReferenceTCM.Bcm = (100 - fm) / (1 + ecmDivBcm);
-			uiReferenceTCM.Ecm = 100 - fm - uiReferenceTCM.Bcm;
+			uiReferenceTCM.Bcm = 100 / (1 + ecmDivBcm);
+			uiReferenceTCM.Ecm = 100 - uiReferenceTCM.Bcm;
 		}
 
 		private void loadPatientIIntoTargetWeightControl()

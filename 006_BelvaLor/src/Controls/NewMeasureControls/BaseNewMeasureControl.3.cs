@@ -224,7 +224,18 @@ namespace BelvaLor.Controls.NewMeasureControls
 			if (EditState.Edit == _editState)
 				provider.Update(measure);
 			else
+			{
+				measure.Issuer_fkey = Controler.ApplicationControler.ApplicationSettings.Issuer.Issuer_key;
 				provider.Create(_patientInfo, measure);
+				// The spectral reading of the meter is stored with it.
+				if (_sMeasure != null)
+				{
+					_sMeasure.SmeasureDate = measure.Datum;
+					_sMeasure.Weight = measure.Gewicht;
+					_sMeasure.Height = measure.Groesse;
+					SMeasureManager.Create(_patientInfo, _sMeasure);
+				}
+			}
 			_actualMeasure = measure;
 			_actualSession = measure.Sitzung_Nr;
 			double targetWeight = uxTargetWeight.Text.ToDouble();
