@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BelvaLor.Backup;
@@ -52,6 +53,10 @@ namespace BelvaLor
 					item("XlsImport", () => import(new Importer.XlsImportForm(_talm))), item("DialyseImport", () => import(new Importer.DialysisXlsImportForm(_talm))),
 					item("AnalysedatenbankImport", () => import(new Importer.AnalyisImport.AnalysisDbImporterForm(_talm))),
 					item("AnalyseExcelImport", () => import(new Importer.AnalyisImport.AnalysisExcelImportForm(_talm))),
+					new ToolStripSeparator(), item("Xml", () => export(ExportModeEnum.Xml)), item("Xls", () => export(ExportModeEnum.Xls)),
+					item("XlsPatient", () => export(ExportModeEnum.XlsPatient)), item("XlsPatients", () => export(ExportModeEnum.XlsPatients)),
+					item("XlsGroup", () => export(ExportModeEnum.XlsGroup)), item("XlsDialysis", () => export(ExportModeEnum.XlsDialysis)),
+					item("XlsAddresses", () => export(ExportModeEnum.XlsAddresses)), item("XlsAddressesGroup", () => export(ExportModeEnum.XlsAddressesGroup)),
 					new ToolStripSeparator(), item("Synchronisieren", sync), item("Dateisynchronisation", fileSync),
 					new ToolStripSeparator(), item("Beenden", Close)),
 				menu("Patient", item("PatientVerschieben", movePatient), item("Anamnese", () => patientForm(new AnamneseForm(), f => f.LoadPatient(_details.Patient))),
@@ -63,7 +68,7 @@ namespace BelvaLor
 					new ToolStripSeparator(), item("Analysedatenbank", () => showDialog(new ChooseAnalysisDbForm(_talm))),
 					item("AnalysegruppeImportieren", () => showDialog(new ImportAnalysisGroupForm())), item("Nomogrammdatei", () => showDialog(new NomogramFileForm())),
 					item("Protokoll", showTrace)),
-				menu("Hilfe", item("Info", () => showDialog(new AboutForm(_talm))), item("LizenzBestellen", orderLicense))
+				menu("Hilfe", item("Info", () => showDialog(new AboutForm(_talm))), item("LizenzBestellen", orderLicense), item("LizenzEingeben", enterLicense))
 			});
 			Controls.Add(split);
 			Controls.Add(_menu);
@@ -314,11 +319,102 @@ namespace BelvaLor
 			}
 		}
 
+		/// <summary>
+		/// The category selected in the tree, else the root.
+		/// </summary>
+		private CategoryInfo selectedCategory()
+		{
+			return _tree.SelectedNode is CategoryNode node ? node.CategoryInfo
+				: BusinessLogic.CategoryManager.Get(CategoryHelper.GetGuid(CategoryType.Patientlist));
+		}
+
 		private void statistics()
 		{
-			CategoryInfo category = _tree.SelectedNode is CategoryNode node ? node.CategoryInfo
-				: BusinessLogic.CategoryManager.Get(CategoryHelper.GetGuid(CategoryType.Patientlist));
-			showDialog(new StatisticForm(_talm, category));
+			showDialog(new StatisticForm(_talm, selectedCategory()));
+		}
+
+		/// <summary>
+		/// Exports in the format chosen: XML, the patient shown, into the export folder of the
+		/// options; the spreadsheets into the file asked for, of the patient shown (XlsPatient), the
+		/// category selected in the tree (XlsGroup, XlsAddressesGroup) or all patients.
+		/// </summary>
+		private void export(ExportModeEnum mode)
+		{
+			Setting settings = SettingsControler.Instance.Settings;
+			PatientInfo patient = _details.Patient == null || _details.Patient.PATIENT_ID == Guid.Empty ? null : BusinessLogic.PatientManager.GetPatientById(_details.Patient.PATIENT_ID);
+			if (patient == null && (ExportModeEnum.Xml == mode || ExportModeEnum.XlsPatient == mode))
+				return;
+			string file;
+			if (ExportModeEnum.Xml == mode)
+				file = Path.Combine(settings.ExportPath, string.Format("{0}_{1}_{2:yyyy-MM-dd}.xml", patient.NAME, patient.VORNAME, patient.GEB_DATUM));
+			else
+				using (SaveFileDialog dialog = new SaveFileDialog { Filter = "Excel (*.xls)|*.xls" })
+				{
+					if (DialogResult.OK != dialog.ShowDialog(this))
+						return;
+					file = dialog.FileName;
+				}
+			try
+			{
+				Exchange.BaseExporter exporter = null;
+				switch (mode)
+				{
+					case ExportModeEnum.Xml:
+						new Exchange.XmlWorker(settings.CalculateSegmentalMeasureWithSun, file, settings.DefaultPrintLanguage).SavePatient(patient);
+						break;
+					case ExportModeEnum.XlsGroup:
+						MVC.Usecases.UsecaseExportGroup usecase = new MVC.Usecases.UsecaseExportGroup();
+						usecase.InitExport(BusinessLogic.PatientManager.List(selectedCategory().Category_PK, true), file, false, settings.CalculateSegmentalMeasureWithSun);
+						execute(usecase);
+						break;
+					case ExportModeEnum.XlsDialysis:
+						exporter = new Exchange.ExcelDialysisExporter(file);
+						break;
+					case ExportModeEnum.XlsAddresses:
+					case ExportModeEnum.XlsAddressesGroup:
+						exporter = new Exchange.ExcelAddressExporter(file);
+						break;
+					default:
+						exporter = new Exchange.ExcelExporter(file, settings.CalculateSegmentalMeasureWithSun);
+						break;
+				}
+				if (exporter != null)
+				{
+					File.Delete(file);
+					if (ExportModeEnum.XlsPatient == mode)
+						exporter.LoadExportPatients(new PatientsCollection { patient });
+					else if (ExportModeEnum.XlsAddressesGroup == mode)
+						exporter.LoadExportPatientsFromGroup(selectedCategory());
+					else
+						exporter.LoadExportPatients();
+					exporter.StartExport();
+				}
+				FormHelper.ShowInfo(this, getText("ExportBeendet"));
+			}
+			catch (Exception exc)
+			{
+				FormHelper.ShowError(this, exc.Message);
+			}
+		}
+
+		/// <summary>
+		/// Runs a use case; the error it reports is thrown on, to be shown as the other jobs show theirs.
+		/// </summary>
+		private static void execute(MVC.Usecase usecase)
+		{
+			Exception failure = null;
+			MVC.Usecase.ShowExceptionEventHandler fail = exc => failure = exc;
+			MVC.Usecase.OnShowException += fail;
+			try
+			{
+				usecase.Execute();
+			}
+			finally
+			{
+				MVC.Usecase.OnShowException -= fail;
+			}
+			if (failure != null)
+				throw failure;
 		}
 
 		private void orderLicense()
@@ -327,6 +423,25 @@ namespace BelvaLor
 			{
 				form.LoadInfo(FormHelper.AppVer, BusinessLogic.Calculation.Utils.IsCorrectionRegistered());
 				form.ShowDialog(this);
+			}
+		}
+
+		/// <summary>
+		/// Takes a licence key (written to the key file, the licence read again) and tells whether
+		/// the licence in force is still the demo.
+		/// </summary>
+		private void enterLicense()
+		{
+			using (InputForm form = new InputForm(_talm))
+			{
+				form.uiMessage.Text = getText("LizenzEingeben");
+				form.uiInputDescription.Text = getText("Lizenzschluessel");
+				if (DialogResult.OK != form.ShowDialog(this) || 0 == form.uiInputBox.Text.Trim().Length)
+					return;
+				if (1 != new LicenseHelper().Import(form.uiInputBox.Text.Trim(), Application.ProductVersion))
+					FormHelper.ShowError(this, getText("LizenzNichtGespeichert"));
+				else
+					FormHelper.ShowInfo(this, getText(Licensing.LicenseController.Licenser.LicenseData.IsDemo ? "LizenzDemo" : "LizenzGueltig"));
 			}
 		}
 

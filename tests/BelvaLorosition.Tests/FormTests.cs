@@ -489,5 +489,98 @@ namespace BelvaLorosition.Tests
 			Assert.Contains(FormHelper.C_APP_NAME, shown);
 			form.Close();
 		}
+
+		/// <summary>
+		/// Answers what a job of the main window opens: a file dialog with the file given, an
+		/// input with the text given, any other window with OK.
+		/// </summary>
+		private static void answer(Form main, Action job, string file = null, string input = null)
+		{
+			using (var timer = new Timer { Interval = 200 })
+			{
+				timer.Tick += (sender, e) =>
+				{
+					foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != main).ToArray())
+					{
+						Control[] controls = descendants(open).ToArray();
+						ComboBox fileName = controls.OfType<ComboBox>().FirstOrDefault(c => ComboBoxStyle.DropDown == c.DropDownStyle);
+						if (fileName != null && file != null)
+						{
+							fileName.Text = file;
+							controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+						}
+						else if (open is BelvaLor.BaseForms.InputForm form)
+						{
+							form.uiInputBox.Text = input;
+							form.uiOK.PerformClick();
+						}
+						else
+							open.DialogResult = DialogResult.OK;
+					}
+				};
+				timer.Start();
+				job();
+			}
+		}
+
+		[Theory]
+		[InlineData("Xml", null, "Muster")]
+		[InlineData("Xls", "Patienten", "Anders,Muster")]
+		[InlineData("XlsPatient", "Patienten", "Muster")]
+		[InlineData("XlsPatients", "Patienten", "Anders,Muster")]
+		[InlineData("XlsGroup", "Patienten", "Muster")]
+		[InlineData("XlsDialysis", "list", "Anders,Muster")]
+		[InlineData("XlsAddresses", "list", "Anders,Muster")]
+		[InlineData("XlsAddressesGroup", "list", "Muster")]
+		public void FileMenuExportsThePatientShownTheCategoryChosenOrAll(string entry, string sheet, string names)
+		{
+			Guid praxis = freshWithPraxis(), klinik = Guid.NewGuid();
+			CategoryManager.Create(new CategoryInfo("Klinik", "", klinik, Category.ROOT_PK, false));
+			foreach (var patient in new[] { ("Muster", praxis), ("Anders", klinik) })
+				new BelvaLor.DataAccess.PatientDataProvider().UpdateCategory(new[] { BusinessLogicTests.NewPatient(patient.Item1, SexEnum.Male, BusinessLogicTests.NewMeasure(new DateTime(2024, 3, 10, 9, 0, 0), 80, 500, 55)).PATIENT_ID }, patient.Item2);
+			string folder = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString())).FullName;
+			SettingsControler.Instance.Settings.ExportPath = folder;
+			string file = System.IO.Path.Combine(folder, "export.xls");
+			using (BelvaLor.MForm main = showMainWindow())
+			{
+				// The patient shown is Muster, the category chosen Praxis.
+				TreeControlSync tree = descendants(main).OfType<TreeControlSync>().Single();
+				CategoryNode category = tree.Nodes.OfType<CategoryNode>().Single(n => n.Text == "Praxis");
+				tree.ExpandSync(category);
+				tree.SelectedNode = category.Nodes.OfType<PatientNode>().Single();
+				tree.SelectedNode = category;
+				answer(main, () => menuItem(main, "Datei", entry).PerformClick(), file);
+			}
+			SettingsControler.Instance.Settings.ExportPath = SettingDefaults.ExportPath;
+
+			System.Collections.Generic.IEnumerable<string> exported = new[] { "Anders", "Muster" };
+			if (null == sheet)
+				exported = exported.Where(System.IO.File.ReadAllText(System.IO.Directory.GetFiles(folder, "*.xml").Single()).Contains);
+			else
+			{
+				var client = new BelvaLor.Core.MicrosoftExcelClient(file);
+				client.OpenConnection();
+				exported = client.ReadForSpecificQuery("SELECT * FROM [" + sheet + "$]").Rows.Cast<System.Data.DataRow>().Select(row => (string)row["name"]).Distinct().OrderBy(n => n);
+			}
+			Assert.Equal(names, string.Join(",", exported));
+		}
+
+		[Fact]
+		public void LicenceKeyIsStoredAndTheDemoStays()
+		{
+			TestDatabase.Fresh();
+			string keyFile = BelvaLor.Controler.ApplicationControler.ApplicationSettings.LicenceFile;
+			try
+			{
+				using (BelvaLor.MForm main = showMainWindow())
+					answer(main, () => menuItem(main, "Hilfe", "LizenzEingeben").PerformClick(), input: "ABCD-EFGH-1234");
+				Assert.Equal("ABCD-EFGH-1234", System.IO.File.ReadAllText(keyFile));
+				Assert.True(BelvaLor.Licensing.LicenseController.Licenser.LicenseData.IsDemo);
+			}
+			finally
+			{
+				System.IO.File.Delete(keyFile);
+			}
+		}
 	}
 }
