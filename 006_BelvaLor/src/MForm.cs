@@ -281,7 +281,8 @@ namespace BelvaLor
 		}
 
 		/// <summary>
-		/// The sync with another database file of the program, both ways.
+		/// The sync with another database file of the program, both ways, from the last file sync
+		/// on; it says when it is done.
 		/// </summary>
 		private void fileSync()
 		{
@@ -293,6 +294,8 @@ namespace BelvaLor
 				try
 				{
 					controller.DoSync();
+					SettingsControler.Instance.Settings.LastSyncFile = DateTime.Now.Ticks.ToString();
+					FormHelper.ShowInfo(this, getText("SyncBeendet"));
 					resolveConflicts(controller.SyncFailures, conflicts => conflicts.Init(DateTime.Now, dialog.FileName, FileSyncDirectionEnum.Bidirectional));
 				}
 				catch (Exception exc)

@@ -126,6 +126,10 @@ namespace BelvaLor.Utils
 				return DateTime.MinValue;
 			if (value is DateTime)
 				return (DateTime)value;
+			// A spreadsheet's date or time as a number: days since 1899-12-30, the time of day as
+			// their fraction.
+			if (value is double && (double)value > -657435.0 && (double)value < 2958466.0)
+				return DateTime.FromOADate((double)value);
 
 			DateTime result;
 			if (DateTime.TryParse(value.ToString(), CultureInfo.CurrentCulture, DateTimeStyles.None, out result)

@@ -149,14 +149,19 @@ namespace BelvaLorosition.Tests
 			{
 				new object[] { "zeitpunkt", "Name", "Vorname", "Geb.-Dat", "Geschlecht", "Größe (cm)", "Gewicht (kg)", "Filtratmenge Steps(ml)", "Datum/Uhrzeit", "rz", "xc", "rz-ff", "xc-ff" },
 				new object[] { "", "Header", "", "", "", "", "", "", "", "", "", "", "" },
-				new object[] { 1, "Meier", "Jörg", new DateTime(1970, 3, 15), "M", 180, 82, 2000, new DateTime(2024, 5, 2, 7, 0, 0), 480, 55, 0, 0 }
+				new object[] { 1, "Meier", "Jörg", new DateTime(1970, 3, 15), "M", 180, 82, 2000, new DateTime(2024, 5, 2, 7, 0, 0), 480, 55, 0, 0 },
+				new object[] { 1, "Ohne", "Geburtstag", null, "W", 170, 60, 0, new DateTime(2024, 5, 2, 8, 0, 0), 500, 50, 0, 0 }
 			}));
 
-			ImportTests.ImportThrough(new BelvaLor.Importer.DialysisXlsImportForm(null), file);
+			var form = new BelvaLor.Importer.DialysisXlsImportForm(null);
+			using (FormTests.answering(form, System.Windows.Forms.DialogResult.OK))
+				ImportTests.ImportThrough(form, file);
 
 			MeasureInfo measure = lastMeasureOf("Meier");
 			Assert.Equal(82, measure.Gewicht);
 			Assert.Equal(480, measure.RzRARB);
+			// The bad row is among the errors the import frame shows.
+			Assert.Contains("Ohne, Geburtstag", (string)form.Importer.ErrorList.Cast<object>().Single());
 		}
 
 		[Fact]
@@ -173,7 +178,8 @@ namespace BelvaLorosition.Tests
 				("Messergebnis", new[]
 				{
 					new object[] { "NP Nr.", "Datum", "Uhrzeit", "Gewicht", "Große", "Widerstand50", "Reaktanz50" },
-					new object[] { 3, new DateTime(2024, 5, 2), "09:30", 80, 1.8, 500, 60 }
+					// The time as the day's fraction, as a spreadsheet keeps it.
+					new object[] { 3, new DateTime(2024, 5, 2), 9.5 / 24, 80, 1.8, 500, 60 }
 				}));
 
 			FremdExcelImporter importer = new FremdExcelImporter(false, file, "de-DE");
@@ -183,6 +189,30 @@ namespace BelvaLorosition.Tests
 			MeasureInfo measure = lastMeasureOf("Meier");
 			Assert.Equal(500, measure.RzRARB);
 			Assert.Equal(59.971, measure.Ffm, 3);
+			Assert.Equal(new DateTime(2024, 5, 2, 9, 30, 0), measure.Datum);
+		}
+
+		[Fact]
+		public void AnalysisExcelImportLeavesItsDialogUnlockedAfterAFailure()
+		{
+			TestDatabase.Fresh();
+			string analysis = ExchangeTests.TempFile("analyse.db", null, Encoding.ASCII), before = BelvaLor.Kernel.Settings.SettingsControler.Instance.Settings.AnalysisDbPathName;
+			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "analysis.dat"), analysis);
+			BelvaLor.Kernel.Settings.SettingsControler.Instance.Settings.AnalysisDbPathName = analysis;
+			string file = Workbook("fremdformat.xls", ("Blatt", new[] { new object[] { "a", "b" }, new object[] { 1, 2 } }));
+			var form = new BelvaLor.Importer.AnalyisImport.AnalysisExcelImportForm(null);
+			System.Windows.Forms.Control[] controls;
+			using (FormTests.answering(form, System.Windows.Forms.DialogResult.OK))
+			{
+				form.Show();
+				controls = form.Controls.Cast<System.Windows.Forms.Control>().ToArray();
+				DialogTests.find(form, "uiDBPath").Text = file;
+				DialogTests.find(form, "uxCountries").Text = "D";
+				DialogTests.find(form, "uxMeterType").Text = "BIA";
+				((System.Windows.Forms.Button)DialogTests.find(form, "uiStartImport")).PerformClick();
+			}
+			BelvaLor.Kernel.Settings.SettingsControler.Instance.Settings.AnalysisDbPathName = before;
+			Assert.All(controls, control => Assert.True(control.Enabled, control.Name));
 		}
 
 		[Fact]

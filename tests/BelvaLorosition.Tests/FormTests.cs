@@ -348,7 +348,7 @@ namespace BelvaLorosition.Tests
 		/// <summary>
 		/// The main window, shown without the birthday reminder.
 		/// </summary>
-		private static BelvaLor.MForm showMainWindow()
+		internal static BelvaLor.MForm showMainWindow()
 		{
 			SettingsControler.Instance.Settings.RemindBirthdays = false;
 			var main = new BelvaLor.MForm(null);
@@ -356,7 +356,7 @@ namespace BelvaLorosition.Tests
 			return main;
 		}
 
-		private static ToolStripItem menuItem(Form main, string menu, string item)
+		internal static ToolStripItem menuItem(Form main, string menu, string item)
 		{
 			return ((ToolStripMenuItem)main.MainMenuStrip.Items[menu]).DropDownItems[item];
 		}
@@ -365,7 +365,7 @@ namespace BelvaLorosition.Tests
 		/// Answers each window the job opens besides the main window with the result given, until
 		/// disposed.
 		/// </summary>
-		private static Timer answering(Form main, DialogResult result)
+		internal static Timer answering(Form main, DialogResult result)
 		{
 			var timer = new Timer { Interval = 200 };
 			timer.Tick += (sender, e) =>
@@ -494,7 +494,7 @@ namespace BelvaLorosition.Tests
 		/// Answers what a job of the main window opens: a file dialog with the file given, an
 		/// input with the text given, any other window with OK.
 		/// </summary>
-		private static void answer(Form main, Action job, string file = null, string input = null)
+		internal static void answer(Form main, Action job, string file = null, string input = null)
 		{
 			using (var timer = new Timer { Interval = 200 })
 			{
@@ -507,7 +507,7 @@ namespace BelvaLorosition.Tests
 						if (fileName != null && file != null)
 						{
 							fileName.Text = file;
-							controls.OfType<Button>().Single(b => b.Text == "Save").PerformClick();
+							controls.OfType<Button>().Single(b => b.Text == "Save" || b.Text == "Open").PerformClick();
 						}
 						else if (open is BelvaLor.BaseForms.InputForm form)
 						{

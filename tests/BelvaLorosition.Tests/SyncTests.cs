@@ -47,6 +47,7 @@ namespace BelvaLorosition.Tests
 		{
 			TestDatabase.Fresh();
 			SettingsControler.Instance.Settings.LastSync = new DateTime(1980, 1, 1).Ticks;
+			SettingsControler.Instance.Settings.LastSyncFile = null;
 		}
 
 		private static PatientInfo local(string name)
@@ -111,6 +112,67 @@ namespace BelvaLorosition.Tests
 				Assert.Equal(1, second.GetRemotePatient(conflict.RemotePatient.PATIENT_ID).DELETED);
 				Assert.Equal(0, second.GetRemotePatient(own.PATIENT_ID).DELETED);
 			});
+		}
+
+		[Fact]
+		public void APatientTheOtherSideGaveUpIsNoConflict()
+		{
+			onServer(() =>
+			{
+				string first = TestDatabase.Fresh();
+				SettingsControler.Instance.Settings.LastSync = new DateTime(1980, 1, 1).Ticks;
+				BusinessLogicTests.NewPatient("Muster", SexEnum.Female);
+				new SyncControler(ADDRESS, FileSyncDirectionEnum.Bidirectional).DoSync();
+				// Times of change are kept to the second.
+				DateTime firstSynced = DateTime.Now.AddSeconds(-1);
+
+				// The second practice keeps the first one's patient and gives up its own.
+				practice();
+				BusinessLogicTests.NewPatient("Muster", SexEnum.Female);
+				SyncControler second = new SyncControler(ADDRESS, FileSyncDirectionEnum.Bidirectional);
+				second.DoSync();
+				SyncFailure conflict = second.SyncFailures.Single();
+				conflict.ResolutionType = SyncConflictResolveStatusEnum.Remote;
+				second.DoSync(conflict);
+
+				BelvaLor.Program.UseDatabase(TestDatabase.ConnectionString(first));
+				SettingsControler.Instance.Settings.LastSync = firstSynced.Ticks;
+				SyncControler again = new SyncControler(ADDRESS, FileSyncDirectionEnum.Bidirectional);
+				again.DoSync();
+				Assert.Empty(again.SyncFailures);
+			});
+		}
+
+		[Fact]
+		public void ConflictShowsTheMeasurementsTheLocalPatientHasNow()
+		{
+			TestDatabase.Fresh();
+			PatientInfo own = BusinessLogicTests.NewPatient("Muster", SexEnum.Female);
+			// Read by the sync before the measurement it received was stored.
+			SyncFailure conflict = new SyncFailure(PatientManager.GetPatientById(own.PATIENT_ID), new PatientInfo { NAME = "Muster", VORNAME = "Max", GEB_DATUM = own.GEB_DATUM });
+			new Measure().CreateMeasurement(own.PATIENT_ID, new DateTime(2024, 1, 10, 9, 0, 0), 60, 165, 58, 560, 1);
+			using (SyncConflictForm form = new SyncConflictForm(null))
+			{
+				form.LoadPatientToForm(conflict, FileSyncDirectionEnum.Bidirectional, 1);
+				Assert.EndsWith(": 1", DialogTests.find(form, "uxLocal").Text);
+			}
+		}
+
+		[Fact]
+		public void FileSyncOfTheMainWindowRunsFromTheLastFileSync()
+		{
+			string other = TestDatabase.Fresh();
+			practice();
+			BusinessLogicTests.NewPatient("Vorher", SexEnum.Male);
+			// A server sync after the patient's last change, and no file sync yet.
+			SettingsControler.Instance.Settings.LastSync = DateTime.Now.AddMinutes(1).Ticks;
+			SettingsControler.Instance.Settings.LastSyncFile = null;
+			long started = DateTime.Now.Ticks;
+			using (BelvaLor.MForm main = FormTests.showMainWindow())
+				FormTests.answer(main, () => FormTests.menuItem(main, "Datei", "Dateisynchronisation").PerformClick(), other);
+			Assert.True(started <= long.Parse(SettingsControler.Instance.Settings.LastSyncFile));
+			BelvaLor.Program.UseDatabase(TestDatabase.ConnectionString(other));
+			Assert.NotNull(local("Vorher"));
 		}
 
 		[Fact]

@@ -10,7 +10,7 @@ namespace BelvaLor.Exchange.Excel
 	/// Shared base for spreadsheet importers, holding cancellation, error collection and
 	/// target-weight calculation.
 	/// </summary>
-	public abstract class Importer : IDisposable
+	public abstract partial class Importer : IDisposable
 	{
 		/// <summary>
 		/// Parent category under which every import category is created.

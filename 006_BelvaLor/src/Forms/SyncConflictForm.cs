@@ -76,7 +76,7 @@ namespace BelvaLor.Forms
 
 		public void LoadPatientToForm(SyncFailure syncFailure, FileSyncDirectionEnum fileSyncDirection, int conflictCount)
 		{
-			uxLocal.Text = describe(syncFailure.LocalPatient, syncFailure.LocalPatient.ANZ_MESSUNG);
+			uxLocal.Text = describe(syncFailure.LocalPatient, new BusinessLogic.Measure().GetMeasurements(syncFailure.LocalPatient.PATIENT_ID).Count);
 			uxRemote.Text = describe(syncFailure.RemotePatient, syncFailure.RemoteMeasures.Count);
 			SyncConflictResolveStatusEnum chosen = SyncConflictResolveStatusEnum.UnResolved == syncFailure.ResolutionType ? SyncConflictResolveStatusEnum.Local : syncFailure.ResolutionType;
 			foreach (RadioButton choice in _choices)

@@ -1,5 +1,7 @@
 using BelvaLor.CALNEVIASync;
+using System;
 using BelvaLor.Definitions;
+using BelvaLor.Kernel.Settings;
 
 namespace BelvaLor.Controler.Sync
 {
@@ -16,6 +18,15 @@ namespace BelvaLor.Controler.Sync
 		public string TargetFile
 		{
 			get { return ServerAddress; }
+		}
+
+		/// <summary>
+		/// The time of the last file sync (LastSyncFile of the settings, in ticks); unset, the
+		/// beginning.
+		/// </summary>
+		protected override DateTime LastSync
+		{
+			get { return new DateTime(long.TryParse(SettingsControler.Instance.Settings.LastSyncFile, out long ticks) ? ticks : 0); }
 		}
 
 		protected override IWCFSyncService connect()

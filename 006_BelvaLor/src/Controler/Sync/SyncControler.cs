@@ -20,7 +20,8 @@ namespace BelvaLor.Controler.Sync
 	/// patients and measurements changed since the last sync are sent (unless only received) and
 	/// those the server changed are stored (unless only sent). A patient of the server with
 	/// another key than the local patient of the same name and birthday is not stored but becomes
-	/// a SyncFailure, synced once the user has decided how.
+	/// a SyncFailure, synced once the user has decided how; one the server gave up (deleted) is
+	/// stored as it is.
 	/// </summary>
 	public class SyncControler
 	{
@@ -83,7 +84,7 @@ namespace BelvaLor.Controler.Sync
 				{
 					PatientInfo remotePatient = new PatientInfo(row);
 					PatientInfo localPatient = PatientManager.GetPatientByNameBirthdate(remotePatient.NAME, remotePatient.VORNAME, remotePatient.GEB_DATUM, false);
-					if (localPatient == null || localPatient.PATIENT_ID == remotePatient.PATIENT_ID)
+					if (localPatient == null || localPatient.PATIENT_ID == remotePatient.PATIENT_ID || 0 != remotePatient.DELETED)
 						stored.ImportRow(row);
 					else
 					{
@@ -142,13 +143,21 @@ namespace BelvaLor.Controler.Sync
 		}
 
 		/// <summary>
+		/// The time of the last sync with the server (LastSync of the settings).
+		/// </summary>
+		protected virtual DateTime LastSync
+		{
+			get { return new DateTime(SettingsControler.Instance.Settings.LastSync); }
+		}
+
+		/// <summary>
 		/// Runs the sync on the program's database and the other side, with the time of the last
 		/// sync; the patients are read again afterwards.
 		/// </summary>
 		private void withBothSides(Action<SyncDatabase, IWCFSyncService, DateTime> sync)
 		{
 			using (OleDbConnection connection = OleDbStaticHelper.GetInstance().GetConnection())
-				sync(new SyncDatabase(connection), connect(), new DateTime(SettingsControler.Instance.Settings.LastSync));
+				sync(new SyncDatabase(connection), connect(), LastSync);
 			CacheController.ReloadCache();
 		}
 

@@ -160,7 +160,7 @@ namespace BelvaLor.Importer.AnalyisImport
                 }
                 finally
                 {
-                    lockControls(true);
+                    lockControls(false);
                 }
             }
             if (importResult)
