@@ -27,7 +27,8 @@ namespace BelvaLor
 	/// </summary>
 	public class MForm : BaseForm
 	{
-		private readonly TreeControlSync _tree = new TreeControlSync { Dock = DockStyle.Fill, ShowPatients = true };
+		private readonly TreeControlSync _tree = new TreeControlSync { Dock = DockStyle.Fill, ShowPatients = SettingsControler.Instance.Settings.PatientsInTree };
+		private readonly Timer _automaticImport = new Timer();
 		private readonly PatientDetails _details;
 		private readonly MenuStrip _menu = new MenuStrip();
 		private bool _isReloadingTree;
@@ -89,6 +90,9 @@ namespace BelvaLor
 						if (0 < reminder.GetPatientCount())
 							reminder.ShowDialog(this);
 			};
+			_automaticImport.Tick += (sender, e) => importFolder();
+			Shown += (sender, e) => startAutomaticImport();
+			Disposed += (sender, e) => _automaticImport.Dispose();
 			// Where requests from other systems are licensed, their folders are looked at every
 			// Hl7Intervall seconds: the HL7 requests are imported, the others counted.
 			if (settings.DoAutoImport && (Licensing.LicenseController.Licenser.IsGdt || Licensing.LicenseController.Licenser.IsHL7 || Licensing.LicenseController.Licenser.IsAppImport))
@@ -248,6 +252,7 @@ namespace BelvaLor
 			{
 				if (DialogResult.OK != form.ShowDialog(this))
 					return;
+				startAutomaticImport();
 				if (form.IsFormulaChanged)
 					using (RecalculationForm recalculation = new RecalculationForm(_talm, RecalcMode.All))
 						recalculation.ShowDialogAndStart();
@@ -265,6 +270,49 @@ namespace BelvaLor
 		private void import(Form form)
 		{
 			showDialog(form);
+			BusinessLogic.Controller.CacheController.ReloadCache();
+			reloadTree(CategoryHelper.GetGuid(CategoryType.Patientlist));
+		}
+
+		/// <summary>
+		/// While AutomaticImport is on, the patient files of its folder are imported every
+		/// AutomaticImportIntervall minutes, as the settings are now.
+		/// </summary>
+		private void startAutomaticImport()
+		{
+			Setting settings = SettingsControler.Instance.Settings;
+			_automaticImport.Interval = Math.Max(1, settings.AutomaticImportIntervall) * 60000;
+			_automaticImport.Enabled = settings.AutomaticImport;
+		}
+
+		/// <summary>
+		/// Imports the patient files (*.xml) of the automatic import folder as the XML import
+		/// does, into the category of the settings, and deletes them where asked; a file that
+		/// can't be read is logged and left.
+		/// </summary>
+		private void importFolder()
+		{
+			Setting settings = SettingsControler.Instance.Settings;
+			if (!Directory.Exists(settings.AutomaticImportPath))
+				return;
+			foreach (string file in Directory.GetFiles(settings.AutomaticImportPath, "*.xml"))
+			{
+				try
+				{
+					Exchange.XmlWorker worker = new Exchange.XmlWorker(settings.CalculateSegmentalMeasureWithSun, file, settings.DefaultPrintLanguage);
+					if (!worker.ReadPatient(Controler.ApplicationControler.ApplicationSettings.Issuer.Issuer_key))
+						continue;
+					CategoryInfo category = Guid.TryParse(settings.AutomaticImportCategory, out Guid id) ? BusinessLogic.CategoryManager.Get(id) : null;
+					if (category != null)
+						new Controler.PatientControler(_talm).Move(new PatientsCollection { worker.ImportedPatient }, category);
+					if (settings.AutomaticImportDeleteImportfile)
+						File.Delete(file);
+				}
+				catch (Exception exc)
+				{
+					Core.Logging.Logger.Instance.Write("automatic import " + file, exc);
+				}
+			}
 			BusinessLogic.Controller.CacheController.ReloadCache();
 			reloadTree(CategoryHelper.GetGuid(CategoryType.Patientlist));
 		}

@@ -582,5 +582,108 @@ namespace BelvaLorosition.Tests
 				System.IO.File.Delete(keyFile);
 			}
 		}
+
+		[Fact]
+		public void PatientIsRefusedWithoutTheDetailsTheOptionsRequire()
+		{
+			Guid praxis = freshWithPraxis();
+			SettingsControler.Instance.Settings.EmailRequired = SettingsControler.Instance.Settings.VersicherungsNrRequired = true;
+			try
+			{
+				var form = new Form();
+				var info = new UserInfo(null) { Dock = DockStyle.Fill };
+				form.Controls.Add(info);
+				form.Show();
+				info.LoadPatient(new PatientInfo { GRUPPE_ID = praxis, PRINT_LANG = "de-DE" });
+				info.Controls.Find("uxName", true).Single().Text = "Pflicht";
+				foreach (string field in new[] { "uxEmail", "uxVersicherungsNr", null })
+				{
+					using (answering(form, DialogResult.OK))
+						Assert.Equal(null == field, info.Save());
+					if (field != null)
+						info.Controls.Find(field, true).Single().Text = field + "-1";
+				}
+				Assert.Equal("uxVersicherungsNr-1", PatientManager.List(praxis).Cast<PatientInfo>().Single().VersicherungsNr);
+				form.Close();
+			}
+			finally
+			{
+				SettingsControler.Instance.Settings.EmailRequired = SettingsControler.Instance.Settings.VersicherungsNrRequired = false;
+			}
+		}
+
+		[Fact]
+		public void TreeListsNoPatientsWhereTheSettingsSaySo()
+		{
+			Guid praxis = freshWithPraxis();
+			patientBornOn("Muster", new DateTime(1970, 1, 1), praxis);
+			SettingsControler.Instance.Settings.PatientsInTree = false;
+			try
+			{
+				using (BelvaLor.MForm main = showMainWindow())
+				{
+					TreeControlSync tree = descendants(main).OfType<TreeControlSync>().Single();
+					CategoryNode category = tree.Nodes.OfType<CategoryNode>().Single(n => n.Text == "Praxis");
+					tree.ExpandSync(category);
+					Assert.Empty(category.Nodes.OfType<PatientNode>());
+				}
+			}
+			finally
+			{
+				SettingsControler.Instance.Settings.PatientsInTree = true;
+			}
+		}
+
+		[Fact]
+		public void MeasurementPageDrawsItsBarsAndPiesAsTheOptionsSet()
+		{
+			Setting settings = SettingsControler.Instance.Settings;
+			System.Drawing.Color fm = settings.FmBarColorFrom, bcm = settings.TcmColorBcm;
+			settings.FmBarColorFrom = System.Drawing.Color.Navy;
+			settings.TcmColorBcm = System.Drawing.Color.Olive;
+			var form = new Form { Size = new System.Drawing.Size(900, 700) };
+			UserCalc calc = measurementsOn(form, oneMeasurementOf180cm80kg());
+			settings.FmBarColorFrom = fm;
+
+			Assert.Equal(System.Drawing.Color.Navy, ((ControlLibrary.StatBarBase)calc.Controls.Find("uiFmBar", true).Single()).BarColor);
+			// At 43 the options show the cell share in a free bar, and no phase angle bar.
+			Assert.True(calc.Controls.Find("uxVariableBar", true).Single().Visible);
+			Assert.False(calc.Controls.Find("uxPaBar", true).Single().Visible);
+			((TabControl)calc.Controls.Find("tabControl1", true).Single()).SelectedTab = (TabPage)calc.Controls.Find("uiPageKompartiment", true).Single();
+			settings.TcmColorBcm = bcm;
+			Assert.Equal(System.Drawing.Color.Olive, descendants(calc.Controls.Find("ucTCM1", true).Single()).OfType<ControlLibrary.TCMPie>().Single().ColorBcm);
+			form.Close();
+		}
+
+		[Fact]
+		public void MainWindowImportsThePatientFilesOfTheAutomaticImportFolder()
+		{
+			TestDatabase.Fresh();
+			PatientInfo patient = BusinessLogicTests.NewPatient("Automatisch", SexEnum.Male, BusinessLogicTests.NewMeasure(new DateTime(2024, 3, 10, 9, 0, 0), 80, 500, 55));
+			string folder = System.IO.Directory.CreateDirectory(System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid().ToString())).FullName, file = System.IO.Path.Combine(folder, "patient.xml");
+			new BelvaLor.Exchange.XmlWorker(false, file, "de_DE").SavePatient(patient);
+			Guid praxis = freshWithPraxis();
+			Setting settings = SettingsControler.Instance.Settings;
+			settings.AutomaticImport = settings.AutomaticImportDeleteImportfile = true;
+			settings.AutomaticImportPath = folder;
+			settings.AutomaticImportCategory = praxis.ToString();
+			try
+			{
+				using (BelvaLor.MForm main = showMainWindow())
+				{
+					Timer timer = (Timer)typeof(BelvaLor.MForm).GetField("_automaticImport", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(main);
+					Assert.True(timer.Enabled);
+					typeof(Timer).GetMethod("OnTick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(timer, new object[] { EventArgs.Empty });
+				}
+			}
+			finally
+			{
+				settings.AutomaticImport = settings.AutomaticImportDeleteImportfile = false;
+			}
+			PatientInfo imported = PatientManager.List(praxis).Cast<PatientInfo>().Single();
+			Assert.Equal("Automatisch", imported.NAME);
+			Assert.Equal(500, MeasureManager.GetLastMeasurement(imported.PATIENT_ID).RzRARB);
+			Assert.False(System.IO.File.Exists(file));
+		}
 	}
 }

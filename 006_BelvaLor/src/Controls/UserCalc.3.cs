@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using BelvaLor.BaseForms;
 using BelvaLor.BinaryFileIO;
@@ -29,6 +30,11 @@ namespace BelvaLor.Controls
 		private static readonly double[] sm_chiSquare2 = { -2 * Math.Log(0.5), -2 * Math.Log(0.25), -2 * Math.Log(0.05) };
 
 		private Label[] _valueLabels;
+
+		/// <summary>
+		/// The rows of the two free bars: label, value and bar.
+		/// </summary>
+		private Control[][] _freeBarRows;
 		private List<MeasureInfo> _measures = new List<MeasureInfo>();
 
 		public event MeasureEventHandler OnMeasureChange;
@@ -165,7 +171,7 @@ namespace BelvaLor.Controls
 
 		/// <summary>
 		/// The smilies of the result bars follow the setting ShowSmilies; the two free bars stay
-		/// hidden, nothing fills them.
+		/// hidden until a measurement shows the optional values chosen (applyBarSettings).
 		/// </summary>
 		private void InitBars()
 		{
@@ -241,6 +247,7 @@ namespace BelvaLor.Controls
 			MeasureInfo m = _lastMeasure;
 			SexEnum sex = _patientInfo.GESCHLECHT;
 			string hint = string.Empty;
+			applyBarSettings(m);
 			setBar(uiWeightBar, uiWeightText, null, m.Gewicht, "N1");
 			setBar(uiFmBar, uiFmText, BarHelper.GetFMSettings(_patientInfo, m.Age, m.Groesse, m.Fm), m.Fm, "N1");
 			setBar(uiBcmBar, uiBcmText, BarHelper.GetBcmSettings(sex, m.Groesse, m.Age, m.Bcm, ref hint), m.Bcm, "N1");
@@ -257,6 +264,70 @@ namespace BelvaLor.Controls
 			uiBmrText.Text = m.Bmr.ToString("N0");
 			uxFfmFmValue.Text = m.Ffm_Fm.ToString("N1");
 			uxNotiz.Text = m.Notiz;
+		}
+
+		/// <summary>
+		/// The bars as the colours page of the options sets them: their colours, the 3D look, and
+		/// which of them show for the measurement's age (the settings ShowBar&lt;value&gt;Lt18, Gt18,
+		/// Gt30 and Gt60); the two free bars show the optional values chosen, of cell share, ASMI,
+		/// FFMI, belly length and BMI, in that order.
+		/// </summary>
+		private void applyBarSettings(MeasureInfo m)
+		{
+			Setting settings = SettingsControler.Instance.Settings;
+			SexEnum sex = _patientInfo.GESCHLECHT;
+			colour(uiWeightBar, settings.WeightBarColorFrom, settings.WeightBarColorTo);
+			colour(uiFmBar, settings.FmBarColorFrom, settings.FmBarColorTo);
+			colour(uiBcmBar, settings.BcmBarColorFrom, settings.BcmBarColorTo);
+			colour(uiEcwBar, settings.EcwBarColorFrom, settings.EcwBarColorTo);
+			colour(uxPaBar, settings.PaBarColorFrom, settings.PaBarColorTo);
+			foreach (StatBarBase bar in new StatBarBase[] { uiWeightBar, uiFmBar, uiBcmBar, uiEcwBar, uxPaBar, uiFFMFMBar, uxRFactorBar, uxHydrFactorBar, uxVariableBar, uxVariableBar2 })
+				bar.BorderStyle = settings.Show3DBars ? BorderStyle.Fixed3D : BorderStyle.None;
+			_valueLabels[1].Visible = uiFmText.Visible = uiFmBar.Visible = showBar("Fm", m.Age, true);
+			_valueLabels[3].Visible = uiEcwText.Visible = uiEcwBar.Visible = showBar("Ecw", m.Age, true);
+			_valueLabels[4].Visible = uiPaText.Visible = uxPaBar.Visible = showBar("Pa", m.Age, true);
+
+			var optional = new[]
+			{
+				Tuple.Create("Cellshare", m.Zellanteil, BarHelper.GetCellshareSettings(sex, m.Age, m.Zellanteil), new[] { settings.CellshareBarColorFrom, settings.CellshareBarColorTo }),
+				Tuple.Create("Asmm", m.ASMI, (BarSettingInfo)null, new[] { settings.AsmiBarColorFrom, settings.AsmiBarColorTo }),
+				Tuple.Create("Ffmi", m.FFMI, (BarSettingInfo)null, new[] { settings.FfmiBarColorFrom, settings.FfmiBarColorTo }),
+				Tuple.Create("Bellylength", m.Belly_length, BarHelper.GetBellylengthSettings(sex, m.Age, (int)m.Belly_length, false), new[] { settings.BellylengthBarColorLow, settings.BellylengthBarColorNormal, settings.BellylengthBarColorHeigh }),
+				Tuple.Create("Bmi", m.Bmi, (BarSettingInfo)null, new[] { uxVariableBar.BarColor, uxVariableBar.BarColor2 })
+			}.Where(value => showBar(value.Item1, m.Age, false)).ToArray();
+			Control[][] rows = _freeBarRows;
+			for (int i = 0; i < rows.Length; i++)
+			{
+				foreach (Control control in rows[i])
+					control.Visible = i < optional.Length;
+				if (optional.Length <= i)
+					continue;
+				StatBarBase bar = (StatBarBase)rows[i][2];
+				// Hidden, it missed the other bars' anchoring to the page's width.
+				bar.Width = uiWeightBar.Width;
+				rows[i][0].Text = getText(optional[i].Item1);
+				setBar(bar, (TextBox)rows[i][1], optional[i].Item3, optional[i].Item2, "N1");
+				colour(bar, optional[i].Item4[0], optional[i].Item4[1]);
+				bar.Is3Color = 3 == optional[i].Item4.Length;
+				if (bar.Is3Color)
+					bar.BarColor3 = optional[i].Item4[2];
+			}
+		}
+
+		private static void colour(StatBarBase bar, Color from, Color to)
+		{
+			bar.BarColor = from;
+			bar.BarColor2 = to;
+		}
+
+		/// <summary>
+		/// Whether the options show the bar of the value for the age group of the age (below 18,
+		/// from 18, 30 or 60 on); where they have no choice for the group, <paramref name="otherwise"/>.
+		/// </summary>
+		private static bool showBar(string value, int age, bool otherwise)
+		{
+			System.Reflection.PropertyInfo setting = typeof(Setting).GetProperty("ShowBar" + value + (60 <= age ? "Gt60" : 30 <= age ? "Gt30" : 18 <= age ? "Gt18" : "Lt18"));
+			return setting == null ? otherwise : (bool)setting.GetValue(SettingsControler.Instance.Settings);
 		}
 
 		/// <summary>
@@ -284,6 +355,14 @@ namespace BelvaLor.Controls
 		private void refreshPie()
 		{
 			ucTCM1.HeaderText = _lastMeasure.Datum.ToShortDateString();
+			Setting settings = SettingsControler.Instance.Settings;
+			foreach (UcTCM pie in new[] { ucTCM1, uiReferenceTCM })
+			{
+				pie.ColorBcm = settings.TcmColorBcm;
+				pie.ColorEcm = settings.TcmColorEcm;
+				pie.ColorFfm = settings.TcmColorFfm;
+				pie.ColorFm = settings.TcmColorFm;
+			}
 			// ECM and BCM as shares of the fat-free mass.
 			ucTCM1.Bcm = 100 / (1 + _lastMeasure.EcmDivBcm);
 			ucTCM1.Ecm = 100 - ucTCM1.Bcm;
@@ -594,10 +673,22 @@ namespace BelvaLor.Controls
 			_valueLabels = new[] { new Label(), new Label(), new Label(), new Label(), new Label(), uiFFMFMLabel, uxRFactorLabel, uxHydrFactorLabel, new Label(), new Label(), new Label(), new Label(), new Label(), new Label(), new Label() };
 			TextBox[] texts = { uiWeightText, uiFmText, uiBcmText, uiEcwText, uiPaText, uiFFMFMText, uxRFactorText, uxHydrFactorText, uiBmiText, uiFfmText, uiHydrationFfmText, uiTbwText, uiBmrText, uxFfmFmValue, uxNotiz };
 			StatBarBase[] bars = { uiWeightBar, uiFmBar, uiBcmBar, uiEcwBar, uxPaBar, uiFFMFMBar, uxRFactorBar, uxHydrFactorBar };
+			// The two free bars' rows follow the bars' rows.
+			_freeBarRows = new[] { new Control[] { uxVariableLabel, uxVariableText, uxVariableBar }, new Control[] { uxVariableLabel2, uxVariableText2, uxVariableBar2 } };
+			for (int i = 0; i < _freeBarRows.Length; i++)
+			{
+				int y = (bars.Length + i) * 28;
+				_freeBarRows[i][0].SetBounds(8, 11 + y, 130, 20);
+				_freeBarRows[i][1].SetBounds(140, 8 + y, 60, _freeBarRows[i][1].Height);
+				_freeBarRows[i][2].SetBounds(205, 6 + y, 300, 24);
+				((TextBox)_freeBarRows[i][1]).ReadOnly = true;
+				_freeBarRows[i][2].Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right;
+			}
 			for (int i = 0; i < texts.Length; i++)
 			{
-				_valueLabels[i].SetBounds(8, 11 + i * 28, 130, 20);
-				texts[i].SetBounds(140, 8 + i * 28, i == texts.Length - 1 ? 400 : 60, texts[i].Height);
+				int row = i < bars.Length ? i : i + 2;
+				_valueLabels[i].SetBounds(8, 11 + row * 28, 130, 20);
+				texts[i].SetBounds(140, 8 + row * 28, i == texts.Length - 1 ? 400 : 60, texts[i].Height);
 				texts[i].ReadOnly = true;
 				texts[i].TextAlign = i == texts.Length - 1 ? HorizontalAlignment.Left : HorizontalAlignment.Right;
 				uiPanelBars.Controls.Add(_valueLabels[i]);

@@ -7,6 +7,7 @@ using BelvaLor.DataAccess;
 using BelvaLor.Helpers;
 using BelvaLor.Info;
 using BelvaLor.Kernel;
+using BelvaLor.Kernel.Settings;
 using TALManager;
 
 namespace BelvaLor.Controls
@@ -33,10 +34,11 @@ namespace BelvaLor.Controls
 		private readonly TextBox uxCity = new TextBox { Name = "uxCity" };
 		private readonly TextBox uxPhone = new TextBox { Name = "uxPhone" };
 		private readonly TextBox uxEmail = new TextBox { Name = "uxEmail" };
+		private readonly TextBox uxVersicherungsNr = new TextBox { Name = "uxVersicherungsNr" };
 		private readonly TextBox uxNote = new TextBox { Name = "uxNote", Multiline = true, Height = 3 * ROW_HEIGHT };
 		private readonly Button uxSave = new Button { Name = "uxSave", Width = 100 };
 		private readonly Button uxDelete = new Button { Name = "uxDelete", Width = 100 };
-		private readonly Label[] _labels = new Label[11];
+		private readonly Label[] _labels = new Label[12];
 		private PatientInfo _patientInfo;
 		private bool _isLoading;
 
@@ -52,7 +54,7 @@ namespace BelvaLor.Controls
 		{
 			_talm = talm;
 			uxSex.Items.AddRange(new object[] { SexEnum.Female, SexEnum.Male });
-			Control[] fields = { uxTitle, uxName, uxFirstname, uxBirthdate, uxSex, uxAddress, uxZip, uxCity, uxPhone, uxEmail, uxNote };
+			Control[] fields = { uxTitle, uxName, uxFirstname, uxBirthdate, uxSex, uxAddress, uxZip, uxCity, uxPhone, uxEmail, uxVersicherungsNr, uxNote };
 			for (int i = 0; i < fields.Length; i++)
 			{
 				_labels[i] = new Label { Location = new Point(8, 11 + i * ROW_HEIGHT), Width = 120 };
@@ -96,6 +98,7 @@ namespace BelvaLor.Controls
 				uxCity.Text = patientInfo.ORT;
 				uxPhone.Text = patientInfo.TELEFON;
 				uxEmail.Text = patientInfo.E_MAIL;
+				uxVersicherungsNr.Text = patientInfo.VersicherungsNr;
 				uxNote.Text = patientInfo.BEMERK;
 				uxDelete.Enabled = patientInfo.PATIENT_ID != Guid.Empty;
 			}
@@ -106,17 +109,22 @@ namespace BelvaLor.Controls
 		}
 
 		/// <summary>
-		/// Writes the fields into the patient and stores it; false when the name is missing or the
+		/// Writes the fields into the patient and stores it; false when the name (or, where the
+		/// options require them, the e-mail address or the insurance number) is missing or the
 		/// demo's patient limit is reached.
 		/// </summary>
 		public bool Save()
 		{
 			if (_patientInfo == null)
 				return false;
-			if (string.IsNullOrEmpty(uxName.Text.Trim()))
+			Setting settings = SettingsControler.Instance.Settings;
+			foreach (var required in new[] { Tuple.Create(uxName, true, "NameFehlt"), Tuple.Create(uxEmail, settings.EmailRequired, "EmailFehlt"), Tuple.Create(uxVersicherungsNr, settings.VersicherungsNrRequired, "VersicherungsNrFehlt") })
 			{
-				FormHelper.ShowWarning(getText("NameFehlt"));
-				return false;
+				if (required.Item2 && string.IsNullOrEmpty(required.Item1.Text.Trim()))
+				{
+					FormHelper.ShowWarning(getText(required.Item3));
+					return false;
+				}
 			}
 
 			int oldAge = _patientInfo.Age;
@@ -130,6 +138,7 @@ namespace BelvaLor.Controls
 			_patientInfo.ORT = uxCity.Text;
 			_patientInfo.TELEFON = uxPhone.Text;
 			_patientInfo.E_MAIL = uxEmail.Text;
+			_patientInfo.VersicherungsNr = uxVersicherungsNr.Text;
 			_patientInfo.BEMERK = uxNote.Text;
 
 			PatientManager manager = new PatientManager();
@@ -183,7 +192,7 @@ namespace BelvaLor.Controls
 
 		protected override void translate()
 		{
-			string[] keys = { "Title", "Lastname", "Firstname", "Birthdate", "Sex", "Address", "Zip", "City", "Phone", "Email", "Note" };
+			string[] keys = { "Title", "Lastname", "Firstname", "Birthdate", "Sex", "Address", "Zip", "City", "Phone", "Email", "VersicherungsNr", "Note" };
 			for (int i = 0; i < keys.Length; i++)
 				_labels[i].Text = getText(keys[i]);
 			uxSave.Text = getText("Save");
