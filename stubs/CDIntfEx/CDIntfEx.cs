@@ -2,7 +2,8 @@
 // Windows the driver is a printer: a document printed on it becomes the PDF file set as
 // DefaultFileName. Here the driver's printer is entered in Mono's printer list, and the pages of a
 // document that prints through its PrinterPort are drawn with System.Drawing at the configured
-// resolution and written as image pages into the PDF with PDFsharp (appended with option 4).
+// resolution and written as image pages (JPEG, with uncompressed content streams) into the PDF with
+// PDFsharp (appended with option 4).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -81,17 +82,20 @@ namespace CDIntfEx
 			bool append = 0 != (FileNameOptionsEx & Concat) && File.Exists(DefaultFileName);
 			using (PdfDocument pdf = append ? PdfReader.Open(DefaultFileName, PdfDocumentOpenMode.Modify) : new PdfDocument())
 			{
+				// PDFsharp's Flate streams lack a valid checksum under Mono: the page's content stays
+				// uncompressed and its image goes in as JPEG (DCTDecode).
+				pdf.Options.CompressContentStreams = false;
 				foreach (Bitmap page in pages)
 				{
 					PdfPage pdfPage = pdf.AddPage();
 					pdfPage.Width = XUnit.FromInch(page.Width / page.HorizontalResolution);
 					pdfPage.Height = XUnit.FromInch(page.Height / page.VerticalResolution);
-					using (MemoryStream png = new MemoryStream())
+					using (MemoryStream jpeg = new MemoryStream())
 					{
-						page.Save(png, ImageFormat.Png);
-						png.Position = 0;
+						page.Save(jpeg, ImageFormat.Jpeg);
+						jpeg.Position = 0;
 						using (XGraphics graphics = XGraphics.FromPdfPage(pdfPage))
-						using (XImage image = XImage.FromStream(png))
+						using (XImage image = XImage.FromStream(jpeg))
 							graphics.DrawImage(image, 0, 0, pdfPage.Width.Point, pdfPage.Height.Point);
 					}
 				}

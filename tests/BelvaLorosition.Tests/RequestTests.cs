@@ -153,6 +153,8 @@ namespace BelvaLorosition.Tests
 				driver.DriverEnd();
 			});
 			Assert.Equal(1, PdfSharp.Pdf.IO.PdfReader.Open(pdf, PdfSharp.Pdf.IO.PdfDocumentOpenMode.Import).PageCount);
+			// No stream is Flate-compressed (PDFsharp's Flate streams fail their checksum here).
+			Assert.DoesNotContain("/FlateDecode", File.ReadAllText(pdf, System.Text.Encoding.ASCII));
 		}
 
 		[Fact]
