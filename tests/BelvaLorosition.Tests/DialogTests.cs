@@ -56,20 +56,13 @@ namespace BelvaLorosition.Tests
 			TestDatabase.Fresh();
 			int days = SettingsControler.Instance.Settings.BirthdayRemindingDays;
 			using (var form = new OptionsForm(null))
-			using (var timer = new Timer { Interval = 200 })
 			{
-				timer.Tick += (sender, e) =>
-				{
-					foreach (Form message in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray())
-						message.DialogResult = DialogResult.OK;
-				};
 				form.Show();
 				((NumericUpDown)find(form, "uiReminderSpan")).Value = days + 5;
 				((TabControl)find(form, "tabControl1")).SelectedTab = (TabPage)find(form, "tabPage3");
 				find(form, "uiBackupPath").Text = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
-				timer.Start();
-				((Button)find(form, "uiSave")).PerformClick();
-				timer.Stop();
+				using (FormTests.answering(form, DialogResult.OK))
+					((Button)find(form, "uiSave")).PerformClick();
 				Assert.NotEqual(DialogResult.OK, form.DialogResult);
 				((Button)find(form, "uiCancel")).PerformClick();
 			}

@@ -295,18 +295,17 @@ namespace BelvaLor.Controls
 				Tuple.Create("Bellylength", m.Belly_length, BarHelper.GetBellylengthSettings(sex, m.Age, (int)m.Belly_length, false), new[] { settings.BellylengthBarColorLow, settings.BellylengthBarColorNormal, settings.BellylengthBarColorHeigh }),
 				Tuple.Create("Bmi", m.Bmi, (BarSettingInfo)null, new[] { uxVariableBar.BarColor, uxVariableBar.BarColor2 })
 			}.Where(value => showBar(value.Item1, m.Age, false)).ToArray();
-			Control[][] rows = _freeBarRows;
-			for (int i = 0; i < rows.Length; i++)
+			for (int i = 0; i < _freeBarRows.Length; i++)
 			{
-				foreach (Control control in rows[i])
+				foreach (Control control in _freeBarRows[i])
 					control.Visible = i < optional.Length;
 				if (optional.Length <= i)
 					continue;
-				StatBarBase bar = (StatBarBase)rows[i][2];
+				StatBarBase bar = (StatBarBase)_freeBarRows[i][2];
 				// Hidden, it missed the other bars' anchoring to the page's width.
 				bar.Width = uiWeightBar.Width;
-				rows[i][0].Text = getText(optional[i].Item1);
-				setBar(bar, (TextBox)rows[i][1], optional[i].Item3, optional[i].Item2, "N1");
+				_freeBarRows[i][0].Text = getText(optional[i].Item1);
+				setBar(bar, (TextBox)_freeBarRows[i][1], optional[i].Item3, optional[i].Item2, "N1");
 				colour(bar, optional[i].Item4[0], optional[i].Item4[1]);
 				bar.Is3Color = 3 == optional[i].Item4.Length;
 				if (bar.Is3Color)
