@@ -77,6 +77,7 @@ namespace BelvaLor
 
 			_tree.AfterSelect += (sender, e) => { if (!_isReloadingTree) showPatient(e.Node as PatientNode); };
 			_details.SelectTreeEvent += (sender, e) => reloadTree(0 == ((PatientInfo)sender).DELETED ? ((PatientInfo)sender).GRUPPE_ID : CategoryHelper.GetGuid(CategoryType.Recycler));
+			_details.NewPatientEvent += (sender, e) => newPatient();
 			_details.ToggleTreeEvent += (sender, e) => split.Panel1Collapsed = !split.Panel1Collapsed;
 			// The birthdays of the coming days and the patients overdue for a measurement are shown
 			// at the start, where the user asked for it; the birthday reminder closes itself when
@@ -181,6 +182,7 @@ namespace BelvaLor
 			try
 			{
 				_tree.Init(getText("Papierkorb"));
+				expandAncestors(categoryId);
 				_tree.SelectCategoryById(categoryId);
 				if (patient != null && _tree.SelectedNode is CategoryNode node)
 				{
@@ -198,6 +200,26 @@ namespace BelvaLor
 				_details.LoadPatient(patient, BusinessLogic.CategoryManager.Get(patient.GRUPPE_ID));
 			else if (shown != null && shown.PATIENT_ID != Guid.Empty)
 				_details.NewPatient(CategoryHelper.GetCategoryForNewPatient(BusinessLogic.CategoryManager.Get(shown.GRUPPE_ID)));
+		}
+
+		/// <summary>
+		/// Loads the category's ancestors into the tree, from the top, so that a sub-category is
+		/// there to be selected.
+		/// </summary>
+		private void expandAncestors(Guid categoryId)
+		{
+			Stack<Guid> ancestors = new Stack<Guid>();
+			for (CategoryInfo category = BusinessLogic.CategoryManager.Get(categoryId); category != null && BusinessLogic.Category.ROOT_PK != category.ParentCategory_FK; category = BusinessLogic.CategoryManager.Get(category.ParentCategory_FK))
+				ancestors.Push(category.ParentCategory_FK);
+			TreeNodeCollection nodes = _tree.Nodes;
+			foreach (Guid id in ancestors)
+			{
+				CategoryNode node = nodes.OfType<CategoryNode>().FirstOrDefault(n => n.CategoryInfo.Category_PK == id);
+				if (node == null)
+					return;
+				_tree.ExpandSync(node);
+				nodes = node.Nodes;
+			}
 		}
 
 		private void showDialog(Form form)

@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
+using BelvaLor.BusinessLogic.Calculation;
 using BelvaLor.DataAccess;
 using BelvaLor.Info;
 
@@ -27,7 +29,7 @@ namespace BelvaLor.BusinessLogic
 		/// </summary>
 		public ArrayList GetMeasurements(Guid patientId)
 		{
-			return toMeasures(_measureDB.GetMeasurements(patientId));
+			return toMeasures(_measureDB.GetMeasurements(patientId), patientId);
 		}
 
 		/// <summary>
@@ -35,7 +37,7 @@ namespace BelvaLor.BusinessLogic
 		/// </summary>
 		public ArrayList GetMeasurements(Guid patientId, int session)
 		{
-			return toMeasures(_measureDB.GetMeasurements(patientId, session));
+			return toMeasures(_measureDB.GetMeasurements(patientId, session), patientId);
 		}
 
 		/// <summary>
@@ -57,11 +59,48 @@ namespace BelvaLor.BusinessLogic
 			return _measureDB.CreateMeasurement(patientId, session, date, height, weight, rz, xc, 0, 0, FoodTypes.None);
 		}
 
-		private static ArrayList toMeasures(DataTable table)
+		/// <summary>
+		/// The measurements of the rows, with the results that no column keeps: the appendicular
+		/// skeletal muscle mass and the FFMI, and, in date order, the differences to the first and
+		/// to the previous measurement read (DF..., DL...; the time in days).
+		/// </summary>
+		private static ArrayList toMeasures(DataTable table, Guid patientId)
 		{
 			ArrayList measures = new ArrayList();
 			foreach (DataRow row in table.Rows)
 				measures.Add(new MeasureInfo(row));
+			PatientInfo patient = PatientManager.GetPatientById(patientId);
+			MeasureInfo first = null, previous = null;
+			foreach (MeasureInfo m in measures.Cast<MeasureInfo>().OrderBy(m => m.Datum))
+			{
+				if (patient != null && 0 < m.RzRARB)
+					m.ASMM = BiaCalc.GetAsmmSergi(patient.GESCHLECHT, m.Groesse, m.Gewicht, m.RzRARB, m.XcRARB);
+				if (0 < m.Groesse)
+					m.FFMI = m.Ffm / (m.GroesseM * m.GroesseM);
+				first = first ?? m;
+				previous = previous ?? m;
+				m.Dftage = (m.Datum.Date - first.Datum.Date).TotalDays;
+				m.Dfgewicht = m.Gewicht - first.Gewicht;
+				m.Dfbcm = m.Bcm - first.Bcm;
+				m.Dfecm = m.Ecm - first.Ecm;
+				m.Dfecw = m.Ecw - first.Ecw;
+				m.Dftbw = m.Tbw - first.Tbw;
+				m.Dfffm = m.Ffm - first.Ffm;
+				m.Dfffm_std = m.Ffm_std - first.Ffm_std;
+				m.Dffm = m.Fm - first.Fm;
+				m.Dffm_std = m.Fm_std - first.Fm_std;
+				m.Dltage = (m.Datum.Date - previous.Datum.Date).TotalDays;
+				m.Dlgewicht = m.Gewicht - previous.Gewicht;
+				m.Dlbcm = m.Bcm - previous.Bcm;
+				m.Dlecm = m.Ecm - previous.Ecm;
+				m.Dlecw = m.Ecw - previous.Ecw;
+				m.Dltbw = m.Tbw - previous.Tbw;
+				m.Dlffm = m.Ffm - previous.Ffm;
+				m.Dlffm_std = m.Ffm_std - previous.Ffm_std;
+				m.Dlfm = m.Fm - previous.Fm;
+				m.Dlfm_std = m.Fm_std - previous.Fm_std;
+				previous = m;
+			}
 			return measures;
 		}
 	}

@@ -137,6 +137,7 @@ namespace BelvaLor.BusinessLogic
 			measure.FfmPercent = ffm / weight * 100;
 			measure.SMM = BiaCalc.GetSmmJanssen(sex, height, rz, measure.Age);
 			measure.SMI = measure.SMM / (heightM * heightM);
+			measure.ASMM = BiaCalc.GetAsmmSergi(sex, height, weight, rz, xc);
 			// The standard figures, without correction, that the program shows without the
 			// Correction licence.
 			measure.Ffm_std = ffm;

@@ -61,6 +61,25 @@ namespace BelvaLorosition.Tests
 		}
 
 		[Fact]
+		public void MeasurementsReadCarryTheirDifferencesAndMuscleMass()
+		{
+			TestDatabase.Fresh();
+			PatientInfo patient = NewPatient("Verlauf", SexEnum.Male, NewMeasure(new DateTime(2024, 1, 10, 9, 0, 0), 84, 480, 52),
+				NewMeasure(new DateTime(2024, 3, 10, 9, 0, 0), 80, 470, 55), NewMeasure(new DateTime(2024, 3, 20, 8, 0, 0), 81, 500, 60));
+
+			MeasureInfo[] read = new Measure().GetMeasurements(patient.PATIENT_ID).Cast<MeasureInfo>().OrderBy(m => m.Datum).ToArray();
+
+			MeasureInfo last = read[2];
+			Assert.Equal(new[] { 0d, 0d }, new[] { read[0].Dfgewicht, read[0].Dlgewicht });
+			Assert.Equal(new[] { -3d, 1d }, new[] { last.Dfgewicht, last.Dlgewicht });
+			Assert.Equal(new[] { 70d, 10d }, new[] { last.Dftage, last.Dltage });
+			Assert.Equal(last.Ffm - read[0].Ffm, last.Dfffm, 6);
+			Assert.Equal(last.Fm_std - read[1].Fm_std, last.Dlfm_std, 6);
+			// No column keeps the appendicular muscle mass: it comes with the measurement read.
+			Assert.Equal(BiaCalc.GetAsmmSergi(SexEnum.Male, 180, 81, 500, 60), last.ASMM, 6);
+		}
+
+		[Fact]
 		public void RecalculationStoresTheFormulaInForce()
 		{
 			TestDatabase.Fresh();
@@ -158,6 +177,7 @@ namespace BelvaLorosition.Tests
 			Assert.Equal(55.7424, BiaCalc.GetFfmKyle(SexEnum.Female, 180, 80, 500, 60), 4);
 			Assert.Equal(20.6, BiaCalc.GetEcwSergi(SexEnum.Male, 180, 80, 500, 60), 4);
 			Assert.Equal(32.0718, BiaCalc.GetSmmJanssen(SexEnum.Male, 180, 500, 40), 4);
+			Assert.Equal(23.5696, BiaCalc.GetAsmmSergi(SexEnum.Male, 180, 80, 500, 60), 4);
 			Assert.Equal(1819.3708, BiaCalc.GetBmr(59.9714), 4);
 		}
 

@@ -9,6 +9,7 @@ using BelvaLor.Core.Security;
 using BelvaLor.DataAccess;
 using BelvaLor.Forms;
 using BelvaLor.Forms.VelsaNo;
+using BelvaLor.Helpers;
 using BelvaLor.Info;
 using BelvaLor.Kernel.Settings;
 using Xunit;
@@ -47,6 +48,32 @@ namespace BelvaLorosition.Tests
 				Assert.Equal(12, stored.BirthdayRemindingDays);
 				Assert.Equal(SettingsControler.Instance.Settings.CountBcm, stored.CountBcm);
 				Assert.Equal(added, stored.MeasureGridCols.Last());
+			}
+		}
+
+		[Fact]
+		public void OptionsTakeTheCategoryChosenInTheirTree()
+		{
+			TestDatabase.Fresh();
+			Guid praxis = Guid.NewGuid();
+			CategoryManager.Create(new CategoryInfo("Praxis", "", praxis, Category.ROOT_PK, false));
+			using (var form = new OptionsForm(null))
+			using (var timer = new Timer { Interval = 200 })
+			{
+				form.Show();
+				timer.Tick += (sender, e) =>
+				{
+					foreach (Form chooser in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray())
+					{
+						TreeControlSync tree = chooser.Controls.OfType<TreeControlSync>().Single();
+						tree.SelectedNode = tree.Nodes.OfType<CategoryNode>().Single(n => n.Text == "Praxis");
+						chooser.Controls.OfType<Button>().Single().PerformClick();
+					}
+				};
+				timer.Start();
+				((TabControl)find(form, "tabControl1")).SelectedTab = (TabPage)find(form, "uiPageMisc");
+				((Button)find(form, "uxChooseCategory")).PerformClick();
+				Assert.Equal(praxis.ToString(), find(form, "uxDefaultCategory").Text);
 			}
 		}
 

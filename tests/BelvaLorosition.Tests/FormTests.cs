@@ -276,6 +276,7 @@ namespace BelvaLorosition.Tests
 			ListBox suggestions = (ListBox)details.Controls.Find("_suggestionsBox", true).Single();
 			search.Text = "mu";
 			Assert.True(suggestions.Visible);
+			Assert.True(strip.Bottom <= suggestions.Top);
 			Assert.Equal(2, suggestions.Items.Count);
 			search.Text = "Mu, Ev";
 			Assert.Equal(2, suggestions.Items.Count);
@@ -430,6 +431,35 @@ namespace BelvaLorosition.Tests
 				menuItem(main, "Datei", "NeuerPatient").PerformClick();
 				SettingsControler.Instance.Settings.DefaultCategory = string.Empty;
 				Assert.Equal(klinik, details.Patient.GRUPPE_ID);
+			}
+		}
+
+		[Fact]
+		public void ToolbarsNewPatientGoesIntoTheSubCategoryChosenAndIsSelectedThere()
+		{
+			Guid praxis = freshWithPraxis(), sport = Guid.NewGuid(), junioren = Guid.NewGuid();
+			CategoryManager.Create(new CategoryInfo("Sportgruppe", "", sport, Category.ROOT_PK, false));
+			CategoryManager.Create(new CategoryInfo("Junioren", "", junioren, sport, false));
+			patientBornOn("Muster", new DateTime(1970, 1, 1), praxis);
+			using (BelvaLor.MForm main = showMainWindow())
+			{
+				TreeControlSync tree = descendants(main).OfType<TreeControlSync>().Single();
+				PatientDetails details = descendants(main).OfType<PatientDetails>().Single();
+				tree.SelectedNode = tree.Nodes.OfType<CategoryNode>().Single(n => n.Text == "Praxis").Nodes.OfType<PatientNode>().Single();
+				CategoryNode sportNode = tree.Nodes.OfType<CategoryNode>().Single(n => n.Text == "Sportgruppe");
+				tree.ExpandSync(sportNode);
+				tree.SelectedNode = sportNode.Nodes.OfType<CategoryNode>().Single();
+
+				ToolBar toolbar = (ToolBar)details.Controls.Find("uiToolbar", true).Single();
+				typeof(ToolBar).GetMethod("OnButtonClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+					.Invoke(toolbar, new object[] { new ToolBarButtonClickEventArgs(toolbar.Buttons["uiTbNew"]) });
+				details.Controls.Find("uxName", true).Single().Text = "Neu";
+				((Button)details.Controls.Find("uxSave", true).Single()).PerformClick();
+
+				Assert.Equal(junioren, details.Patient.GRUPPE_ID);
+				// Saved, it is selected below its category, whose parent the tree has opened.
+				Assert.Equal("Neu", ((PatientNode)tree.SelectedNode).PatientInfo.NAME);
+				Assert.True(tree.SelectedNode.Parent.Parent.IsExpanded);
 			}
 		}
 
@@ -649,6 +679,8 @@ namespace BelvaLorosition.Tests
 			// At 43 the options show the cell share in a free bar, and no phase angle bar.
 			Assert.True(calc.Controls.Find("uxVariableBar", true).Single().Visible);
 			Assert.False(calc.Controls.Find("uxPaBar", true).Single().Visible);
+			// The PA bar's bands are in the PA colours; the phase angle, 6.3°, is in the normal one.
+			Assert.Equal(settings.PaBarColorTo, ((ControlLibrary.RangeBar)calc.Controls.Find("uxPaBar", true).Single()).GetRange().Color);
 			((TabControl)calc.Controls.Find("tabControl1", true).Single()).SelectedTab = (TabPage)calc.Controls.Find("uiPageKompartiment", true).Single();
 			settings.TcmColorBcm = bcm;
 			Assert.Equal(System.Drawing.Color.Olive, descendants(calc.Controls.Find("ucTCM1", true).Single()).OfType<ControlLibrary.TCMPie>().Single().ColorBcm);

@@ -31,6 +31,11 @@ namespace BelvaLor.Controls
 		public event EventHandler SelectTreeEvent;
 
 		/// <summary>
+		/// Asks the main window for a new patient in the category chosen in its tree.
+		/// </summary>
+		public event EventHandler NewPatientEvent;
+
+		/// <summary>
 		/// Asks the main window to hide or show the tree.
 		/// </summary>
 		public event EventHandler ToggleTreeEvent;
@@ -351,7 +356,7 @@ namespace BelvaLor.Controls
 		private void uiToolbar_ButtonClick(object sender, ToolBarButtonClickEventArgs e)
 		{
 			if (e.Button == uiTbNew)
-				NewPatient(Helpers.CategoryHelper.GetCategoryForNewPatient(_currentCategory));
+				NewPatientEvent?.Invoke(this, EventArgs.Empty);
 			else if (e.Button == uiTbSave)
 				userInfo1.Save();
 			else if (e.Button == uiTbCancel && Patient != null)
@@ -440,6 +445,8 @@ namespace BelvaLor.Controls
 				_suggestionsBox.Items.Add(BusinessLogic.Controller.SearchController.TO_MANY_RESULTS_TEXT);
 			_suggestionsBox.EndUpdate();
 			uxSearchCount.Text = hits.Count.ToString();
+			// Below the search strip, which the toolbar above it moves down.
+			_suggestionsBox.Top = toolStrip1.Bottom;
 			_suggestionsBox.Visible = 0 < hits.Count;
 			_suggestionsBox.BringToFront();
 		}

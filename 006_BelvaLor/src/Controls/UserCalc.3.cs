@@ -252,7 +252,14 @@ namespace BelvaLor.Controls
 			setBar(uiFmBar, uiFmText, BarHelper.GetFMSettings(_patientInfo, m.Age, m.Groesse, m.Fm), m.Fm, "N1");
 			setBar(uiBcmBar, uiBcmText, BarHelper.GetBcmSettings(sex, m.Groesse, m.Age, m.Bcm, ref hint), m.Bcm, "N1");
 			setBar(uiEcwBar, uiEcwText, BarHelper.GetEcwSettings(sex, m.Age, m.EcwPercent), m.EcwPercent, "N1");
-			setBar(uxPaBar, uiPaText, BarHelper.GetPASettings(sex, m.PaRARB, m.Age, m.Bmi), m.PaRARB, "N1");
+			BarSettingInfo pa = BarHelper.GetPASettings(sex, m.PaRARB, m.Age, m.Bmi);
+			Setting settings = SettingsControler.Instance.Settings;
+			// The PA bar paints the bands it is given: below, within and above the reference.
+			uxPaBar.Clear();
+			uxPaBar.AddRange(new RangeBar.Range(pa.LimitLow, settings.PaBarColorFrom, RangeBar.SmilieType.Sad, string.Empty));
+			uxPaBar.AddRange(new RangeBar.Range(pa.LimitHigh, settings.PaBarColorTo, RangeBar.SmilieType.Happy, string.Empty));
+			uxPaBar.AddRange(new RangeBar.Range(pa.Max, settings.PaBarColorFrom, RangeBar.SmilieType.Neutral, string.Empty));
+			setBar(uxPaBar, uiPaText, pa, m.PaRARB, "N1");
 			StatBarBase ffmFmBar = uiFFMFMBar;
 			new Helpers.BarHelper().GetFFMFMBar(ref ffmFmBar, sex, m.Ffm_Fm, getText("NormalRange"), null);
 			uiFFMFMText.Text = m.Ffm_Fm.ToString("N1");

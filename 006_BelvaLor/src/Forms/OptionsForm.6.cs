@@ -486,11 +486,14 @@ namespace BelvaLor.Forms
 			{
 				Controls.TreeControlSync tree = new Controls.TreeControlSync { Dock = DockStyle.Fill };
 				Button ok = new Button { Dock = DockStyle.Bottom, Text = getText("OK"), DialogResult = DialogResult.OK };
+				CategoryNode chosen = null;
+				// Taken while the dialog is open: closed, the tree on Mono is back on its root.
+				ok.Click += (sender, e) => chosen = tree.SelectedNode as CategoryNode;
 				form.Controls.Add(tree);
 				form.Controls.Add(ok);
 				tree.Init(getText("Papierkorb"));
-				if (DialogResult.OK == form.ShowDialog(this) && tree.SelectedNode is CategoryNode node)
-					target.Text = node.CategoryInfo.Category_PK.ToString();
+				if (DialogResult.OK == form.ShowDialog(this) && chosen != null)
+					target.Text = chosen.CategoryInfo.Category_PK.ToString();
 			}
 		}
 

@@ -97,6 +97,17 @@ namespace BelvaLor.BusinessLogic.Calculation
 		}
 
 		/// <summary>
+		/// Appendicular skeletal muscle mass, kg. Sergi G et al. Assessing appendicular skeletal
+		/// muscle mass with bioelectrical impedance analysis in free-living Caucasian older adults.
+		/// Clin Nutr 2015;34:667-73: -3.964 + 0.227 H²/R + 0.095 W + 1.384 sex (men 1, women 0) +
+		/// 0.064 Xc.
+		/// </summary>
+		public static double GetAsmmSergi(SexEnum sex, int heightCm, double weight, double rz, double xc)
+		{
+			return -3.964 + 0.227 * impedanceIndex(heightCm, rz) + 0.095 * weight + (SexEnum.Male == sex ? 1.384 : 0) + 0.064 * xc;
+		}
+
+		/// <summary>
 		/// Body cell mass, kg, from the intracellular water: body cells are 70 % water (Moore FD et
 		/// al. The body cell mass and its supporting environment. Philadelphia: Saunders, 1963).
 		/// </summary>
