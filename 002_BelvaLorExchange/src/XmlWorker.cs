@@ -227,9 +227,8 @@ namespace BelvaLor.Exchange
         }
 
         /// <summary>
-        /// Dates are always parsed as de-DE (day.month.year) whatever the machine culture is. The
-        /// export writes dates with ToShortDateString, which uses the current culture, so the two
-        /// only round-trip on a machine whose short date pattern de-DE can read.
+        /// Dates are always parsed as de-DE (day.month.year) whatever the machine culture is, as the
+        /// export writes them.
         /// </summary>
         private DateTime getDateTime(string wert)
         {
@@ -685,12 +684,12 @@ namespace BelvaLor.Exchange
             writer.WriteElementString("name", patient.NAME);
             writer.WriteElementString("vorname", patient.VORNAME);
             writer.WriteElementString("title", patient.TITEL);
-            // Both dates are written in the current culture's short format, while ReadPatient
-            // parses them as de-DE. Birth date is required on import, so this format matters.
-            writer.WriteElementString("geb_datum", patient.GEB_DATUM.ToShortDateString());
+            // Both dates are written in de-DE's short format, as ReadPatient parses them, whatever
+            // the culture. Birth date is required on import, so this format matters.
+            writer.WriteElementString("geb_datum", patient.GEB_DATUM.ToString("d", new System.Globalization.CultureInfo("de-DE")));
             writer.WriteElementString("alter", patient.Age.ToString("N0"));
             writer.WriteElementString("versicherungsnr", patient.VersicherungsNr);
-            writer.WriteElementString("auf_datum", patient.AUF_DATUM.ToShortDateString());
+            writer.WriteElementString("auf_datum", patient.AUF_DATUM.ToString("d", new System.Globalization.CultureInfo("de-DE")));
             writer.WriteElementString("country", patient.Country);
             writer.WriteElementString("plz", patient.PLZ);
             writer.WriteElementString("ort", patient.ORT);

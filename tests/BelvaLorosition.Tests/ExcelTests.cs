@@ -160,6 +160,8 @@ namespace BelvaLorosition.Tests
 			MeasureInfo measure = lastMeasureOf("Meier");
 			Assert.Equal(82, measure.Gewicht);
 			Assert.Equal(480, measure.RzRARB);
+			// Its category is one of the tree's.
+			Assert.Contains(CategoryManager.List().Cast<CategoryInfo>(), category => category.Category_PK == PatientManager.GetPatientById(measure.Patient_FK).GRUPPE_ID);
 			// The bad row is among the errors the import frame shows.
 			Assert.Contains("Ohne, Geburtstag", (string)form.Importer.ErrorList.Cast<object>().Single());
 		}
@@ -258,10 +260,14 @@ namespace BelvaLorosition.Tests
 		}
 
 		[Fact]
-		public void DialysisListIsExported()
+		public void DialysisListIsExportedAndImportedAgain()
 		{
+			ExchangeTests.German();
 			TestDatabase.Fresh();
-			PatientInfo patient = BusinessLogicTests.NewPatient("Meier", SexEnum.Male, BusinessLogicTests.NewMeasure(new DateTime(2024, 5, 2, 7, 0, 0), 82, 480, 55));
+			MeasureInfo before = BusinessLogicTests.NewMeasure(new DateTime(2024, 5, 2, 7, 0, 0), 82, 480, 55), after = BusinessLogicTests.NewMeasure(new DateTime(2024, 5, 2, 12, 0, 0), 80, 500, 55);
+			before.Dialysis_status = DialysisTypeEnum.Before;
+			after.Dialysis_status = DialysisTypeEnum.After;
+			BusinessLogicTests.NewPatient("Meier", SexEnum.Male, before, after);
 			string file = ExchangeTests.TempFile("dialyse.xls", null, Encoding.ASCII);
 			ExcelDialysisExporter exporter = new ExcelDialysisExporter(file);
 			exporter.LoadExportPatients();
@@ -269,10 +275,23 @@ namespace BelvaLorosition.Tests
 
 			MicrosoftExcelClient client = new MicrosoftExcelClient(file);
 			client.OpenConnection();
-			DataRow row = client.ReadForSpecificQuery("SELECT * FROM [list$]").Rows[0];
-			Assert.Equal("Meier", row["Name"]);
-			Assert.Equal(new DateTime(2024, 5, 2, 7, 0, 0), row["Datum"]);
-			Assert.Equal(480d, row["Rz"]);
+			DataRow[] rows = client.ReadForSpecificQuery("SELECT * FROM [list$]").Rows.Cast<DataRow>().OrderBy(row => row["Datum"]).ToArray();
+			Assert.Equal("Meier", rows[0]["Name"]);
+			Assert.Equal(new DateTime(2024, 5, 2, 7, 0, 0), rows[0]["Datum"]);
+			Assert.Equal(480d, rows[0]["Rz"]);
+
+			// The rows' Zeitpunkt in the dialysis import's list: before and after again.
+			TestDatabase.Fresh();
+			string list = Workbook("import.xls", ("Dialyse", new[]
+			{
+				new object[] { "zeitpunkt", "Name", "Vorname", "Geb.-Dat", "Geschlecht", "Größe (cm)", "Gewicht (kg)", "Filtratmenge Steps(ml)", "Datum/Uhrzeit", "rz", "xc", "rz-ff", "xc-ff" },
+				new object[] { "", "Header" }
+			}.Concat(rows.Select(row => new object[] { row["Zeitpunkt"], row["Name"], row["Vorname"], row["Geb-Dat"], 1, row["Groesse"], row["Gewicht"], 0, row["Datum"], row["Rz"], row["Xc"], 0, 0 })).ToArray()));
+			var form = new BelvaLor.Importer.DialysisXlsImportForm(null);
+			using (FormTests.answering(form, System.Windows.Forms.DialogResult.OK))
+				ImportTests.ImportThrough(form, list);
+			PatientInfo patient = PatientManager.List().Cast<PatientInfo>().Single();
+			Assert.Equal(new[] { DialysisTypeEnum.Before, DialysisTypeEnum.After }, new Measure().GetMeasurements(patient.PATIENT_ID).Cast<MeasureInfo>().OrderBy(m => m.Datum).Select(m => m.Dialysis_status).ToArray());
 		}
 	}
 }

@@ -136,8 +136,11 @@ namespace BelvaLorosition.Tests
 			PatientInfo patient = BusinessLogicTests.NewPatient("Meier", SexEnum.Female, BusinessLogicTests.NewMeasure(new DateTime(2024, 5, 2, 9, 30, 0), 70, 600, 60));
 			patient = PatientManager.GetPatientById(patient.PATIENT_ID);
 			string file = TempFile("patient.xml", null, Encoding.UTF8);
+			// Written where the month comes first, read back day first all the same.
+			Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
 			Assert.True(new XmlWorker(false, file, "de-DE").SavePatient(patient));
 
+			German();
 			TestDatabase.Fresh();
 			Assert.True(new XmlWorker(false, file, "de-DE").ReadPatient(2));
 

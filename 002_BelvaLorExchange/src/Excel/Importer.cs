@@ -15,7 +15,7 @@ namespace BelvaLor.Exchange.Excel
 		/// <summary>
 		/// Parent category under which every import category is created.
 		/// </summary>
-		public static readonly Guid ROOT_PK = new Guid("{1DE387A0-9E11-4572-9983-05A9F58D1DBF}");
+		public static readonly Guid ROOT_PK = Category.ROOT_PK;
 		protected bool _cancelImport = false;
 		protected bool _calculateSegmentalMeasureWithSun;
 		/// <summary>
