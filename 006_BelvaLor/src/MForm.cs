@@ -315,16 +315,17 @@ namespace BelvaLor
 		private void importFolder()
 		{
 			Setting settings = SettingsControler.Instance.Settings;
-			if (!Directory.Exists(settings.AutomaticImportPath))
+			string[] files = Directory.Exists(settings.AutomaticImportPath) ? Directory.GetFiles(settings.AutomaticImportPath, "*.xml") : new string[0];
+			if (0 == files.Length)
 				return;
-			foreach (string file in Directory.GetFiles(settings.AutomaticImportPath, "*.xml"))
+			CategoryInfo category = Guid.TryParse(settings.AutomaticImportCategory, out Guid id) ? BusinessLogic.CategoryManager.Get(id) : null;
+			foreach (string file in files)
 			{
 				try
 				{
 					Exchange.XmlWorker worker = new Exchange.XmlWorker(settings.CalculateSegmentalMeasureWithSun, file, settings.DefaultPrintLanguage);
 					if (!worker.ReadPatient(Controler.ApplicationControler.ApplicationSettings.Issuer.Issuer_key))
 						continue;
-					CategoryInfo category = Guid.TryParse(settings.AutomaticImportCategory, out Guid id) ? BusinessLogic.CategoryManager.Get(id) : null;
 					if (category != null)
 						new Controler.PatientControler(_talm).Move(new PatientsCollection { worker.ImportedPatient }, category);
 					if (settings.AutomaticImportDeleteImportfile)

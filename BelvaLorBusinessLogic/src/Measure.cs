@@ -69,7 +69,7 @@ namespace BelvaLor.BusinessLogic
 			ArrayList measures = new ArrayList();
 			foreach (DataRow row in table.Rows)
 				measures.Add(new MeasureInfo(row));
-			PatientInfo patient = PatientManager.GetPatientById(patientId);
+			PatientInfo patient = Controller.CacheController.PatientCache.Get(patientId);
 			MeasureInfo first = null, previous = null;
 			foreach (MeasureInfo m in measures.Cast<MeasureInfo>().OrderBy(m => m.Datum))
 			{

@@ -253,12 +253,12 @@ namespace BelvaLor.Controls
 			setBar(uiBcmBar, uiBcmText, BarHelper.GetBcmSettings(sex, m.Groesse, m.Age, m.Bcm, ref hint), m.Bcm, "N1");
 			setBar(uiEcwBar, uiEcwText, BarHelper.GetEcwSettings(sex, m.Age, m.EcwPercent), m.EcwPercent, "N1");
 			BarSettingInfo pa = BarHelper.GetPASettings(sex, m.PaRARB, m.Age, m.Bmi);
-			Setting settings = SettingsControler.Instance.Settings;
-			// The PA bar paints the bands it is given: below, within and above the reference.
+			// The PA bar paints the bands it is given: below, within and above the reference, in
+			// the PA colours that applyBarSettings gave it.
 			uxPaBar.Clear();
-			uxPaBar.AddRange(new RangeBar.Range(pa.LimitLow, settings.PaBarColorFrom, RangeBar.SmilieType.Sad, string.Empty));
-			uxPaBar.AddRange(new RangeBar.Range(pa.LimitHigh, settings.PaBarColorTo, RangeBar.SmilieType.Happy, string.Empty));
-			uxPaBar.AddRange(new RangeBar.Range(pa.Max, settings.PaBarColorFrom, RangeBar.SmilieType.Neutral, string.Empty));
+			uxPaBar.AddRange(new RangeBar.Range(pa.LimitLow, uxPaBar.BarColor, RangeBar.SmilieType.Sad, string.Empty));
+			uxPaBar.AddRange(new RangeBar.Range(pa.LimitHigh, uxPaBar.BarColor2, RangeBar.SmilieType.Happy, string.Empty));
+			uxPaBar.AddRange(new RangeBar.Range(pa.Max, uxPaBar.BarColor, RangeBar.SmilieType.Neutral, string.Empty));
 			setBar(uxPaBar, uiPaText, pa, m.PaRARB, "N1");
 			StatBarBase ffmFmBar = uiFFMFMBar;
 			new Helpers.BarHelper().GetFFMFMBar(ref ffmFmBar, sex, m.Ffm_Fm, getText("NormalRange"), null);
