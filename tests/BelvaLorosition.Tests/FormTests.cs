@@ -688,6 +688,19 @@ namespace BelvaLorosition.Tests
 		}
 
 		[Fact]
+		public void MeasurementPageKeepsItsBarsInsideTheirPanelAsItGrows()
+		{
+			var form = new Form { Size = new System.Drawing.Size(1270, 1000) };
+			UserCalc calc = measurementsOn(form, oneMeasurementOf180cm80kg());
+			Panel bars = (Panel)calc.Controls.Find("uiFmBar", true).Single().Parent;
+			int right = bars.Controls.OfType<ControlLibrary.StatBarBase>().Max(b => b.Right);
+			Assert.InRange(right, bars.ClientSize.Width - 20, bars.ClientSize.Width);
+			form.Width += 200;
+			Assert.Equal(right + 200, bars.Controls.OfType<ControlLibrary.StatBarBase>().Max(b => b.Right));
+			form.Close();
+		}
+
+		[Fact]
 		public void MainWindowImportsThePatientFilesOfTheAutomaticImportFolder()
 		{
 			TestDatabase.Fresh();

@@ -667,7 +667,7 @@ namespace BelvaLor.Controls
 			uiBiaDesc = new Label { Dock = DockStyle.Bottom, Height = 40, Font = new Font(Font.FontFamily, 7) };
 			uxMeasureStatus = new PictureBox { Dock = DockStyle.Bottom, Height = 80, SizeMode = PictureBoxSizeMode.Zoom };
 			uiPanelBia.Controls.AddRange(new Control[] { nomogram1, uxMeasureStatus, uiBiaDesc });
-			uiPanelBars = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
+			uiPanelBars = new Panel { Dock = DockStyle.Fill, AutoScroll = true, Width = 510 };
 			uiWeightBar = new StatBar { Name = "uiWeightBar" }; uiFmBar = new StatBar { Name = "uiFmBar" }; uiBcmBar = new StatBar { Name = "uiBcmBar" }; uiEcwBar = new StatBar { Name = "uiEcwBar" }; uiFFMFMBar = new StatBar { Name = "uiFFMFMBar" };
 			uxRFactorBar = new StatBar { Name = "uxRFactorBar" }; uxHydrFactorBar = new StatBar { Name = "uxHydrFactorBar" }; uxVariableBar = new StatBar { Name = "uxVariableBar" }; uxVariableBar2 = new StatBar { Name = "uxVariableBar2" };
 			uxPaBar = new RangeBar { Name = "uxPaBar" }; rangeBar1 = new RangeBar { Name = "rangeBar1" };
