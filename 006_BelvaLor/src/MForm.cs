@@ -177,7 +177,7 @@ namespace BelvaLor
 		private void reloadTree(Guid categoryId)
 		{
 			PatientInfo shown = _details.Patient;
-			PatientInfo patient = shown == null || shown.PATIENT_ID == Guid.Empty ? null : BusinessLogic.PatientManager.GetPatientById(shown.PATIENT_ID);
+			PatientInfo patient = readPatientShown();
 			_isReloadingTree = true;
 			try
 			{
@@ -200,6 +200,16 @@ namespace BelvaLor
 				_details.LoadPatient(patient, BusinessLogic.CategoryManager.Get(patient.GRUPPE_ID));
 			else if (shown != null && shown.PATIENT_ID != Guid.Empty)
 				_details.NewPatient(CategoryHelper.GetCategoryForNewPatient(BusinessLogic.CategoryManager.Get(shown.GRUPPE_ID)));
+		}
+
+		/// <summary>
+		/// The patient shown, read again from the database; null when none is shown, it is not
+		/// saved yet or it is gone.
+		/// </summary>
+		private PatientInfo readPatientShown()
+		{
+			PatientInfo shown = _details.Patient;
+			return shown == null || shown.PATIENT_ID == Guid.Empty ? null : BusinessLogic.PatientManager.GetPatientById(shown.PATIENT_ID);
 		}
 
 		/// <summary>
@@ -415,7 +425,7 @@ namespace BelvaLor
 		private void export(ExportModeEnum mode)
 		{
 			Setting settings = SettingsControler.Instance.Settings;
-			PatientInfo patient = _details.Patient == null || _details.Patient.PATIENT_ID == Guid.Empty ? null : BusinessLogic.PatientManager.GetPatientById(_details.Patient.PATIENT_ID);
+			PatientInfo patient = readPatientShown();
 			if (patient == null && (ExportModeEnum.Xml == mode || ExportModeEnum.XlsPatient == mode))
 				return;
 			string file;
