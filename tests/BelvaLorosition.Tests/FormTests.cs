@@ -671,13 +671,17 @@ namespace BelvaLorosition.Tests
 			System.Drawing.Color fm = settings.FmBarColorFrom, bcm = settings.TcmColorBcm;
 			settings.FmBarColorFrom = System.Drawing.Color.Navy;
 			settings.TcmColorBcm = System.Drawing.Color.Olive;
+			settings.ShowSmilies = false;
 			var form = new Form { Size = new System.Drawing.Size(900, 700) };
 			UserCalc calc = measurementsOn(form, oneMeasurementOf180cm80kg());
 			settings.FmBarColorFrom = fm;
+			settings.ShowSmilies = true;
 
 			Assert.Equal(System.Drawing.Color.Navy, ((ControlLibrary.StatBarBase)calc.Controls.Find("uiFmBar", true).Single()).BarColor);
 			// At 43 the options show the cell share in a free bar, and no phase angle bar.
 			Assert.True(calc.Controls.Find("uxVariableBar", true).Single().Visible);
+			// With the smilies off, the free bar draws its circle as the other bars do.
+			Assert.False(((ControlLibrary.StatBarBase)calc.Controls.Find("uxVariableBar", true).Single()).ShowSmilie);
 			Assert.False(calc.Controls.Find("uxPaBar", true).Single().Visible);
 			// The PA bar's bands are in the PA colours; the phase angle, 6.3°, is in the normal one.
 			Assert.Equal(settings.PaBarColorTo, ((ControlLibrary.RangeBar)calc.Controls.Find("uxPaBar", true).Single()).GetRange().Color);

@@ -99,8 +99,13 @@ namespace BelvaLorosition.Tests
 			standard.Isactive = 0;
 			new IssuerManager().Update(standard);
 			bool? splashShown = null;
+			// The splash's thread may be the first with a window. Under Mono a timer started on a thread
+			// with no message queue yet goes to whichever thread activates a window next, the splash's too;
+			// with a handle of its own, this thread keeps the timer for its login dialog's loop.
+			using (var queue = new Control())
 			using (var timer = new System.Windows.Forms.Timer { Interval = 200 })
 			{
+				queue.CreateControl();
 				timer.Tick += (sender, e) =>
 				{
 					foreach (LoginIssuerForm login in Application.OpenForms.OfType<LoginIssuerForm>().ToArray())

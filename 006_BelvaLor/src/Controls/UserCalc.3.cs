@@ -170,12 +170,12 @@ namespace BelvaLor.Controls
 		}
 
 		/// <summary>
-		/// The smilies of the result bars follow the setting ShowSmilies; the two free bars stay
+		/// The smilies of the result bars, the two free bars' too, follow the setting ShowSmilies; the free bars stay
 		/// hidden until a measurement shows the optional values chosen (applyBarSettings).
 		/// </summary>
 		private void InitBars()
 		{
-			foreach (StatBarBase bar in new StatBarBase[] { uiWeightBar, uiFmBar, uiBcmBar, uiEcwBar, uiFFMFMBar, uxRFactorBar, uxHydrFactorBar, uxPaBar })
+			foreach (StatBarBase bar in new StatBarBase[] { uiWeightBar, uiFmBar, uiBcmBar, uiEcwBar, uiFFMFMBar, uxRFactorBar, uxHydrFactorBar, uxPaBar, uxVariableBar, uxVariableBar2 })
 			{
 				bar.ShowSmilie = SettingsControler.Instance.Settings.ShowSmilies;
 				bar.GradientColors = true;
