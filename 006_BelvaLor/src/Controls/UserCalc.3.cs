@@ -35,6 +35,11 @@ namespace BelvaLor.Controls
 		/// The rows of the two free bars: label, value and bar.
 		/// </summary>
 		private Control[][] _freeBarRows;
+
+		/// <summary>
+		/// The result bars, the two free bars last.
+		/// </summary>
+		private StatBarBase[] _resultBars;
 		private List<MeasureInfo> _measures = new List<MeasureInfo>();
 
 		public event MeasureEventHandler OnMeasureChange;
@@ -175,7 +180,7 @@ namespace BelvaLor.Controls
 		/// </summary>
 		private void InitBars()
 		{
-			foreach (StatBarBase bar in new StatBarBase[] { uiWeightBar, uiFmBar, uiBcmBar, uiEcwBar, uiFFMFMBar, uxRFactorBar, uxHydrFactorBar, uxPaBar, uxVariableBar, uxVariableBar2 })
+			foreach (StatBarBase bar in _resultBars)
 			{
 				bar.ShowSmilie = SettingsControler.Instance.Settings.ShowSmilies;
 				bar.GradientColors = true;
@@ -288,7 +293,7 @@ namespace BelvaLor.Controls
 			colour(uiBcmBar, settings.BcmBarColorFrom, settings.BcmBarColorTo);
 			colour(uiEcwBar, settings.EcwBarColorFrom, settings.EcwBarColorTo);
 			colour(uxPaBar, settings.PaBarColorFrom, settings.PaBarColorTo);
-			foreach (StatBarBase bar in new StatBarBase[] { uiWeightBar, uiFmBar, uiBcmBar, uiEcwBar, uxPaBar, uiFFMFMBar, uxRFactorBar, uxHydrFactorBar, uxVariableBar, uxVariableBar2 })
+			foreach (StatBarBase bar in _resultBars)
 				bar.BorderStyle = settings.Show3DBars ? BorderStyle.Fixed3D : BorderStyle.None;
 			_valueLabels[1].Visible = uiFmText.Visible = uiFmBar.Visible = showBar("Fm", m.Age, true);
 			_valueLabels[3].Visible = uiEcwText.Visible = uiEcwBar.Visible = showBar("Ecw", m.Age, true);
@@ -679,6 +684,7 @@ namespace BelvaLor.Controls
 			_valueLabels = new[] { new Label(), new Label(), new Label(), new Label(), new Label(), uiFFMFMLabel, uxRFactorLabel, uxHydrFactorLabel, new Label(), new Label(), new Label(), new Label(), new Label(), new Label(), new Label() };
 			TextBox[] texts = { uiWeightText, uiFmText, uiBcmText, uiEcwText, uiPaText, uiFFMFMText, uxRFactorText, uxHydrFactorText, uiBmiText, uiFfmText, uiHydrationFfmText, uiTbwText, uiBmrText, uxFfmFmValue, uxNotiz };
 			StatBarBase[] bars = { uiWeightBar, uiFmBar, uiBcmBar, uiEcwBar, uxPaBar, uiFFMFMBar, uxRFactorBar, uxHydrFactorBar };
+			_resultBars = bars.Concat(new StatBarBase[] { uxVariableBar, uxVariableBar2 }).ToArray();
 			// The two free bars' rows follow the bars' rows.
 			_freeBarRows = new[] { new Control[] { uxVariableLabel, uxVariableText, uxVariableBar }, new Control[] { uxVariableLabel2, uxVariableText2, uxVariableBar2 } };
 			for (int i = 0; i < _freeBarRows.Length; i++)
