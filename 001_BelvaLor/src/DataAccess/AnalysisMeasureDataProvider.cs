@@ -512,7 +512,7 @@ namespace BelvaLor.DataAccess
 		private static readonly string insertAnalysisMeasureCommandText = "INSERT INTO analysis_measure ( measure_guid, datum, sex, age, height, weight, rz, xc, pa, rz_h, xc_h, ffm, fm, bcm, ecw_percent, tbw, bmi, Country, MeterType ) " +
 			"VALUES( @measure_guid, @datum, @sex, @age, @height, @weight, @rz, @xc, @pa, @rz_h, @xc_h, @ffm, @fm, @bcm, @ecw_percent, @tbw, @bmi, @Country, @MeterType )";
 		private static readonly string updateAnalysisMeasureCommandText = "UPDATE analysis_measure SET measure_guid = @measure_guid, datum = @datum, sex = @sex, age = @age, height = @height, weight = @weight, rz = @rz, xc = @xc, pa = @pa, rz_h = @rz_h, xc_h = @xc_h, ffm = @ffm, fm = @fm, bcm = @bcm, ecw_percent = @ecw_percent, tbw = @tbw, bmi = @bmi, Country = @Country, MeterType = @MeterType " +
-			"WHERE datum = @datum AND sex = @sex AND age = @age";
+			"WHERE measure_guid = @measure_guid";
 		/// <summary>
 		/// Deletes every row carrying this measure_guid, so the returned count can exceed 1 if the
 		/// value is not unique.
