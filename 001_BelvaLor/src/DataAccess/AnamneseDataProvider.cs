@@ -293,11 +293,10 @@ namespace BelvaLor.DataAccess
                         // selectLastByPatientIdCommandText. The repeated names are only labels,
                         // because OleDb binds by position.
                         command.Parameters.Add("@patient_fkey", patientId);
-                        // The date is passed as text made by DateTime.ToString, which uses the
-                        // current culture's format. The database must be able to compare that text
-                        // with created_at.
-                        command.Parameters.Add("@DateTime", measureDate.ToString());
-                        command.Parameters.Add("@DateTime", measureDate.ToString());
+                        // The date is passed as a typed date value, so it does not depend on the
+                        // current culture's format when compared with created_at.
+                        command.Parameters.Add("@DateTime", OleDbType.Date).Value = measureDate;
+                        command.Parameters.Add("@DateTime", OleDbType.Date).Value = measureDate;
                         command.Parameters.Add("@patient_fkey", patientId);
 
                         DataTable dt = OleDbStaticHelper.GetInstance().GetData(trans,
