@@ -390,9 +390,9 @@ namespace BelvaLor.DataAccess
 
                     try
                     {
-                        // This first update runs without the transaction, so a later rollback does
-                        // not undo the category flag.
-                        OleDbStaticHelper.GetInstance().ExecuteNonQuery(command);
+                        // This first update runs within the transaction, so a later rollback also
+                        // undoes the category flag.
+                        dbHelper.ExecuteNonQuery(transaction, command);
 
                         using (OleDbCommand command2 = new OleDbCommand(string.Format("UPDATE {0} SET deleted = 2, changed_at = @changed_at WHERE category_fk = @categoryid", TableTypes.Patient)))
                         {
