@@ -192,7 +192,7 @@ namespace BelvaLor.DataAccess.DataProvider
                 OleDbTransaction transaction = OleDbStaticHelper.GetInstance().GetOpenedTransaction(connection);
 
                 // On error the transaction is rolled back and the exception is logged, not
-                // rethrown, so the caller still gets whatever retVal holds.
+                // rethrown, and the caller gets Guid.Empty.
                 try
                 {
                     int i = 0;
@@ -257,6 +257,7 @@ namespace BelvaLor.DataAccess.DataProvider
 
                     // rollback
                     OleDbStaticHelper.GetInstance().RollbackTransaction(transaction);
+                    retVal = Guid.Empty;
                 }
                 finally
                 {
