@@ -174,8 +174,10 @@ namespace BelvaLor.DataAccess
                 }
                 catch (Exception ex)
                 {
-                    // Errors are not rethrown. The rollback is attempted and the method returns
-                    // whatever retVal holds.
+                    // Errors are not rethrown. The rollback undoes the header too, so the method
+                    // returns an empty key.
+                    retVal = string.Empty;
+
                     Logger.Instance.Write(
                         "Error on transaction: CreateOrder(OrderInfo).",
                         ex);
