@@ -184,13 +184,19 @@ namespace BelvaLor.DataAccess
                         {
                             // Setting command
                             oda.SelectCommand = command;
-                            // The connection is assigned to the caller's command and stays on it
-                            // after the connection is disposed, so reusing the command needs a new
-                            // connection.
+                            // The connection is assigned to the caller's command only for this
+                            // fill and is removed again before the connection is disposed.
                             oda.SelectCommand.Connection = connection;
 
                             // Filling dataset with result of sql command
-                            oda.Fill(dataSet);
+                            try
+                            {
+                                oda.Fill(dataSet);
+                            }
+                            finally
+                            {
+                                command.Connection = null;
+                            }
 
                             // Getting first datatable as result.
                             return dataSet.Tables[0];
@@ -248,10 +254,18 @@ namespace BelvaLor.DataAccess
         {
             using (OdbcConnection conn = getConnection())
             {
+                OdbcConnection previous = command.Connection;
                 command.Connection = conn;
-                // The command keeps the disposed connection afterwards, so a later call with the
-                // same command takes the branch for commands that already have a connection.
-                command.ExecuteNonQuery();
+                // The command gets its previous connection back afterwards, so it never keeps
+                // the disposed one.
+                try
+                {
+                    command.ExecuteNonQuery();
+                }
+                finally
+                {
+                    command.Connection = previous;
+                }
             }
         }
 
@@ -297,12 +311,19 @@ namespace BelvaLor.DataAccess
                         {
                             // Setting command
                             oda.SelectCommand = command;
-                            // Same as above: the command is left pointing at a disposed
-                            // connection.
+                            // Same as above: the connection is removed from the command after
+                            // the fill.
                             oda.SelectCommand.Connection = connection;
 
                             // Filling dataset with result of sql command
-                            oda.Fill(dataSet);
+                            try
+                            {
+                                oda.Fill(dataSet);
+                            }
+                            finally
+                            {
+                                command.Connection = null;
+                            }
 
                             // Returning dataset
                             return dataSet;
@@ -370,11 +391,18 @@ namespace BelvaLor.DataAccess
                 // already be open.
                 using (OdbcConnection connection = getConnection())
                 {
-                    // Left on the command after disposal, like the other overloads.
+                    // Removed from the command again before disposal, like the other overloads.
                     command.Connection = connection;
 
                     // Execute Scalar
-                    return command.ExecuteScalar();
+                    try
+                    {
+                        return command.ExecuteScalar();
+                    }
+                    finally
+                    {
+                        command.Connection = null;
+                    }
                 }
             }
         }
