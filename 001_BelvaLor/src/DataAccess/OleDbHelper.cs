@@ -27,7 +27,7 @@ namespace BelvaLor.DataAccess
 		private OleDbConnection _connection;
 		/// <summary>
 		/// Empty until set or until a non-empty "ConnectionString" app setting is read by
-		/// getConnection.
+		/// getConnection or GetConnectionForUpdate.
 		/// </summary>
 		private string _connectionString = string.Empty;
 
@@ -234,6 +234,10 @@ namespace BelvaLor.DataAccess
 			// Appends exclusive share mode and locking options; assumes ConnectionString ends with
 			// a separator, otherwise the first appended keyword merges with the last existing
 			// value.
+			if (String.IsNullOrEmpty(ConnectionString) && !String.IsNullOrEmpty(ConfigurationSettings.AppSettings["ConnectionString"]))
+			{
+				ConnectionString = ConfigurationSettings.AppSettings["ConnectionString"];
+			}
 			string connString = ConnectionString + " Mode=Share Exclusive; Jet OLEDB:Database Locking Mode=1;";
 			// Fails to open while any other connection holds the database, including this helper's
 			// cached one.
