@@ -1398,7 +1398,8 @@ namespace BelvaLor.DataAccess
                             measure.Messung_ID = mInfo.Messung_ID;
                         }
 
-                        if (Guid.Empty == measure.Messung_ID)
+                        if (Guid.Empty == measure.Messung_ID ||
+                            (null == mInfo && null == measurementDataProvider.GetMeasureById(transaction, measure.Messung_ID)))
                         {
                             measure.Created_at = DateTime.Now;
                             measure.Changed_at = DateTime.Now;
