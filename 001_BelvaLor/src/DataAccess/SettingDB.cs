@@ -38,6 +38,7 @@ namespace BelvaLor.DataAccess {
                 cmd.Parameters.AddWithValue("@optionName", settingName);
 
                 object oResult = null;
+                bool readFailed = false;
 
                 using (OleDbConnection txn = OleDbStaticHelper.GetInstance().GetConnection()) {
 
@@ -50,7 +51,8 @@ namespace BelvaLor.DataAccess {
                     }
                     catch (Exception ex) {
                         // Errors are logged and not rethrown. oResult then stays null, so a failed
-                        // read returns the default and, with saveIfNotExist, writes it.
+                        // read returns the default without writing it.
+                        readFailed = true;
                         Logger.Instance.Write("Error on transaction GetSetting().", ex);
                     }
                     finally {
@@ -59,7 +61,7 @@ namespace BelvaLor.DataAccess {
                 }
                 if (oResult == null) {
 
-                    if (saveIfNotExist) {
+                    if (saveIfNotExist && !readFailed) {
                         this.SetSetting(settingName, defaultValue);
                     }
                     result = defaultValue;
