@@ -17,7 +17,7 @@ namespace BelvaLor.Exchange
   public class BelvaLor7Importer : Importer
   {
     #region Member & Const
-    private const string C_IBCONNECTIONSTRING = "DRIVER=Firebird/InterBase(r) driver;UID={1};PWD={2};DBNAME={0}";
+    private const string C_IBCONNECTIONSTRING = "DRIVER=Firebird/InterBase(r) driver;UID={1};PWD={2};DBNAME={3}:{0}";
     
     private string _importConnectionString;
 
@@ -138,8 +138,8 @@ namespace BelvaLor.Exchange
           BeforeInitialize(new object(), new EventArgs());
         }
 
-        // The server name is a fifth format argument that the template never uses, so only the
-        // DBNAME path reaches the connection string.
+        // The server name is the fifth format argument and is put in front of the DBNAME path
+        // in the connection string.
         this._importConnectionString = string.Format(C_IBCONNECTIONSTRING,
                                                       this._filename,
                                                       "SYSDBA",
