@@ -86,6 +86,10 @@ namespace BelvaLor.Exchange.BelvaLor8
 			{
 				_isAnalysisGroup = false;
 			}
+			catch(IndexOutOfRangeException)
+			{
+				_isAnalysisGroup = false;
+			}
 		}
 
 		public int CategoryID
