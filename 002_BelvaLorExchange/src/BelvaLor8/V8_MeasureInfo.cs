@@ -1627,8 +1627,8 @@ namespace BelvaLor.Exchange.BelvaLor8
 			}
 			catch(ArgumentException)
 			{
-				// A missing country column gives "GALLERIA", not the "D" set by this().
-				_country = "GALLERIA";
+				// A missing country column keeps the "D" set by this().
+				_country = "D";
 			}
 
 			try
