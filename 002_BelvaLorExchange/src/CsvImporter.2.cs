@@ -95,13 +95,13 @@ namespace BelvaLor.Exchange
 				// Quoted values containing ';' are still split; surrounding quotes are only
 				// trimmed afterwards.
 				string[] lineFields = line.Split(';');
+				clearFields();
 				int idx = 0;
 				// Extra columns beyond _fields.Length are ignored; missing ones keep the "" set by
 				// clearFields.
 				foreach (string item in lineFields)
 				{
-					// On the first line the slots still hold the constructor's field names until
-					// clearFields runs after it.
+					// Slots are cleared before each line, so no constructor field names remain here.
 					_fields[idx] = item.Trim('"');
 					idx++;
 					if (idx >= _fields.Length)
