@@ -98,7 +98,7 @@ namespace BelvaLor.Exchange
                             String text = fields[i];
                             // One pair of doubled quotes or one pair of single quotes is stripped:
                             // ""x"" and "x" both give x.
-                            if (text.StartsWith("\"\"") && text.EndsWith("\"\""))
+                            if (text.Length >= 4 && text.StartsWith("\"\"") && text.EndsWith("\"\""))
                             {
                                 text = text.Remove(text.Length - 2, 2);
                                 text = text.Remove(0, 2);
