@@ -239,6 +239,7 @@ namespace BelvaLor.Exchange.Excel.DialyseImport
 						if (measureImport.Name != null && measureImport.Name.Length > 0)
 						{
 							dialyseAccess = measureImport;
+							timeOffset = 1;
 						}
 						// A row whose zeitpunkt is 0 or empty still updates the carried-over
 						// parent but is not saved itself.
