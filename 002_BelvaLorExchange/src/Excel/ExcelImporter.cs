@@ -120,9 +120,9 @@ namespace BelvaLor.Exchange.Excel
 						}
 						continue;
 					}
-					// The lookup uses the ID from the file, not the matched patient's ID, so a
-					// patient found by name and age gets a new measurement header.
-					SMeasureInfo curMeas = SMeasureManager.Get(spectral.Pid, spectral.Id);
+					// The lookup uses the matched patient's ID, so a patient found by name and age
+					// finds its existing measurement header.
+					SMeasureInfo curMeas = SMeasureManager.Get(patient.PATIENT_ID, spectral.Id);
 					if (null == curMeas)
 					{
 						curMeas = new SMeasureInfo()
@@ -357,6 +357,8 @@ namespace BelvaLor.Exchange.Excel
 								mi = new MeasureInfo();
 								mi.Measure_Guid = excelInfo.Measure_GUID;
 								mi.Sitzung_Nr = 1;
+								// Only a new measurement is added; a matched one is already listed.
+								patient.MeasureList.Add(mi);
 							}
 							mi.Notiz = excelInfo.Notiz;
 							mi.Datum = excelInfo.MeasureDate;
@@ -374,9 +376,6 @@ namespace BelvaLor.Exchange.Excel
 							mi.XcRBLB = excelInfo.XcRFLF;
 							mi.RzLALB = excelInfo.RzLALF;
 							mi.XcLALB = excelInfo.XcLALF;
-							// This adds a matched measurement again, since it already came from
-							// the list.
-							patient.MeasureList.Add(mi);
 						}
 						// Derived values are recalculated before saving so stored results reflect
 						// the imported raw values.
