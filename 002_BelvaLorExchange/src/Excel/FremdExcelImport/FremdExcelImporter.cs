@@ -167,6 +167,15 @@ namespace BelvaLor.Exchange.Excel.FremdExcelImport
 				}
 			}
 
+			if (patient.AUF_DATUM == DateTime.MaxValue)
+			{
+				patient.AUF_DATUM = DateTime.Today;
+			}
+			if (patient.LAST_INV == DateTime.MinValue)
+			{
+				patient.LAST_INV = patient.AUF_DATUM;
+			}
+
 			Recalculation.Recalculate(patient, _calculateSegmentalMeasureWithSun);
 
 			// Target weight and BMI come from the first measurement in the list after
