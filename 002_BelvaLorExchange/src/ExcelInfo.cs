@@ -356,7 +356,7 @@ namespace BelvaLor.Exchange
         }
         // "Alter bei Messung" takes priority, and "alter" is only a fallback. Example: a
         // measurement in 2015 with age 50 gives a birthdate in 1965.
-        Int32 measureAge = Converter.ToInt32(row["Alter bei Messung"]);
+        Int32 measureAge = Converter.ToInt32(getRow("Alter bei Messung", "0"));
 
         if(0>=measureAge )
         {
