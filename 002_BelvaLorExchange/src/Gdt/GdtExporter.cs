@@ -133,6 +133,19 @@ namespace BelvaLor.Exchange.Gdt
         throw new BelvaLorException("No Patients to export!");
       }
 
+      // A first pass adds up _dateilaenge so the 8100 header of the written file carries its size.
+      _fileSize = 0;
+      _dateilaenge = 0;
+      _counter = 0;
+      this.createHeader();
+      foreach (PatientInfo patient in (ArrayList)_PatientsToExport)
+      {
+        _counter++;
+        this.createPatient(patient);
+      }
+
+      _fileSize = _dateilaenge;
+      _dateilaenge = 0;
       _counter = 0;
       Logger.Instance.Write("Export GDT-results to '" + _fileNameWithoutExtension + ".001'.");
       // The list export always writes to the fixed ".001" extension and overwrites an existing
