@@ -295,7 +295,7 @@ namespace BelvaLor.Exchange.Gdt
           // Geburtsdatum
           string inhalt = getInhalt(line);
           // Only exactly eight characters DDMMYYYY are taken; an impossible date such as
-          // "31022000" throws in the DateTime constructor.
+          // "31022000" leaves the birth date unset.
           if (inhalt.Length == 8)
           {
             string tag = inhalt.Substring(0, 2);
@@ -304,7 +304,9 @@ namespace BelvaLor.Exchange.Gdt
             int tagZahl = Converter.ToInt(tag);
             int monatZahl = Converter.ToInt(monat);
             int jahrZahl = Converter.ToInt(jahr);
-            _geburtsdatum = new DateTime(jahrZahl, monatZahl, tagZahl);
+            if (jahrZahl >= 1 && jahrZahl <= 9999 && monatZahl >= 1 && monatZahl <= 12
+                && tagZahl >= 1 && tagZahl <= DateTime.DaysInMonth(jahrZahl, monatZahl))
+              _geburtsdatum = new DateTime(jahrZahl, monatZahl, tagZahl);
           }
           break;
         case 3104:
