@@ -219,8 +219,8 @@ namespace BelvaLor.Exchange.Hl7
       {
         lineCount++;
 
-        // Each segment is split on '|' alone; a line without enough fields throws
-        // ArgumentOutOfRangeException at the index lookup below.
+        // Each segment is split on '|' alone; apart from PID, which is padded, a line without
+        // enough fields throws ArgumentOutOfRangeException at the index lookup below.
         List<string> dissected = dissect(reader.ReadLine());
 
         switch (dissected[0].ToUpper())
@@ -229,7 +229,7 @@ namespace BelvaLor.Exchange.Hl7
             // Index 4 is MSH-5 because the MSH field separator itself counts as MSH-1 and is not a
             // split result.
             string receivingApplication = dissected[4];
-            string messageType = dissected[8].ToUpper();
+            string messageType = string.Join("^", dissected[8].ToUpper().Split('^').Take(2));
             // The comparison calls ToUpper on ReceivingApplication, so a null filter value throws
             // here; the match ignores case.
             if (receivingApplication.ToUpper() == ReceivingApplication.ToUpper() && isExpectedAdtRequest(messageType))
@@ -240,6 +240,11 @@ namespace BelvaLor.Exchange.Hl7
             break;
 
           case "PID":
+            while (dissected.Count < 12)
+            {
+              dissected.Add(string.Empty);
+            }
+
             Patientennummer = dissected[2];
             // PID-5 as "Name^Vorname"; a name without '^' throws on parsedName[1].
             string[] parsedName = dissected[5].Split('^');
