@@ -281,13 +281,13 @@ namespace BelvaLor.Exchange
 		/// <returns></returns>
 		private Guid getCategoryID(int importReference)
 		{
-            // On a cache miss the mapping is looked up in the target store. An unknown id throws,
-            // so the Guid.Empty checks in importPatients never see Empty coming from here.
+            // On a cache miss the mapping is looked up in the target store. An unknown id returns
+            // Guid.Empty without caching it, so importPatients can fall back to the default category.
             if (!_categoryHash.ContainsKey(importReference))
             {
                 Guid category_PK = Category.GetCategory2ImportReferences(importReference);
                 if (category_PK == Guid.Empty)
-                    throw new Exception("CategoryID = 0!!!");
+                    return Guid.Empty;
 
                 _categoryHash.Add(importReference, category_PK);
             }
@@ -452,8 +452,7 @@ namespace BelvaLor.Exchange
 				{				
 					//categorie verify
 					Guid category_PK = getCategoryID(patient.Gruppe_id);
-					// Reached only if getCategoryID returns Empty, which it does not do without
-					// throwing first.
+					// Reached when getCategoryID finds no category for the patient's group id.
 					if (Guid.Empty == category_PK)
 					{
 						//Import default category
