@@ -149,9 +149,9 @@ namespace BelvaLor.Exchange
     #region private
     private void existFile(string fileName)
     {
-      // The name is already an absolute path at this point, and Path.Combine returns the second
-      // argument unchanged when it is rooted. The check therefore tests the full path.
-      if (!File.Exists(Path.Combine(_workingDirectory, fileName)))
+      // The name already includes the working directory at this point, so the check tests it as
+      // given.
+      if (!File.Exists(fileName))
       {
         throw new FileNotFoundException(string.Format("'{0}' not found.", fileName), fileName);
       }
@@ -255,12 +255,12 @@ namespace BelvaLor.Exchange
         // gives no postcode.
         if (5 < ort.Length)
         {
-          // Example: "80331 München" gives postcode "80331". A leading zero is lost in the round
-          // trip through int, so "01067 Dresden" gives "1067".
+          // Example: "80331 München" gives postcode "80331". A leading zero is kept, so
+          // "01067 Dresden" gives "01067".
           int postleitzahl = Converter.ToInt32(ort.Substring(0, 5));
           if (0 < postleitzahl)
           {
-            ret = postleitzahl.ToString();
+            ret = ort.Substring(0, 5).Trim();
           }
         }
       }
