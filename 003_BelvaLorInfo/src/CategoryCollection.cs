@@ -11,7 +11,7 @@ namespace BelvaLor.Info
 	{
 		public int Add(CategoryInfo category)
 		{
-			return base.Add(category);
+			return Add((object)category);
 		}
 
 		public override int Add(object value)
