@@ -94,10 +94,9 @@ namespace BelvaLor.Info
 		{
 			get
 			{
-				// The name starts empty, so a property without a GlobalizedPropertyAttribute gets
-				// an empty display name. Only a null Name on the attribute reaches the base
-				// DisplayName below.
-				string myName = "";
+				// The name starts null, so a property without a GlobalizedPropertyAttribute, or
+				// one whose attribute has a null Name, gets the base DisplayName below.
+				string myName = null;
 				
 				// The type check is exact, so subclasses of GlobalizedPropertyAttribute are not
 				// matched. If several matching attributes were present, the last one would win.
