@@ -13,7 +13,7 @@ namespace BelvaLor.Info
 
 		public int Add(MeasureInfo measure)
 		{
-			return base.Add(measure);
+			return Add((object)measure);
 		}
 
 		/// <summary>
