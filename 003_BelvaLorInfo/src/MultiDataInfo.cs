@@ -254,7 +254,7 @@ namespace BelvaLor.Info
             string val = String.Empty;
             try
             {
-                val = (string)row[column];
+                val = row[column] == DBNull.Value ? String.Empty : (string)row[column];
             }
             catch (ArgumentException)
             {
