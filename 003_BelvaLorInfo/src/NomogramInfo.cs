@@ -233,7 +233,7 @@ namespace BelvaLor.Info
                 _radius95.Clone() as Vector,
                 _radius75.Clone() as Vector,
                 _radius50.Clone() as Vector,
-                _alpha);
+                _alpha) { N = _n };
         }
 
 
