@@ -62,16 +62,16 @@ namespace BelvaLor.Info
                 PatientInfo x1 = (PatientInfo) x;
 				PatientInfo x2 = (PatientInfo) y;
 
-				// The year is replaced by 2005, a non-leap year, so only month and day count. A 29
-				// February birthday cannot be built in that year, and the comparison then returns
-				// 1.
+				// The year is replaced by 2004, a leap year, so only month and day count. A 29
+				// February birthday can be built in that year and sorts between 28 February and
+				// 1 March.
 				int day1 = x1.GEB_DATUM.Day;
 				int mount1 = x1.GEB_DATUM.Month;
 
 				DateTime d1;
 				try
 				{
-                    d1 = new DateTime(2005, mount1, day1);
+                    d1 = new DateTime(2004, mount1, day1);
 				}
 				catch
 				{
@@ -84,7 +84,7 @@ namespace BelvaLor.Info
 				DateTime d2;
 				try
 				{
-					d2 = new DateTime( 2005, mount2, day2 );
+					d2 = new DateTime( 2004, mount2, day2 );
 				}
 				catch
 				{
