@@ -153,9 +153,9 @@ namespace BelvaLor.Info
             {
                 // A zero vector gives NaN here, because Betrag is 0.
                 var vr = Richtung;
-                // Only Y of the unit direction is negated, so this is a mirror, not a 90 degree
-                // turn. For example, direction (0.6, 0.8) gives (0.6, -0.8).
-                return new Vector(vr.X, -vr.Y);
+                // The unit direction is turned by 90 degrees. For example, direction (0.6, 0.8)
+                // gives (0.8, -0.6).
+                return new Vector(vr.Y, -vr.X);
             }
         }
 
