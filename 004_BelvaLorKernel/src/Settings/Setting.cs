@@ -511,8 +511,8 @@ namespace BelvaLor.Kernel.Settings
                     if (_measureGridWidth == null || _measureGridWidth.Length == 0) {
                         // The default widths follow the current column list, 60 per column. For
                         // example, 20 columns give 20 widths of 60.
-                        _measureGridWidth = new int[_measureGridCols.Length];
-                        for (int i = 0; i < _measureGridCols.Length; i++) {
+                        _measureGridWidth = new int[MeasureGridCols.Length];
+                        for (int i = 0; i < MeasureGridCols.Length; i++) {
                             _measureGridWidth[i] = 60;
                         }
                     }
