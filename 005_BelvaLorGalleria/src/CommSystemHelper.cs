@@ -25,9 +25,9 @@ namespace BelvaLor.Galleria
                 // string literal.
                 string safePort = (comPort ?? string.Empty).Replace("\\", "\\\\").Replace("'", "\\'");
 
-                // LIKE with wildcards can match several devices, for example COM1 also matching
-                // COM10; each match is reset.
-                using (var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity WHERE Name LIKE '%" + safePort + "%'"))
+                // The port name is matched inside parentheses, as it appears in the device name,
+                // so COM1 does not also match COM10; each match is reset.
+                using (var searcher = new ManagementObjectSearcher("SELECT * FROM Win32_PnPEntity WHERE Name LIKE '%(" + safePort + ")%'"))
                 {
                     var result = searcher.Get();
 
