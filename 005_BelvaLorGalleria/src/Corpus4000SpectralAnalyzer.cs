@@ -22,9 +22,9 @@ namespace BelvaLor.Galleria
 
             if (0 <= line.ToUpper().IndexOf('F'))
             {
-                // A line such as "1: F: ..." puts the colon at index 1, so the channel text is
-                // taken from the segment at index 1 instead of index 0.
-                var channelPos = (1 <= line.IndexOf(':')) ? 1 : 0;
+                // A line such as "1: F: ..." has the channel text in the segment at index 0;
+                // only a line starting with a colon takes it from the segment at index 1.
+                var channelPos = (0 == line.IndexOf(':')) ? 1 : 0;
 
                     val = new SValueInfo
                     {
