@@ -92,6 +92,10 @@ namespace BelvaLor.Backup
 			uiStartBackup.Visible = false;
 			uiClose.Visible = false;
 
+			// Closes the shared connection so the database file is not held open while it is
+			// zipped.
+			OleDbStaticHelper.GetInstance().CloseConnection();
+
 			// Runs a backup to the default path during construction, with no user interaction;
 			// only success prunes old archives.
 			switch(this.startBackup(false))
@@ -349,6 +353,7 @@ namespace BelvaLor.Backup
 			Logger.Instance.Write("start backup");
 			// Stays 0 when zipping throws; the exception is only logged.
 			int result = 0;
+			bool usedDefaultPath = false;
 
 			string zipFullFile = this.getZipFullFilename(); // creates the filename with default backup path
 			try
@@ -370,6 +375,13 @@ namespace BelvaLor.Backup
 					}
 				}
 
+				// without user interaction fall back to the default folder if the configured one cannot be created
+				if(false == canChoosePath && false == this.checkBackupPath(SettingsControler.Instance.Settings.BackupPath))
+				{
+					zipFullFile = Path.Combine(ApplicationControler.ApplicationSettings.BackupPath, this.getZipFilename());
+					usedDefaultPath = true;
+				}
+
 				this._createdFile = zipFullFile;
 
 				string sourcePath = _databasePath;
@@ -377,13 +389,14 @@ namespace BelvaLor.Backup
 
 				// One step before zipping and one after, matching Maximum 2. DoEvents lets the bar
 				// repaint, since the zip runs on the UI thread.
+				this.progressBar1.Value = 0;
 				this.progressBar1.PerformStep();
 				Application.DoEvents();
 				// do the backup
 				ZipHelper.Zip(Path.Combine(sourcePath, "belvalor.mdb"), fqBackupArchiveFile, this.getPwd());
 				this.progressBar1.Value += 1;
 				Application.DoEvents();
-				result = 1;
+				result = usedDefaultPath ? 2 : 1;
 			}
 			catch(Exception ex)
 			{
