@@ -186,7 +186,16 @@ namespace BelvaLor.Controler
                 List<FileContentInfo> resultList = new List<FileContentInfo>();
                 foreach (string filename in files)
                 {
-                    GdtController gdtController = new GdtController(null, filename);
+                    GdtController gdtController;
+                    try
+                    {
+                        gdtController = new GdtController(null, filename);
+                    }
+                    catch (Exception exc)
+                    {
+                        Core.Logging.Logger.Instance.Write("ERROR on read file '" + filename + "': " + exc.Message);
+                        continue;
+                    }
                     if (gdtController.IsValid)
                     {
                         GdtReader gdtReader = gdtController.GdtReader;
@@ -909,6 +918,10 @@ namespace BelvaLor.Controler
         {
             // Any file already at the destination is replaced. This also serves all later, archive
             // and restore moves, not only error moves.
+            if (string.Equals(sourceFilename, destFilename, StringComparison.OrdinalIgnoreCase))
+            {
+                return;
+            }
             if (File.Exists(destFilename))
             {
                 File.Delete(destFilename);
