@@ -214,8 +214,9 @@ namespace BelvaLor.Controler
       }
       catch (Exception ex)
       {
-        // Print errors are only logged, so the caller gets neither an exception nor a result.
+        // Print errors are logged and passed on to the caller.
         Logger.Instance.DebugWrite("Error: " + ex.Message);
+        throw;
       }
       finally
       {

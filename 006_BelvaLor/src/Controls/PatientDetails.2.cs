@@ -120,7 +120,8 @@ namespace BelvaLor.Controls
 
 		/// <summary>
 		/// Prints the selected measurement's report through the PDF printer into the file that the
-		/// GDT or HL7 result names (another target: into the PDF folder).
+		/// GDT or HL7 result names (another target: into the PDF folder). A refused licence or a
+		/// failed print is shown as a warning, and the result is still written.
 		/// </summary>
 		public void PrintMeasureReportsToPdf(PrintTarget target)
 		{
@@ -137,7 +138,7 @@ namespace BelvaLor.Controls
 			{
 				Controler.PdfController.Print(printDocument1, filename, false);
 			}
-			catch (Licensing.LicenseException exc)
+			catch (Exception exc)
 			{
 				Helpers.FormHelper.ShowWarning(exc.Message);
 			}
