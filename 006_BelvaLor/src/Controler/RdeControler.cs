@@ -88,9 +88,10 @@ namespace BelvaLor.Controler
                 else if (DialysisTypeEnum.After == lastMeasure.Dialysis_status)
                 {
                     // A post measure is the second; its partner becomes the first. When the call
-                    // returns null, firstMeasure is null and the log line below throws.
-                    firstMeasure = dc.GetSecondMeasure(lastMeasure);
-                    secondMeasure = lastMeasure;
+                    // returns null, the post measure is shown alone.
+                    MeasureInfo partner = dc.GetSecondMeasure(lastMeasure);
+                    firstMeasure = partner ?? lastMeasure;
+                    secondMeasure = null == partner ? null : lastMeasure;
                 }
                 else
                 {
