@@ -315,11 +315,11 @@ namespace BelvaLor.Controls
 				}
 				else if (4 > yearBox.Text.Length)
 				{
-					// A three-digit year, or a four-digit year below the calendar's MinDate year,
-					// is replaced by the current year.
+					// A three-digit year, or a four-digit year outside the calendar's MinDate and
+					// MaxDate years, is replaced by the current year.
 					yearBox.Text = DateTime.Now.Year.ToString();
 				}
-				else if (current < this.uxCalendar.MinDate.Year)
+				else if (current < this.uxCalendar.MinDate.Year || current > this.uxCalendar.MaxDate.Year)
 				{
 					yearBox.Text = DateTime.Now.Year.ToString();
 				}
