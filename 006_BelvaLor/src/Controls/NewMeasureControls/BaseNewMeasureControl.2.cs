@@ -649,6 +649,7 @@ namespace BelvaLor.Controls.NewMeasureControls
 				return ret;
 			}
 
+			ret = false;
 			try
 			{
 				int value = 0;
