@@ -73,6 +73,8 @@ namespace BelvaLor.Controls.Spectral
         {
             chartControl.ClearList();
             chartControl.ClearPointList();
+            setChart();
+            uxViewValues.Items.Clear();
             _currentChannel = channel;
             _sMeasureInfo = sMeasureInfo;
 
