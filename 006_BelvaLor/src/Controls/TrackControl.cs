@@ -127,6 +127,7 @@ namespace BelvaLor.Controls
             // 3.
             if (max < min) min = max;
             if (max < pos) pos = max;
+            if (pos < min) pos = min;
 
             this.uxTrack.Minimum = min;
             this.uxTrack.Maximum = max;
