@@ -285,10 +285,14 @@ namespace BelvaLor.Forms.AnalysisDb
 
                 uxDbPath.Text = fullName;
 
-                // The dialog closes only when creation succeeds. On failure it stays open, with
-                // the new path shown.
-                if (CRDAnalysisControler.CreateAnalysisDB(fullName))
+                // The dialog closes only when creation and switching succeed. On failure it stays
+                // open, with the new path shown.
+                if (CRDAnalysisControler.CreateAnalysisDB(fullName) &&
+                    CRDAnalysisControler.SwitchToChoosenDB(fullName))
+                {
+                    saveFileNameInSettings(fullName);
                     DialogResult = DialogResult.OK;
+                }
             }
         }
 
@@ -327,7 +331,6 @@ namespace BelvaLor.Forms.AnalysisDb
 
                         if (switchToDefaultDB())
                         {
-                            saveFileNameInSettings(fullName);
                             DialogResult = DialogResult.OK;
                         }
                     }
@@ -338,7 +341,6 @@ namespace BelvaLor.Forms.AnalysisDb
 
                     if (switchToDefaultDB())
                     {
-                        saveFileNameInSettings(fullName);
                         DialogResult = DialogResult.OK;
                     }
                 }
