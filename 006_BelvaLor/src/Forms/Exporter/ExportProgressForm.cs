@@ -111,6 +111,7 @@ namespace BelvaLor.Forms.Exporter
             this.uxCancel.Name = "uxCancel";
             this.uxCancel.TabIndex = 2;
             this.uxCancel.Text = "Abbruch";
+            this.uxCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             // 
             // ExportProgressForm
             // 
