@@ -302,6 +302,7 @@ namespace BelvaLor.Forms.Issuer
                     IssuerManager iMgr = new IssuerManager ();
                     // The flag is flipped on the object held in Tag before saving. The list is
                     // reloaded only when Update returns true.
+                    var oldActive = issuerInfo.Isactive;
                     if (1 == issuerInfo.Isactive)
                         issuerInfo.Isactive = 0;
                     else
@@ -309,6 +310,11 @@ namespace BelvaLor.Forms.Issuer
 
                     if (iMgr.Update (issuerInfo))
                         this.loadIssuerIntoForm ();
+                    else
+                    {
+                        issuerInfo.Isactive = oldActive;
+                        FormHelper.ShowError (this.getText ("Issuer", "ErrorOnUpdating"));
+                    }
                 }
             }
         }
