@@ -232,7 +232,7 @@ namespace BelvaLor.Forms
             catch
             {
               FormHelper.ShowError(getText("MeterForm", "ErrorOnConnecting"));
-              Close();
+              BeginInvoke(new MethodInvoker(Close));
             }
             break;
           // Any unmatched device value, including the parse fallback, measures with Galleria300.
@@ -254,7 +254,7 @@ namespace BelvaLor.Forms
         {
           _rz = iRz;
           _xc = iXc;
-          Close();
+          BeginInvoke(new MethodInvoker(Close));
         }
       }
       catch (ThreadAbortException)
@@ -279,7 +279,7 @@ namespace BelvaLor.Forms
     {
       _rz = e.Rz;
       _xc = e.Xc;
-      Close();
+      BeginInvoke(new MethodInvoker(Close));
     }
 
     private void uiCancel_Click(object sender, System.EventArgs e)
