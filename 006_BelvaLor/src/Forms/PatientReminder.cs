@@ -78,6 +78,7 @@ namespace BelvaLor.Forms
         {
             if (disposing)
             {
+                Patient.OnRenegadeChecked -= new EventHandler(patient_OnRenegadeChecked);
                 if (components != null)
                 {
                     components.Dispose();
