@@ -20,6 +20,7 @@ namespace BelvaLor.Forms
         private static System.Threading.Thread _splashThread = null;
         private static ProgressInfoForm _splashForm = null;
         private static TALManager.CTALManager _talm2 = null;
+        private static readonly object _splashLock = new object();
         /// <summary>
         /// Tick interval in milliseconds; with Maximum set to 60 the bar fills after about 60
         /// ticks, roughly 60 seconds.
@@ -220,8 +221,9 @@ namespace BelvaLor.Forms
 		/// <param name="talm"></param>
 		public static void Showasync(TALManager.CTALManager talm)
 		{
-			// Further calls are ignored while a splash form exists.
-			if( _splashForm == null)
+			// Further calls are ignored while a splash thread exists.
+			lock (_splashLock)
+			if( _splashThread == null)
 			{
 				// Must be set before the thread starts, because ShowSplash reads it on the new
 				// thread.
@@ -237,14 +239,17 @@ namespace BelvaLor.Forms
 
 		public static void CloseAsyncSplash()
 		{
+			lock (_splashLock)
+			{
             if ((_splashForm != null) && (_splashForm.IsDisposed == false))
             {
-                _splashForm.FinishSteps();
-                _splashForm.Close();
+                ProgressInfoForm form = _splashForm;
+                form.BeginInvoke(new MethodInvoker(delegate { form.FinishSteps(); form.Close(); }));
             }
 			// Clearing the statics lets a later Showasync start a new splash.
 			_splashThread = null;
 			_splashForm = null;
+			}
 			
 		}
 
@@ -262,12 +267,23 @@ namespace BelvaLor.Forms
 
 		public static void ShowSplash()
 		{
-			_splashForm = new ProgressInfoForm("Daten werden geladen, bitte warten!",_talm2);
-			_splashForm.uiCancel.Visible = false;
-			_splashForm.ShowInTaskbar = false;
-			_splashForm.StartPosition = FormStartPosition.CenterScreen;
+			ProgressInfoForm form = new ProgressInfoForm("Daten werden geladen, bitte warten!",_talm2);
+			form.uiCancel.Visible = false;
+			form.ShowInTaskbar = false;
+			form.StartPosition = FormStartPosition.CenterScreen;
+			IntPtr handle = form.Handle;
+			lock (_splashLock)
+			{
+				if (_splashThread != System.Threading.Thread.CurrentThread)
+				{
+					form._progressTimer.Stop();
+					form.Dispose();
+					return;
+				}
+				_splashForm = form;
+			}
 			// Gives the splash thread its own message loop, which returns when the form closes.
-			Application.Run(_splashForm); 
+			Application.Run(form); 
 		}
 
 		private void uiCancel_Click(object sender, EventArgs e)
