@@ -8,6 +8,7 @@ namespace BelvaLor.Forms
     {
         private static WaitingForm _form = null;
         private static Thread _thread = null;
+        private static readonly ManualResetEvent _formReady = new ManualResetEvent(false);
 
         public ShowFormThreaded()
         {
@@ -17,10 +18,13 @@ namespace BelvaLor.Forms
         {
             if (_form != null)
             {
+                _formReady.Set();
                 return;
             }
 
             _form = new WaitingForm();
+            IntPtr handle = _form.Handle;
+            _formReady.Set();
 
             // Blocks this thread in a message loop until the form closes.
             Application.Run(_form);
@@ -40,6 +44,7 @@ namespace BelvaLor.Forms
             // Windows Forms needs a single-threaded apartment for its message loop.
             _thread.ApartmentState = ApartmentState.STA;
 
+            _formReady.Reset();
             _thread.Start();
         }
 
@@ -50,6 +55,8 @@ namespace BelvaLor.Forms
             {
                 return;
             }
+
+            _formReady.WaitOne();
 
             if (_form == null)
             {
