@@ -51,8 +51,9 @@ namespace BelvaLor.Forms
                 _statusText = value;
 
                 // Let's display that Status Text!
-                if (_splashForm != null)
-                    _splashForm.Invalidate();
+                SplashScreen form = _splashForm;
+                if (form != null && form.IsHandleCreated)
+                    form.BeginInvoke(new MethodInvoker(form.Invalidate));
             }
         }
         private static int _timeout;
@@ -292,9 +293,9 @@ namespace BelvaLor.Forms
         {
             if (!_isDialogBoxShown) //do not interrupt dialog box
             {
-                if (_splashForm != null)
+                if (_splashForm != null || _splashThread != null)
                 {
-                    if (!_splashForm.IsDisposed)
+                    if (_splashForm == null || !_splashForm.IsDisposed)
                     {
                         if (_fade > 0)
                         {
