@@ -135,7 +135,9 @@ namespace BelvaLor.Forms
 			}
 			else
 			{
-				Init(syncDateTime, remoteDB);
+				_fileSyncDirection = direction;
+				_serviceSyncController = new SyncControler(remoteDB, direction);
+				loadLastSyncMetadataToForm(syncDateTime, _serviceSyncController.ServerAddress, direction);
 			}
 
 			// The Guid casts throw when an ID element is missing or malformed, and Enum.Parse
@@ -159,8 +161,6 @@ namespace BelvaLor.Forms
 						(SyncConflictResolveStatusEnum)Enum.Parse(typeof(SyncConflictResolveStatusEnum), failure.ResolveType),
 				};
 
-				failureViewItems.Add(pFailureViewItem);
-
 				var pLocalPatient = PatientManager.GetPatientById(pFailureViewItem.LocalId);
 				PatientInfo pRemotePatient = null;
 
@@ -181,6 +181,7 @@ namespace BelvaLor.Forms
 					syncFailure.ResolutionType = pFailureViewItem.ResolutionType;
 					syncFailure.RemoteMeasures.AddRange(pRemotePatient.MeasureList);
 					_syncFailures.Add(syncFailure);
+					failureViewItems.Add(pFailureViewItem);
 				}
 			}
 
