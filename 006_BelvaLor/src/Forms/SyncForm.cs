@@ -200,7 +200,8 @@ namespace BelvaLor.Forms
       {
         // The server's fault detail is read as an XmlElement and only logged. The user gets a
         // fixed message.
-        string text = ex.CreateMessageFault().GetDetail<XmlElement>().InnerText;
+        System.ServiceModel.Channels.MessageFault fault = ex.CreateMessageFault();
+        string text = fault.HasDetail ? fault.GetDetail<XmlElement>().InnerText : ex.Message;
         Logger.Instance.Write(text);
         FormHelper.ShowError(this, "Synchronisierungsfehler auf Server aufgetreten.");
         return;
