@@ -68,10 +68,13 @@ namespace BelvaLor.Helpers
                     lvc.iOrder = ColOrders[columnIndex];
                     SendMessage(listView.Handle, LVM_SETCOLUMN, columnHeader.Index, ref lvc);
                 }
-                listView.Show();
             }
             catch
             {
+            }
+            finally
+            {
+                listView.Show();
             }
         }
 
