@@ -20,19 +20,18 @@ namespace BelvaLor.Helpers
             if (x is string)
             {
                 // The pattern is unanchored, so a dd.mm.yyyy date anywhere in the text counts.
-                // DateTime.Parse then uses the current culture.
+                // The matched date is compared by year, month and day.
                 if (IsDateFormat((string)x) &&
                     y is string && IsDateFormat((string)y))
                 {
-                    return base.Compare(DateTime.Parse((string)x), DateTime.Parse((string)y));
+                    return base.Compare(DateSortKey((string)x), DateSortKey((string)y));
                 }
                 else if (IsWholeNumber((string)x))
                 {
                     if (y is string && IsWholeNumber((string)y))
                     {
-                        // Digit strings above int.MaxValue, e.g. "3000000000", make
-                        // Convert.ToInt32 throw.
-                        return base.Compare(Convert.ToInt32(x), Convert.ToInt32(y));
+                        // Digit strings of any length compare by numeric value.
+                        return CompareWholeNumbers((string)x, (string)y);
                     }
                 }
             }
@@ -49,6 +48,25 @@ namespace BelvaLor.Helpers
             // Only ASCII digits qualify, so "-5" compares as text.
             Regex objNotWholePattern = new Regex("[^0-9]");
             return !objNotWholePattern.IsMatch(strNumber);
+        }
+
+        private int CompareWholeNumbers(string a, string b)
+        {
+            a = a.TrimStart('0');
+            b = b.TrimStart('0');
+            if (a.Length != b.Length)
+            {
+                return a.Length.CompareTo(b.Length);
+            }
+            return Math.Sign(string.CompareOrdinal(a, b));
+        }
+
+        private int DateSortKey(string text)
+        {
+            string value = new Regex("(0[1-9]|[12][0-9]|3[01])[- /.](0[1-9]|1[012])[- /.](19|20)\\d\\d").Match(text).Value;
+            return int.Parse(value.Substring(6, 4)) * 10000
+                + int.Parse(value.Substring(3, 2)) * 100
+                + int.Parse(value.Substring(0, 2));
         }
 
         private bool IsDateFormat(String text)
