@@ -337,7 +337,7 @@ namespace BelvaLor.Reports {
                     uiView.Items.Add( co );
                 }
 
-                uiView.SelectedIndex=oldIndex;
+                uiView.SelectedIndex = oldIndex < uiView.Items.Count ? oldIndex : 0;
             }
         }
 
