@@ -75,6 +75,12 @@ namespace ControlLibrary
             {
                 components.Dispose();
             }
+            if (disposing && (_timer != null))
+            {
+                _timer.Stop();
+                _timer.Tick -= new EventHandler(OnTimerTick);
+                _timer.Dispose();
+            }
             base.Dispose(disposing);
         }
 
