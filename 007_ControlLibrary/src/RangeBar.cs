@@ -233,7 +233,7 @@ namespace ControlLibrary
             // Paints BarColor from the last bound onward so values above every range are not left
             // white.
             Range range = _ranges[_ranges.Count - 1];
-            drawGradient(g, range.Value, range.Value + this.Width, BarColor);
+            drawGradient(g, range.Value, _max, BarColor);
         }
 
         private void drawGradients(System.Drawing.Graphics g)
@@ -257,8 +257,8 @@ namespace ControlLibrary
             int x2 = getPositionOnControl(posTo);
 
             // A band starting left of the control (x below 0) is skipped entirely rather than
-            // clipped. So is every band when the control has no height.
-            if (0 > x || 0 >= x2 || 0 >= this.Height)
+            // clipped. So is a band without width, and every band when the control has no height.
+            if (0 > x || 0 >= x2 || x >= x2 || 0 >= this.Height)
                 return;
 
             Rectangle rect = new Rectangle(x, 0, x2 - x, this.Height);
@@ -411,6 +411,7 @@ namespace ControlLibrary
             int y = ClientRectangle.Height / 2 - image.Height / 2;
 
             ControlLibrary.Drawing.Drawing2D.DrawImage(g, image, x, y, true);
+            image.Dispose();
         }
         #endregion
 
