@@ -310,7 +310,7 @@ namespace ControlLibrary
             int from = getPositionOnControl(posFrom);
             int to = getPositionOnControl(posTo);
 
-            if (0 <= from && 0 < to && 0 < this.Height)
+            if (0 <= from && 0 < to && from + 1 < to && 0 < this.Height)
             {
                 // The rectangle is one pixel narrower than the span and one pixel shorter than the
                 // control.
@@ -340,7 +340,7 @@ namespace ControlLibrary
             int from = getPositionOnControl(posFrom);
             int to = getPositionOnControl(posTo);
 
-            if (0 <= from && 0 < to && 0 < this.Height)
+            if (0 <= from && 0 < to && from + 1 < to && 0 < this.Height)
             {
                 Rectangle rect = new Rectangle(from, 0, to - from - 1, Height - 1);
 
@@ -735,6 +735,7 @@ namespace ControlLibrary
 			int y = this.ClientRectangle.Height/2 - face.Height/2;
 
 			Drawing.Drawing2D.DrawImage(g, face, x, y, true);
+			face.Dispose();
 		}
 
         #endregion
