@@ -951,7 +951,7 @@ namespace ControlLibrary
             int from = getPositionOnControl(posFrom);
             int to = getPositionOnControl(posTo);
 
-            if ((0 <= from) && (0 < to) && (0 < Height))
+            if ((0 <= from) && (0 < to) && (from + 1 < to) && (0 < Height))
             {
                 // This variant fills the whole control height, not just the bar, and lightens
                 // towards the right end in gradient mode.
@@ -993,9 +993,12 @@ namespace ControlLibrary
                 // width.
                 Rectangle r = new Rectangle(from, ypos, to - from - 1, height);
 
-                using (Brush brushGradient = new LinearGradientBrush(r, colorFrom, colorTo, LinearGradientMode.Horizontal))
+                if (r.Width > 0)
                 {
-                    g.FillRectangle(brushGradient, r);
+                    using (Brush brushGradient = new LinearGradientBrush(r, colorFrom, colorTo, LinearGradientMode.Horizontal))
+                    {
+                        g.FillRectangle(brushGradient, r);
+                    }
                 }
             }
         }
