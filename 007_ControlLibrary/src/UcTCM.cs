@@ -21,7 +21,7 @@ namespace ControlLibrary
         /// </summary>
         private System.ComponentModel.Container components = null;
 
-        double _fm = 0;
+        double _fm = 30;
 
         [Category("Appearance"),
         Description("Fettmasse"),
@@ -35,8 +35,8 @@ namespace ControlLibrary
             set
             {
                 // Each value goes to both legend and pie so they stay in step, and unchanged
-                // values are skipped. The field starts at 0 while the designer gives the children
-                // other values, so assigning 0 first leaves those values as they are.
+                // values are skipped. The field starts at the value the designer gives the children,
+                // so any first value that differs from it reaches them.
                 if (value != _fm)
                 {
                     _fm = value;
@@ -45,7 +45,7 @@ namespace ControlLibrary
                 }
             }
         }
-        double _ecm = 0;
+        double _ecm = 50;
 
         [Category("Appearance"),
         Description("Extrazelluläre Masse"),
@@ -66,7 +66,7 @@ namespace ControlLibrary
                 }
             }
         }
-        double _bcm = 0;
+        double _bcm = 50;
 
         [Category("Appearance"),
         Description("Extrazelluläre Masse"),
