@@ -33,12 +33,13 @@ namespace BelvaLor.MVC.Usecases.Segmental
 		}
 
 		/// <summary>
-		/// Prepares the edema picture of a measurement.
+		/// Prepares the edema picture of a measurement and returns it.
 		/// </summary>
-		public void SetOedemImage(MeasureInfo measureInfo)
+		public Image SetOedemImage(MeasureInfo measureInfo)
 		{
 			_oedemImage?.Dispose();
 			_oedemImage = blank(Color.Transparent);
+			return _oedemImage;
 		}
 
 		public void Dispose()

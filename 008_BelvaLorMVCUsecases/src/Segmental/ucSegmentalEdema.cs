@@ -137,7 +137,7 @@ namespace BelvaLor.MVC.Usecases.Segmental
         {
           // Exceptions from here on are only traced. A failed load leaves the control cleared.
           clearMemory();
-          this._segmentalImageController.SetOedemImage(measureInfo);
+          this.pictureControl1.ForegroundImage = this._segmentalImageController.SetOedemImage(measureInfo);
           this.pictureControl1.BackColor = Color.Black;
           EdemaCheck.Check(patientInfo, measureInfo);
           // No segmental numbers are drawn on the edema view.
