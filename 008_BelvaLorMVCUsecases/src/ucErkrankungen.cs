@@ -908,6 +908,15 @@ namespace BelvaLor.MVC.Usecases
             anamneseInfo.Nieren = (uxNieren2.Checked ? 1 : 0);
             anamneseInfo.Harnsauere = (uxHarnsaeure2.Checked ? 1 : 0);
             anamneseInfo.Schilddruese = (uxSchilddruese2.Checked ? 1 : 0);
+            anamneseInfo.Rheuma = (uxRheuma.Checked ? 1 : 0);
+            anamneseInfo.Rheuma_medikamente = uxRheumaMedikamente.Text;
+            anamneseInfo.Darm_1 = (uxDarm1.Checked ? 1 : 0);
+            anamneseInfo.Darm_2 = (uxDarm2.Checked ? 1 : 0);
+            anamneseInfo.Darm_3 = (uxDarm3.Checked ? 1 : 0);
+            anamneseInfo.Psychosomatische_1 = (uxPsycho1.Checked ? 1 : 0);
+            anamneseInfo.Psychosomatische_2 = (uxPsycho2.Checked ? 1 : 0);
+            anamneseInfo.Psychosomatische_3 = (uxPsycho3.Checked ? 1 : 0);
+            anamneseInfo.Psychosomatische_medikamente = uxPsychoMedikamente.Text;
             return true;
         }
 
@@ -930,6 +939,15 @@ namespace BelvaLor.MVC.Usecases
             uxHarnsaeure2.Checked = false;
             uxSchilddruese1.Checked = true;
             uxSchilddruese2.Checked = false;
+            uxRheuma.Checked = false;
+            uxRheumaMedikamente.Text = "";
+            uxDarm1.Checked = false;
+            uxDarm2.Checked = false;
+            uxDarm3.Checked = false;
+            uxPsycho1.Checked = false;
+            uxPsycho2.Checked = false;
+            uxPsycho3.Checked = false;
+            uxPsychoMedikamente.Text = "";
         }
 
         /// <summary>
