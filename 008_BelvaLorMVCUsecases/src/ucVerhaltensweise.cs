@@ -261,6 +261,7 @@ namespace BelvaLor.MVC.Usecases
 			this.checkBox38.Size = new System.Drawing.Size(72, 24);
 			this.checkBox38.TabIndex = 1125;
 			this.checkBox38.Text = "Ja";
+			this.checkBox38.CheckedChanged += new System.EventHandler(this.checkBox38_CheckedChanged);
 			// 
 			// label75
 			// 
@@ -543,6 +544,11 @@ namespace BelvaLor.MVC.Usecases
 
 			uxHeader1.Text = "Beruf";
 			uxHeader2.Text = "Verhaltensweisen";
+		}
+
+		private void checkBox38_CheckedChanged(object sender, EventArgs e)
+		{
+			textBox52.Enabled = checkBox38.Checked;
 		}
 	}
 }
