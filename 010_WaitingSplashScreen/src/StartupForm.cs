@@ -197,14 +197,20 @@ namespace WaitingSplashScreen
 		{
 			while (true) //Infinitive loop for counting, if the break below is not set
 			{
-				if (uiProgress.Value>=uiProgress.Maximum)
+				bool full = false;
+				Invoke(new MethodInvoker(delegate
+				{
+					full = uiProgress.Value>=uiProgress.Maximum;
+					if (!full)
+						uiProgress.PerformStep();
+				}));
+				if (full)
 					break;
 
-				uiProgress.PerformStep();
 				Thread.Sleep(500);
 			}
 
-			Close();
+			BeginInvoke(new MethodInvoker(Close));
 		}
 
 		#region File Execute
@@ -252,11 +258,11 @@ namespace WaitingSplashScreen
 
 			// With Maximum 75 and Step 1 this sets 74, so the bar shows almost full just before
 			// closing.
-			uiProgress.Value = uiProgress.Maximum - uiProgress.Step;
+			Invoke(new MethodInvoker(delegate { uiProgress.Value = uiProgress.Maximum - uiProgress.Step; }));
 
 			Thread.Sleep(500);
 
-			Close();
+			BeginInvoke(new MethodInvoker(Close));
 		}
 		#endregion
 	
