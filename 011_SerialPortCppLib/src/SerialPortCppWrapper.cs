@@ -11,6 +11,7 @@ namespace SerialPortCppLib
 	internal class SerialPortCppWrapper
 	{
 		[DllImport("SerialPortCppDll.dll", EntryPoint = "?ComPortCpp_IsOpen@@YA_NPAVComPortCpp@@@Z", CallingConvention = CallingConvention.Cdecl)]
+		[return: MarshalAs(UnmanagedType.I1)]
 		public static extern bool ComPortCpp_IsOpen(IntPtr portHandle);
 
 		[DllImport("SerialPortCppDll.dll", EntryPoint = "?ComPortCpp_Create@@YAPAVComPortCpp@@PBD@Z", CallingConvention = CallingConvention.Cdecl)]
