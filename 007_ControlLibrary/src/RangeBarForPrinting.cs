@@ -472,6 +472,7 @@ namespace ControlLibrary
             int y = (BAR_TOP - size) / 2;
 
             Drawing.Drawing2D.DrawImage(g, face, x, y, true);
+            face.Dispose();
 
             // Kreis
             using (Pen p = new Pen(_borderColor, 1))
