@@ -313,10 +313,10 @@ namespace BelvaLor.DataAccess
                         // Positional binding means removing or reordering any of them shifts every
                         // later value.
                         cmd.Parameters.Add("@patient_fkey", patientId);
-                        // The date is passed as text, so how it is compared depends on the
-                        // database's conversion of the current culture's date string.
-                        cmd.Parameters.Add("@DateTime", measureDate.ToString());
-                        cmd.Parameters.Add("@DateTime", measureDate.ToString());
+                        // The date is passed as a typed date value, so it does not depend on the
+                        // current culture's format when compared with datum.
+                        cmd.Parameters.Add("@DateTime", OleDbType.Date).Value = measureDate;
+                        cmd.Parameters.Add("@DateTime", OleDbType.Date).Value = measureDate;
                         cmd.Parameters.Add("@patient_fkey", patientId);
 
                         DataTable dt = OleDbStaticHelper.GetInstance().GetData(
