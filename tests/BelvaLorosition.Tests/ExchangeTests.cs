@@ -58,6 +58,10 @@ namespace BelvaLorosition.Tests
 			Assert.Equal(SexEnum.Male, reader.Geschlecht);
 			Assert.Equal(180, reader.GroesseCm);
 			Assert.Equal(72.5, reader.GewichtKg);
+			// An unknown day leaves the birth date unset and the rest is read.
+			reader = new GdtReader(TempFile("request.gdt", request.Replace("15031970", "00031970"), Encoding.GetEncoding(1252)));
+			Assert.Equal("Jörg", reader.Vorname);
+			Assert.Equal(DateTime.MinValue, reader.Geburtsdatum);
 		}
 
 		[Fact]
@@ -105,6 +109,7 @@ namespace BelvaLorosition.Tests
 			Assert.StartsWith("01380006301", text);
 			Assert.Contains("0143101Meier", text);
 			Assert.Contains("0153101Schulz", text);
+			Assert.Equal(text.Length, int.Parse(text.Split(new[] { "\r\n" }, StringSplitOptions.None)[1].Substring(7)));
 		}
 
 		[Fact]
@@ -126,6 +131,10 @@ namespace BelvaLorosition.Tests
 			Assert.Equal("F-99", reader.Fallnummer);
 			Assert.Equal(181, reader.GroesseCm);
 			Assert.False(new Hl7Reader(TempFile("adt.hl7", message.Replace("ADT^A01", "ORU^R01"), Encoding.UTF8), "BELVALOR", BelvaLor.Kernel.Settings.Hl7FileEncoding.UTF8).IsValid());
+			// HL7 2.4 and later name the message structure too, and may leave out the trailing empty fields.
+			reader = new Hl7Reader(TempFile("adt.hl7", message.Replace("ADT^A01", "ADT^A01^ADT_A01").Replace("|M|||Hauptstr. 1^^Musterstadt^^12345^DEU", "|M"), Encoding.UTF8), "belvalor", BelvaLor.Kernel.Settings.Hl7FileEncoding.UTF8);
+			Assert.True(reader.IsValid());
+			Assert.Equal("Jörg", reader.Vorname);
 		}
 
 		[Fact]
