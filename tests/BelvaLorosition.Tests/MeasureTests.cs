@@ -47,6 +47,10 @@ namespace BelvaLorosition.Tests
 			PatientInfo patient = BusinessLogicTests.NewPatient("Getippt", SexEnum.Female);
 			using (NewMeasureForm form = newMeasure(patient))
 			{
+				find(form, "uxHeight").Text = "168";
+				find(form, "uxWeight").Text = "64";
+				// Without resistance and reactance there is nothing to save yet.
+				Assert.False(find(form, "uxSave").Enabled);
 				typeInAndSave(form, "168", "64", "560", "58");
 				Assert.Equal(DialogResult.OK, form.DialogResult);
 				Assert.Equal(1, form.ActualSession);
