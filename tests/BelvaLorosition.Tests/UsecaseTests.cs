@@ -104,7 +104,7 @@ namespace BelvaLorosition.Tests
 			weight.Execute();
 			var diseases = new UsecaseLoadErkrankungen(parent);
 			diseases.Execute();
-			var anamnese = new AnamneseInfo { Uebergewichtseit = "2010", Nachkinder = 1, Diabetes2 = 1, Herz = 0 };
+			var anamnese = new AnamneseInfo { Uebergewichtseit = "2010", Nachkinder = 1, Diabetes2 = 1, Herz = 0, Rheuma = 1, Psychosomatische_medikamente = "Baldrian" };
 			weight.LoadAnamneseInfo(anamnese);
 			diseases.LoadAnamneseInfo(anamnese);
 
@@ -115,7 +115,14 @@ namespace BelvaLorosition.Tests
 			Assert.Equal(1, read.Nachkinder);
 			Assert.Equal(1, read.Diabetes2);
 			Assert.Equal(0, read.Herz);
+			Assert.Equal(1, read.Rheuma);
+			Assert.Equal("Baldrian", read.Psychosomatische_medikamente);
 			Assert.False(weight.CompleteAnamneseInfo(null));
+			// A patient without a questionnaire sees none of the last one's answers.
+			diseases.LoadAnamneseInfo(null);
+			Assert.True(diseases.CompleteAnamneseInfo(read));
+			Assert.Equal(0, read.Rheuma);
+			Assert.Equal("", read.Psychosomatische_medikamente);
 		}
 
 		[Fact]
