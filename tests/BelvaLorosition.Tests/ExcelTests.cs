@@ -149,6 +149,10 @@ namespace BelvaLorosition.Tests
 			{
 				new object[] { "zeitpunkt", "Name", "Vorname", "Geb.-Dat", "Geschlecht", "Größe (cm)", "Gewicht (kg)", "Filtratmenge Steps(ml)", "Datum/Uhrzeit", "rz", "xc", "rz-ff", "xc-ff" },
 				new object[] { "", "Header", "", "", "", "", "", "", "", "", "", "", "" },
+				new object[] { 1, "Vorher", "Anna", new DateTime(1960, 1, 1), "W", 165, 70, 0, new DateTime(2024, 5, 1, 7, 0, 0), 520, 50, 0, 0 },
+				new object[] { 2, "", "", null, "", "", 69, 0, null, 530, 51, 0, 0 },
+				new object[] { 1, "Schulz", "Eva", new DateTime(1980, 1, 1), "W", 170, 60, 0, new DateTime(2024, 5, 3, 7, 0, 0), 500, 50, 0, 0 },
+				new object[] { 2, "", "", null, "", "", 59, 0, null, 510, 52, 0, 0 },
 				new object[] { 1, "Meier", "Jörg", new DateTime(1970, 3, 15), "M", 180, 82, 2000, new DateTime(2024, 5, 2, 7, 0, 0), 480, 55, 0, 0 },
 				new object[] { 1, "Ohne", "Geburtstag", null, "W", 170, 60, 0, new DateTime(2024, 5, 2, 8, 0, 0), 500, 50, 0, 0 }
 			}));
@@ -160,6 +164,8 @@ namespace BelvaLorosition.Tests
 			MeasureInfo measure = lastMeasureOf("Meier");
 			Assert.Equal(82, measure.Gewicht);
 			Assert.Equal(480, measure.RzRARB);
+			// A row without a date of its own comes an hour after its own patient's row.
+			Assert.Equal(new DateTime(2024, 5, 3, 8, 0, 0), lastMeasureOf("Schulz").Datum);
 			// Its category is one of the tree's.
 			Assert.Contains(CategoryManager.List().Cast<CategoryInfo>(), category => category.Category_PK == PatientManager.GetPatientById(measure.Patient_FK).GRUPPE_ID);
 			// The bad row is among the errors the import frame shows.
