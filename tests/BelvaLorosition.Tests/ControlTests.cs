@@ -60,6 +60,9 @@ namespace BelvaLorosition.Tests
 		public void EachBarAndChartKindDrawsToABitmap()
 		{
 			RangeBar range = NewRangeBar(30);
+			// Its last bound at its maximum leaves no band beyond it to paint.
+			RangeBar full = NewRangeBar(30);
+			full.Max = 40;
 			var stat = new StatBar { Width = 300, Height = 40, Max = 600, Position = 330, ShowSmilie = true };
 			stat.AddQuantiles(200, 250, 300, 350, 400, true);
 			var stat2 = new StatBar2 { Width = 300, Height = 40, Max = 600, Position = 330 };
@@ -75,7 +78,7 @@ namespace BelvaLorosition.Tests
 			var halfPie = new Tcm2 { Width = 200, Height = 100 };
 			var header = new PrintHeader { Width = 300, Height = 30 };
 			var textBox = new PrintTextbox { Width = 300, Height = 60 };
-			foreach (BaseControl control in new BaseControl[] { range, stat, stat2, water, center, button, printRange, legend, halfPie, header, textBox })
+			foreach (BaseControl control in new BaseControl[] { range, full, stat, stat2, water, center, button, printRange, legend, halfPie, header, textBox })
 				using (Bitmap bitmap = control.GetBitmap())
 					Assert.Equal(control.Width, bitmap.Width);
 		}
