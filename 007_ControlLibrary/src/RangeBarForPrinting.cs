@@ -468,7 +468,6 @@ namespace ControlLibrary
 
             int size = 14;
 
-            x = x;
             int y = (BAR_TOP - size) / 2;
 
             Drawing.Drawing2D.DrawImage(g, face, x, y, true);

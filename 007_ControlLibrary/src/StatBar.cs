@@ -731,7 +731,6 @@ namespace ControlLibrary
 				x = 0;
 			}
 
-			x = x;
 			int y = this.ClientRectangle.Height/2 - face.Height/2;
 
 			Drawing.Drawing2D.DrawImage(g, face, x, y, true);
