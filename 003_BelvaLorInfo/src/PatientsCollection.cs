@@ -66,12 +66,12 @@ namespace BelvaLor.Info
 				// February birthday can be built in that year and sorts between 28 February and
 				// 1 March.
 				int day1 = x1.GEB_DATUM.Day;
-				int mount1 = x1.GEB_DATUM.Month;
+				int month1 = x1.GEB_DATUM.Month;
 
 				DateTime d1;
 				try
 				{
-                    d1 = new DateTime(2004, mount1, day1);
+                    d1 = new DateTime(2004, month1, day1);
 				}
 				catch
 				{
@@ -79,12 +79,12 @@ namespace BelvaLor.Info
 				}
 
 				int day2 = x2.GEB_DATUM.Day;
-				int mount2 = x2.GEB_DATUM.Month;
+				int month2 = x2.GEB_DATUM.Month;
 
 				DateTime d2;
 				try
 				{
-					d2 = new DateTime( 2004, mount2, day2 );
+					d2 = new DateTime( 2004, month2, day2 );
 				}
 				catch
 				{

@@ -78,8 +78,8 @@ namespace BelvaLor.DataAccess
 				}
 				// Entschlüsseln returns the path the database is actually opened from, so the
 				// connection string is rebuilt with that path rather than the original file name.
-				string dummy = aes.Entschlüsseln();
-				connectionString = string.Format( C_CONNECTIONSTRING, dummy, "" );
+				string decryptedFile = aes.Entschlüsseln();
+				connectionString = string.Format( C_CONNECTIONSTRING, decryptedFile, "" );
 				_dbHelper = new OleDbHelper();
 				_dbHelper.ConnectionString = connectionString;
 
