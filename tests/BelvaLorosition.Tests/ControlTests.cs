@@ -9,7 +9,7 @@ using Xunit;
 namespace BelvaLorosition.Tests
 {
 	/// <summary>
-	/// The bars and charts of part 007, drawn to bitmaps.
+	/// The bars and charts of ControlLibrary, drawn to bitmaps.
 	/// </summary>
 	public class ControlTests
 	{

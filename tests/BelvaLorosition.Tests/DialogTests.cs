@@ -17,7 +17,7 @@ using Xunit;
 namespace BelvaLorosition.Tests
 {
 	/// <summary>
-	/// Part 006's dialogs as the main window opens them, on a fresh database.
+	/// BelvaLor's dialogs as the main window opens them, on a fresh database.
 	/// </summary>
 	public class DialogTests
 	{

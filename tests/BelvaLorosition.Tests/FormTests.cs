@@ -12,7 +12,7 @@ using Xunit;
 namespace BelvaLorosition.Tests
 {
 	/// <summary>
-	/// Part 006's dialogs, opened as the program opens them, on a fresh database.
+	/// BelvaLor's dialogs, opened as the program opens them, on a fresh database.
 	/// </summary>
 	public class FormTests
 	{

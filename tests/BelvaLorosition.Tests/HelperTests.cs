@@ -11,7 +11,7 @@ using Xunit;
 namespace BelvaLorosition.Tests
 {
 	/// <summary>
-	/// Part 006's helpers that the patient screen and the reports draw their bars with.
+	/// BelvaLor's helpers that the patient screen and the reports draw their bars with.
 	/// </summary>
 	public class HelperTests
 	{

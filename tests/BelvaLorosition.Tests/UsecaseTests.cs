@@ -14,7 +14,7 @@ using Xunit;
 namespace BelvaLorosition.Tests
 {
 	/// <summary>
-	/// The views of part 008, each through its usecase as the patient screen runs it.
+	/// The views of BelvaLorMVCUsecases, each through its usecase as the patient screen runs it.
 	/// </summary>
 	public class UsecaseTests
 	{
