@@ -374,7 +374,7 @@ namespace BelvaLor.Exchange.Gdt
       if (MIN_LINE_LENGTH >= line.Length || 0 >= rest)
         return String.Empty;
       // The trailing CRLF was already removed by ReadLine, so the length field is not used here.
-      return line.Substring(7, rest);
+      return line.Substring(MIN_LINE_LENGTH, rest);
     }
     /// <summary>
     /// Austausch des Dezimaltrennzeichen seitens der Eingabetabelle auf aktuell installieres Trennzeichen.
@@ -401,7 +401,7 @@ namespace BelvaLor.Exchange.Gdt
       if (8000 == satzart)
       {
         // Prüfung ob es sich um eine 6302
-        int satzartK = Converter.ToInt32(line.Substring(7, 4));
+        int satzartK = Converter.ToInt32(line.Substring(MIN_LINE_LENGTH, 4));
         if (6302 == satzartK)
         {
           return true;
