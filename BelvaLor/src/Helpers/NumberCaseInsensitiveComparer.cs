@@ -6,6 +6,9 @@ namespace BelvaLor.Helpers
 {
     public class NumberCaseInsensitiveComparer : CaseInsensitiveComparer
     {
+        // A dd.mm.yyyy date, with '-', ' ', '/' or '.' between its parts.
+        private static readonly Regex DatePattern = new Regex("(0[1-9]|[12][0-9]|3[01])[- /.](0[1-9]|1[012])[- /.](19|20)\\d\\d");
+
         public NumberCaseInsensitiveComparer()
             : base()
         {
@@ -63,7 +66,7 @@ namespace BelvaLor.Helpers
 
         private int DateSortKey(string text)
         {
-            string value = new Regex("(0[1-9]|[12][0-9]|3[01])[- /.](0[1-9]|1[012])[- /.](19|20)\\d\\d").Match(text).Value;
+            string value = DatePattern.Match(text).Value;
             return int.Parse(value.Substring(6, 4)) * 10000
                 + int.Parse(value.Substring(3, 2)) * 100
                 + int.Parse(value.Substring(0, 2));
@@ -74,8 +77,7 @@ namespace BelvaLor.Helpers
             if (text == null || text.Length == 0)
                 return false;
 
-            Regex objNotDatePattern = new Regex("(0[1-9]|[12][0-9]|3[01])[- /.](0[1-9]|1[012])[- /.](19|20)\\d\\d");
-            return objNotDatePattern.IsMatch(text);
+            return DatePattern.IsMatch(text);
         }
     }
 }
