@@ -286,11 +286,11 @@ namespace BelvaLor.Exchange
                       //existiert bereits ein AnalyseMeasure
                       if (!AnalysisMeasure.Instance.ExistMeasure(ami))
                       {
-                        // Country and meter type are set on ami after the recalculated copy is
-                        // made, so amiReloaded, which is what gets stored, may not carry them.
+                        // Country and meter type are set on the recalculated copy, which is what
+                        // gets stored.
                         AnalysisMeasureInfo amiReloaded = Recalculation.Recalculate(ami, this._calculateSegmentalMeasureWithSun);
-                        ami.Country = this._country;
-                        ami.MeterType = this._meterType;
+                        amiReloaded.Country = this._country;
+                        amiReloaded.MeterType = this._meterType;
 
                         bool overload = false;
                         double maxGew = BelvaLor.BusinessLogic.Calculation.Utils.GetMaxGew(null, ami.Sex, ami.Age, ami.Height, 0.0, false);

@@ -31,8 +31,7 @@ namespace BelvaLor.Exchange
 
         /// <summary>
         /// An empty or null file name is rejected here, so the import and export paths never have
-        /// to check it. The useSun argument is not stored, so segmental recalculation on import
-        /// runs with the field's default of false.
+        /// to check it. useSun chooses the formula of the recalculation on import.
         /// </summary>
         public XmlWorker(bool useSun, string fileName, string defaultPrintLanguage)
         {
@@ -42,6 +41,7 @@ namespace BelvaLor.Exchange
             }
 
             _fileName = fileName;
+            _calculateSegmentalMeasureWithSun = useSun;
             _defaultPrintLanguage = defaultPrintLanguage;
 
         }

@@ -135,6 +135,9 @@ namespace BelvaLorosition.Tests
 			reader = new Hl7Reader(TempFile("adt.hl7", message.Replace("ADT^A01", "ADT^A01^ADT_A01").Replace("|M|||Hauptstr. 1^^Musterstadt^^12345^DEU", "|M"), Encoding.UTF8), "belvalor", BelvaLor.Kernel.Settings.Hl7FileEncoding.UTF8);
 			Assert.True(reader.IsValid());
 			Assert.Equal("Jörg", reader.Vorname);
+			Assert.Equal(SexEnum.Male, reader.Geschlecht);
+			// An unknown sex is no male patient: the admission lacks a required field.
+			Assert.False(new Hl7Reader(TempFile("adt.hl7", message.Replace("|19700315|M|", "|19700315|U|"), Encoding.UTF8), "belvalor", BelvaLor.Kernel.Settings.Hl7FileEncoding.UTF8).IsValid());
 		}
 
 		[Fact]
@@ -159,6 +162,13 @@ namespace BelvaLorosition.Tests
 			Assert.Equal(new DateTime(2024, 5, 2, 9, 30, 0), measure.Datum);
 			Assert.Equal(600, measure.RzRARB);
 			Assert.Equal(70, measure.Gewicht);
+			Assert.Equal(Recalculation.FORMULA_KUSHNER_KYLE, measure.Calc);
+
+			// The caller's choice of formula is the one the read measurements are computed with.
+			TestDatabase.Fresh();
+			Assert.True(new XmlWorker(true, file, "de-DE").ReadPatient(2));
+			read = PatientManager.GetPatientByNameBirthdate("Meier", "Max", new DateTime(1980, 6, 1), false);
+			Assert.Equal(Recalculation.FORMULA_SUN, MeasureManager.GetLastMeasurement(read.PATIENT_ID).Calc);
 		}
 
 		[Fact]

@@ -206,12 +206,14 @@ namespace BelvaLorosition.Tests
 			File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "analysis.dat"), analysis);
 			Assert.True(AnalysisMeasure.Instance.Init(analysis, true));
 
-			new AnalysisDBImporter(false, null, "D", "BIA", source, "de-DE").Execute();
+			new AnalysisDBImporter(false, null, "AT", "BIA", source, "de-DE").Execute();
 
 			AnalysisMeasure.Instance.Reinit();
 			System.Data.DataRow row = AnalysisMeasure.Instance.ListMeasuresAsTable().Rows.Cast<System.Data.DataRow>().Single();
 			Assert.Equal(59.971, Convert.ToDouble(row["ffm"]), 3);
 			Assert.Equal("M", row["sex"]);
+			Assert.Equal("AT", row["country"]);
+			Assert.Equal("BIA", row["metertype"]);
 		}
 	}
 }

@@ -178,8 +178,7 @@ namespace BelvaLor.Exchange.Hl7
         return false;
       }
 
-      // getGender never returns Unknown, so after any PID segment this check passes; it fails only
-      // when no PID line was read.
+      // Fails when no PID line was read or its PID-8 holds no male or female code.
       if (SexEnum.Unknown == Geschlecht)
       {
         return false;
@@ -317,13 +316,14 @@ namespace BelvaLor.Exchange.Hl7
 
     private static SexEnum getGender(string gender)
     {
-      // Both "F" and the German "W" mean female; every other code, including empty, becomes Male.
+      // Both "F" and the German "W" mean female and "M" male; every other code, including empty,
+      // stays Unknown.
       if (gender.ToUpper() == "F" || gender.ToUpper() == "W")
       {
         return SexEnum.Female;
       }
 
-      return SexEnum.Male;
+      return gender.ToUpper() == "M" ? SexEnum.Male : SexEnum.Unknown;
     }
 
     /// <summary>
