@@ -26,7 +26,7 @@ namespace BelvaLor.Info
         /// <summary>
         ///     Dieses Category ist zum Löschen gesperrt.
         /// </summary>
-        Delete = 3,
+        Delete = 8,
 
         /// <summary>
         ///     Dieses Category macht es nicht möglich da bereits ein Subset existiert.
@@ -41,6 +41,6 @@ namespace BelvaLor.Info
         /// <summary>
         ///     Verbietet alles.
         /// </summary>
-        All = 8 - 1
+        All = 16 - 1
     }
 }

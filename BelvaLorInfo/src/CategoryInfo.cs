@@ -53,6 +53,7 @@ namespace BelvaLor.Info
 		public CategoryInfo()
 		{
 			Category_PK = Guid.NewGuid();
+			this.childs = new ArrayList();
 		}
 
 		/// <summary>
@@ -107,8 +108,6 @@ namespace BelvaLor.Info
 
 
 
-			// Only this constructor and the name-based one create the child list. After the
-			// IDataRecord constructor, ChildCategories is null.
 			this.childs = new ArrayList();
 		}
 
@@ -160,6 +159,8 @@ namespace BelvaLor.Info
 			{
 				this.Changed_at = DateTime.Now;
 			}
+
+			this.childs = new ArrayList();
 		}
 
 		public CategoryInfo(string name, string description, Guid categoryId, Guid parentCategoryId, bool isAnalysisGroup)
@@ -227,10 +228,7 @@ namespace BelvaLor.Info
 				}
 				else
 				{
-					// Subtracting the flag rather than masking it out means clearing a flag that
-					// is not set changes other bits or goes negative. Callers should clear a flag
-					// only when it is set.
-					state -= CategoryEditBlocked.Delete;
+					state &= ~CategoryEditBlocked.Delete;
 				}
 			}
 		}
@@ -249,7 +247,7 @@ namespace BelvaLor.Info
 				}
 				else
 				{
-					state -= CategoryEditBlocked.Edit;
+					state &= ~CategoryEditBlocked.Edit;
 				}
 			}
 		}
@@ -268,7 +266,7 @@ namespace BelvaLor.Info
 				}
 				else
 				{
-					state -= CategoryEditBlocked.Move;
+					state &= ~CategoryEditBlocked.Move;
 				}
 			}
 		}
@@ -287,7 +285,7 @@ namespace BelvaLor.Info
 				}
 				else
 				{
-					state -= CategoryEditBlocked.HaveChilds;
+					state &= ~CategoryEditBlocked.HaveChilds;
 				}
 			}
 		}

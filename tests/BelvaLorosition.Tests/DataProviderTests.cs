@@ -100,6 +100,25 @@ namespace BelvaLorosition.Tests
 			Assert.Equal(2, Convert.ToInt32(categories.GetCategory(sub)["deleted"]));
 			Assert.Empty(new PatientDataProvider().List(sub));
 			Assert.Equal(new[] { "Papierkorb", "Patienten", "Praxis" }, new CategoryDataProvider().List().Cast<CategoryInfo>().Select(c => c.Name));
+
+			// A category read takes its children and locks, each lock on its own.
+			CategoryInfo listed = new CategoryDataProvider().List().Cast<CategoryInfo>().First();
+			listed.ChildCategories.Add(new CategoryInfo(categories.GetCategory(praxis)));
+			listed.BlockEdit = true;
+			Assert.False(listed.BlockDelete);
+			listed.BlockDelete = false;
+			listed.BlockMove = false;
+			Assert.Equal(CategoryEditBlocked.Edit, listed.EditState);
+
+			// A delete that fails is undone and reported.
+			using (var connection = OleDbStaticHelper.GetInstance().GetConnection())
+			{
+				var command = connection.CreateCommand();
+				command.CommandText = "DROP TABLE [Messung]";
+				command.ExecuteNonQuery();
+			}
+			Assert.ThrowsAny<Exception>(() => categories.DeleteCategory(praxis));
+			Assert.Equal(0, Convert.ToInt32(categories.GetCategory(praxis)["deleted"]));
 		}
 
 		[Fact]

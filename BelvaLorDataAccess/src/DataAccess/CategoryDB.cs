@@ -348,7 +348,7 @@ namespace BelvaLor.DataAccess
                         // Rollback can fail, but there is not meaning full handling, if not even an arror level exists
                         Core.Logging.Logger.Instance.Write("Error on DeleteAnalysisCategory()", ex);
                     }
-
+                    result = 0;
                 }
                 finally
                 {
@@ -424,6 +424,7 @@ namespace BelvaLor.DataAccess
                             // Rollback can fail, but there is not meaning full handling, if not even an arror level exists
                             Core.Logging.Logger.Instance.Write("Error on DeleteCategory()", ex);
                         }
+                        throw;
                     }
                     finally
                     {

@@ -66,8 +66,7 @@ namespace BelvaLor.Exchange.BelvaLor8
 		}
 
 		/// <summary>
-		/// Reads with lower-case column names and does not create the child list, so
-		/// ChildCategories is null for objects built here.
+		/// Reads with lower-case column names; ChildCategories starts out empty here too.
 		/// </summary>
 		public V8_CategoryInfo(System.Data.IDataRecord row)
 		{
@@ -90,6 +89,8 @@ namespace BelvaLor.Exchange.BelvaLor8
 			{
 				_isAnalysisGroup = false;
 			}
+
+			childs = new ArrayList();
 		}
 
 		public int CategoryID
