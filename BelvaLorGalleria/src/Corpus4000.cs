@@ -493,7 +493,7 @@ namespace BelvaLor.Galleria
         /// <summary>
         /// Sends "s" for a spectral sweep and "x" for any other mode, then blocks until reception
         /// and analysis finish. Returns 1 on completion or -1 on error. The handler is subscribed
-        /// again on every call, so repeated calls add duplicate handlers.
+        /// once, however often it is called.
         /// </summary>
         public int StartMeasureSpectral(MeasureMode measureMode)
         {
@@ -513,6 +513,7 @@ namespace BelvaLor.Galleria
                 return 1;
             }
 
+            _serialPort.DataReceived -= onSerialDataReceived;
             _serialPort.DataReceived += onSerialDataReceived;
 
             try

@@ -9,7 +9,9 @@ namespace BelvaLor.Info
 	/// </summary>
 	public class MeasureCollection : ArrayList
 	{
-		public double MeanPa { get; private set; }
+		private double _meanPa;
+
+		public double MeanPa { get { calculateMeans(); return _meanPa; } private set { _meanPa = value; } }
 
 		public int Add(MeasureInfo measure)
 		{
@@ -17,9 +19,8 @@ namespace BelvaLor.Info
 		}
 
 		/// <summary>
-		/// This is the average of PaRARB over all items. It is left unchanged when the list is
-		/// empty, so a division by zero never happens. Nothing in this class calls it, so MeanPa is
-		/// never updated.
+		/// This is the average of PaRARB over all items, taken each time MeanPa is read. It is left
+		/// unchanged when the list is empty, so a division by zero never happens.
 		/// </summary>
 		private void calculateMeans()
 		{

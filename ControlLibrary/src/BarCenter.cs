@@ -143,10 +143,10 @@ namespace ControlLibrary
 		/// <param name="g"></param>
 		protected override void paintGraphics(System.Drawing.Graphics g)
 		{
-			// Order matters: limits are painted after the bar, so each limit rectangle covers the
-			// bar beneath it.
-			drawBar(g);
+			// Order matters: limits are painted before the bar, so their white fill stays behind
+			// it.
 			drawLimits(g);
+			drawBar(g);
 		}
 		#endregion
         #region Public

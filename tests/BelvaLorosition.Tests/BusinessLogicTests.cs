@@ -68,6 +68,7 @@ namespace BelvaLorosition.Tests
 				NewMeasure(new DateTime(2024, 3, 10, 9, 0, 0), 80, 470, 55), NewMeasure(new DateTime(2024, 3, 20, 8, 0, 0), 81, 500, 60));
 
 			MeasureInfo[] read = new Measure().GetMeasurements(patient.PATIENT_ID).Cast<MeasureInfo>().OrderBy(m => m.Datum).ToArray();
+			Assert.Equal(read.Average(m => m.PaRARB), PatientManager.GetPatientById(patient.PATIENT_ID).MeasureList.MeanPa, 6);
 
 			MeasureInfo last = read[2];
 			Assert.Equal(new[] { 0d, 0d }, new[] { read[0].Dfgewicht, read[0].Dlgewicht });

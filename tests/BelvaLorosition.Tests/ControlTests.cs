@@ -81,6 +81,10 @@ namespace BelvaLorosition.Tests
 			foreach (BaseControl control in new BaseControl[] { range, full, stat, stat2, water, center, button, printRange, legend, halfPie, header, textBox })
 				using (Bitmap bitmap = control.GetBitmap())
 					Assert.Equal(control.Width, bitmap.Width);
+			// A limit wider than the bar frames it and leaves it in sight.
+			center.AddLimit(80);
+			using (Bitmap bitmap = center.GetBitmap())
+				Assert.Equal(center.BarColor.ToArgb(), bitmap.GetPixel(150, 20).ToArgb());
 		}
 
 		[Fact]
