@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Configuration;
 using System.Data;
 using System.Data.Odbc;
 using BelvaLor.Kernel;
@@ -142,8 +143,8 @@ namespace BelvaLor.Exchange
         // in the connection string.
         this._importConnectionString = string.Format(C_IBCONNECTIONSTRING,
                                                       this._filename,
-                                                      "SYSDBA",
-                                                      "DB_PASSWORD_PLACEHOLDER",
+                                                      ConfigurationSettings.AppSettings["FirebirdUser"],
+                                                      ConfigurationSettings.AppSettings["FirebirdPassword"],
                                                       this._servername);
         
         OdbcHelper.ConnectionString = _importConnectionString;
@@ -153,8 +154,8 @@ namespace BelvaLor.Exchange
         {
           this._importConnectionString = string.Format(C_IBCONNECTIONSTRING,
                                                       this._filename,
-                                                      "SYSDBA",
-                                                      "masterkey",
+                                                      ConfigurationSettings.AppSettings["FirebirdUser"],
+                                                      ConfigurationSettings.AppSettings["FirebirdFallbackPassword"],
                                                       this._servername);
 
           OdbcHelper.ConnectionString = _importConnectionString;
